@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace BaseUI {
+	public class BaseUITools {
+		
+		public BaseUITools () {}
+	}
+}

@@ -1,0 +1,10 @@
+namespace BehaviorTree
+{
+	public interface IBehaviorTreeNode
+	{
+		/// <summary>
+		/// Returns the node's result for theOwner; the bool drives the parent node's flow.
+		/// </summary>
+		bool Proc(RoleLogic theOwner);
+	}
+}

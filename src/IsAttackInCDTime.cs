@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class IsAttackInCDTime : BehaviorTree.ConditionNode
+{
+	public IsAttackInCDTime() {
+	}
+	
+	public override bool Proc (RoleLogic theOwner) {
+		return  GameDriver.Instance.time - theOwner.m_fLastAttackTime < theOwner.m_fAttackCDTime;
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty component. Start and Update do nothing.
+/// </summary>
+public class MainCanvas : MonoBehaviour
+{
+ 
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+  
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+/// <summary>
+/// 盾牌猛击
+/// </summary>
+public class SkillDunPaiMengJi : SkillBase
+{
+}

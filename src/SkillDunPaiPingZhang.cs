@@ -1,0 +1,8 @@
+using UnityEngine;
+/// <summary>
+/// 盾牌平砍
+/// </summary>
+public class SkillDunPaiPingZhang : SkillBase
+{
+
+}

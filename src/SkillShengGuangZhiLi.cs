@@ -1,0 +1,6 @@
+using ZendaVo.Util;
+using UnityEngine;
+
+public class SkillShengGuangZhiLi : SkillBase
+{
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// A component with no behaviour.
+/// </summary>
+public class BaseParam : MonoBehaviour
+{
+
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+
+	}
+}
