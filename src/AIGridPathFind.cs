@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using ZendaVo.Util;
-using ZendaVo.Battle;
 
 public class AIGridPathFind : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using fslSharpType;
+using static fslSharpType;
 
 public class AppInst : MonoBehaviour {
 
@@ -110,6 +110,7 @@ public class AppInst : MonoBehaviour {
 		{
 			Instance = this;
 			DontDestroyOnLoad(this.transform.gameObject);
+			AddComponet<netWorkFrame>(); // pumps bsWebRequestManager and TcpManager every frame
 			// Copies the two bundled databases out of the APK into persistentDataPath on first
 			// run, because SQLite cannot open files inside the jar.
 			for (int pathIndex = 0; pathIndex < 2; ++pathIndex)

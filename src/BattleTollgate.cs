@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ZendaVo.Util;
-using Vp_Frame;
 
 
 /// <summary>

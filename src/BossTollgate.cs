@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using GameCommon;
 using UnityEngine;
-using ZendaVo.Common.Log;
 using ZendaVo.Util;
-using Vp_Frame;
 
 /// <summary>
 /// Boss副本类

@@ -1,6 +1,4 @@
-using Games.GlobeDefine;
 using UnityEngine;
-using Role;
 
 /// <summary>
 /// Places a role's overhead UI at the screen point of the role's mount point, re-projected into the

@@ -12,6 +12,7 @@ using Evtarel;
 using GX.IO;
 using GALLERA.Net;
 using ZendaVo.Net;
+using ZendaVo.Util;
 
 public class GameNetManager : MonoBehaviour 
 {
@@ -184,23 +185,23 @@ public class GameNetManager : MonoBehaviour
         }
         switch (type)
         {
-            case TcpMsg.TYPE_USER_SKILL_REQ:
+            case MsgTypes.MSG_USESKILL_REQ:
                 UseSkillReq useSkillReq = obj as UseSkillReq;
                 useSkillReq.mTargetPosition = ZendaVo.Util.Utils.mirrorVectorX(PVPManager.MIRROR_CENTER, useSkillReq.mTargetPosition);
                 break;
-            case TcpMsg.TYPE_USER_MOVE_REQ:
+            case MsgTypes.MSG_PLAYERMOVE_REQ:
                 PlayerMoveReq playerMoveReq = obj as PlayerMoveReq;
                 playerMoveReq.mTargetPosition = ZendaVo.Util.Utils.mirrorVectorX(PVPManager.MIRROR_CENTER, playerMoveReq.mTargetPosition);
                 break;
-            case TcpMsg.TYPE_STARTGAME_REQ:
+            case MsgTypes.MSG_BEGINACTIONOVER_REQ:
                 break;
-            case TcpMsg.TYPE_USER_PUT:
+            case MsgTypes.MSG_PUTROLE_REQ:
                 break;
-            case TcpMsg.TYPE_CHASE_TARGET_REQ:
+            case MsgTypes.MSG_CHASETARGET_REQ:
                 break;
-            case TcpMsg.TYPE_AUTO_SKILL_REQ:
+            case MsgTypes.MSG_AUTOSKILL_REQ:
                 break;
-            case TcpMsg.TYPE_ALLFIRE_REQ:
+            case MsgTypes.MSG_ALLFIRE_REQ:
                 break;
 
         }
@@ -538,7 +539,7 @@ public class GameNetManager : MonoBehaviour
     {
         switch (type)
         {
-            case TcpMsg.TYPE_USER_INFO:
+            case MsgTypes.MSG_PLAYERINFO_NOTICE:
 				PlayerInfoNotice playerInfoNotice = XConvert.ToObject<PlayerInfoNotice>(msgContent);
 				// Only the notice carrying this account's UID sets the room, owner flag and own
 				// role list; any other notice is read as the opponent's roster.
@@ -557,7 +558,7 @@ public class GameNetManager : MonoBehaviour
 				}
                 
                 break;
-            case TcpMsg.TYPE_USER_STARTROOM:
+            case MsgTypes.MSG_GAMESTART_NOTICE:
                 GameStartNotice gameStartNotice = XConvert.ToObject<GameStartNotice>(msgContent);
                 // The shared seed is set before the scene loads so both clients draw the same
                 // random sequence.
@@ -565,7 +566,7 @@ public class GameNetManager : MonoBehaviour
                 TollgateAI.sm_iType = 9;
                 Application.LoadLevel("PVPBeforeGame");
                 break;
-            case TcpMsg.TYPE_USER_MOVE_REQ:
+            case MsgTypes.MSG_PLAYERMOVE_REQ:
 			    PlayerMoveReq playerMoveReq = XConvert.ToObject<PlayerMoveReq>(msgContent);
                 // Roles are walked in key order so every client visits them in the same sequence.
                 foreach (var roleItem in GameWorld.Instance.Roles.OrderByKey())
@@ -602,7 +603,7 @@ public class GameNetManager : MonoBehaviour
                 }
                 break;
 
-            case TcpMsg.TYPE_CHASE_TARGET_REQ:
+            case MsgTypes.MSG_CHASETARGET_REQ:
                 ChaseTargetReq chaseReq = XConvert.ToObject<ChaseTargetReq>(msgContent);
                 if (!GameWorld.Instance.Roles.ContainsKey(chaseReq.m_iChaserBattleID) || !GameWorld.Instance.Roles.ContainsKey(chaseReq.m_iTargetBattleID)
                     || GameWorld.Instance.Roles[chaseReq.m_iChaserBattleID].IsRoleDead() || GameWorld.Instance.Roles[chaseReq.m_iTargetBattleID].IsRoleDead())
@@ -620,7 +621,7 @@ public class GameNetManager : MonoBehaviour
                                 new object[] { GameWorld.Instance.Roles[chaseReq.m_iTargetBattleID] });
                 }
                 break;
-            case TcpMsg.TYPE_USER_SKILL_REQ:
+            case MsgTypes.MSG_USESKILL_REQ:
                 UseSkillReq useSkillReq = XConvert.ToObject<UseSkillReq>(msgContent);
                 // The two virtual role IDs are accepted even though they are not in the Roles
                 // table.
@@ -761,7 +762,7 @@ public class GameNetManager : MonoBehaviour
                }
                 
                 break;
-            case TcpMsg.TYPE_USER_PUT:
+            case MsgTypes.MSG_PUTROLE_REQ:
                 PutRoleReq putRoleReq = XConvert.ToObject<PutRoleReq>(msgContent);
                 if (putRoleReq.m_iUID == PVPManager.Instance.m_iUID)
                 {
@@ -904,7 +905,7 @@ public class GameNetManager : MonoBehaviour
                     }
                 }
                 break;
-            case TcpMsg.TYPE_AUTO_SKILL_REQ:
+            case MsgTypes.MSG_AUTOSKILL_REQ:
                 AutoSkillReq autoSkillReq = XConvert.ToObject<AutoSkillReq>(msgContent);
 			    if (TollgateAI.Instance.mTollgateType == TollgateType.PVPHunting)
 			    {
@@ -965,7 +966,7 @@ public class GameNetManager : MonoBehaviour
                 	}
                 }
 				break;
-            case TcpMsg.TYPE_ALLFIRE_REQ:
+            case MsgTypes.MSG_ALLFIRE_REQ:
 			    AllFireReq allFireReq = XConvert.ToObject<AllFireReq>(msgContent);
                 if (allFireReq.m_iUID == PVPManager.Instance.m_iUID)
                 {
@@ -1028,7 +1029,7 @@ public class GameNetManager : MonoBehaviour
                 }
 
                 break;
-            case TcpMsg.TYPE_STARTGAME_REQ:
+            case MsgTypes.MSG_BEGINACTIONOVER_REQ:
                 BeginActionOverReq overMsg = XConvert.ToObject<BeginActionOverReq>(msgContent);
 				if(overMsg.m_iVirtualRoleID == PVPManager.Instance.mOpponentVirtualRole.m_iBattleID)
 				{
@@ -1052,7 +1053,7 @@ public class GameNetManager : MonoBehaviour
                     LinkObject.SRFC("Panel_Skill", "switchUIAutoPlay");
 				}
                 break;
-            case TcpMsg.TYPE_USER_STARTROOM_REQ:
+            case MsgTypes.MSG_READY_REQ:
                 if (PVPManager.Instance.IsRoomOwner)
                 {
                     Debuger.LogError("发送帧同步请求！");

@@ -1,5 +1,5 @@
 using UnityEngine;
-using fslSharpType;
+using static fslSharpType;
 
 public class HomeWorld3D : MonoBehaviour {
 

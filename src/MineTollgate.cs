@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using GameCommon;
 using UnityEngine;
-using ZendaVo.Common.Log;
 using ZendaVo.Util;
 using Events;
-using Vp_Frame;
 
 /// <summary>
 /// 矿山副本类

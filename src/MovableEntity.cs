@@ -50,7 +50,7 @@ public class MovableEntity : EntityBase
     [HideInInspector]
     public string moduleName = string.Empty;
     [HideInInspector]
-    public MoveEffect mMoveEffect = MoveEffect.checkBlock;
+    public MoveEffect mMoveEffect = MoveEffect.sse_none;
     [HideInInspector]
     public Vector3[] spcParamV = new Vector3[6];
     public CurveMove mCurveMove = null;
@@ -338,7 +338,7 @@ public class MovableEntity : EntityBase
         m_fWalkSpeed = walkSpeed;
     }
 
-    public void SetStopWalk(bool playRoot, bool stopResearch)
+    public void SetStopWalk(bool playRoot, bool stopResearch = true)
     {
         mPlayerMoveDist.x = 0f;
         mHaveSearchFind = false;
@@ -473,12 +473,12 @@ public class MovableEntity : EntityBase
         }
         ZoneObject zoneObject;
         // When the unit's cells overlap another object, or cannot hold it at all, the unit is
-        // teleported to the nearest free area. Blockers whose role is blockInverse are left alone.
+        // teleported to the nearest free area. Blockers under a forced move effect are left alone.
         // When the unit was walking, its walk is restarted from the new spot toward the original
         // target.
         if (!AIGridPathFind.Instance.IsGridCanPutZoneObject(null, MyZoneObject, out zoneObject))
         {
-            if (zoneObject == null || (zoneObject != null && (zoneObject.mRole != null && (zoneObject.mRole.mMoveEffect == MoveEffect.checkBlock || zoneObject.mRole.mMoveEffect == MoveEffect.userFree)) || (zoneObject != null && zoneObject.mRole == null)))
+            if (zoneObject == null || (zoneObject != null && (zoneObject.mRole != null && (zoneObject.mRole.mMoveEffect == MoveEffect.sse_none || zoneObject.mRole.mMoveEffect == MoveEffect.userFree)) || (zoneObject != null && zoneObject.mRole == null)))
             {
                 ZoneObject zoneObject2 = null;
                 if (zoneObject == null)
@@ -814,11 +814,4 @@ public class MovableEntity : EntityBase
     {
         return 10f;
     }
-}
-
-public enum MoveEffect
-{
-    checkBlock,
-    blockInverse,
-    userFree
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using fslSharpType;
+using static fslSharpType;
 
 public class MoveFromXToY : MonoBehaviour {
 

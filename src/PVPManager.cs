@@ -2,12 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using ZendaVo.Util;
-using XMLNodeUtils;
-using Pathfinding;
-using PathologicalGames;
 using ProtoBuf;
-using Model;
-using Model.Roles;
 
 /// <summary>
 /// Lazily created singleton holding the state of one PVP match; InitData must run before a match so

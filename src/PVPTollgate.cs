@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using ZendaVo;
-using PMSG;
 using ZendaVo.Util;
 using Events;
 using System;

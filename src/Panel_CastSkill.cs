@@ -1,7 +1,5 @@
 using UnityEngine;
 using ZendaVo.Util;
-using ZendaVo.Role;
-using dtSocketIO;
 using System.Collections.Generic;
 
 

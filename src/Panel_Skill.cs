@@ -4,9 +4,6 @@ using UnityEngine;
 using ZendaVo.Util;
 
 using AssetCacheMgr;
-using NetworkModule;
-using Protocol.Code;
-using Protocol.Game.Handler.Fight;
 
 /// <summary>
 /// Skill bar panel. One button per fighter plus a separate prop button. At most one skill waits for

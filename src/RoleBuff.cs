@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using ZendaVo.Util;
-using ZendaVo.Json;
 using ZendaVo;
-using Events = ZendaVo.Util.Events;
+using Events;
 using UnityEngine;
 
 public class processArtEffectEvt
@@ -312,11 +311,11 @@ public class RoleBuff
 		m_iJumpIndex = 0;
 		m_fLifeTimeAge = 0f;
 		m_fJumpIntervalAge = m_fJumpInterval;
-		if (buffRunData.controlType_od == (int)ControlType.merge)
+		if (buffRunData.controlType_od == (int)ControlType.st_stack)
 		{
 			m_iBuffMaxStackCount = (int)buffRunData.controlParamFloat_od[0];
 		}
-		if (buffRunData.controlType_od == (int)ControlType.attack_reflect)
+		if (buffRunData.controlType_od == (int)ControlType.st_reflect_attack)
 		{
 			if (mBuffRunData.tplData.extendParam_od > 0)
 			{
@@ -336,7 +335,7 @@ public class RoleBuff
 		{
 			if (mOwnerRole.mAllBufferList[i].m_iID == m_iID)
 			{
-				if (buffRunData.controlType_od == (int)ControlType.merge)
+				if (buffRunData.controlType_od == (int)ControlType.st_stack)
 				{
 					mOwnerRole.mAllBufferList[i].m_fLifeTimeAge = 0f;
 					mOwnerRole.mAllBufferList[i].m_iBuffStackCount++;
@@ -439,7 +438,7 @@ public class RoleBuff
 
 				// Charge duration is worked out from the skill's own attack speed through the
 				// final-prop modifiers, then the base attack speed is put back.
-				if (index == (int)RolePropID.rpAttackInterval)
+				if (index == (int)RolePropID.rpAttackSpeed)
 				{
 					for (int j = 0; j < mOwnerRole.mAllSkillList.Count; j++)
 					{
@@ -463,9 +462,9 @@ public class RoleBuff
 		m_iJumpIndex = 0;
 		if (m_fJumpInterval > 0.00001 && mControlType != ControlType.st_prop_add_onTime)
 		{
-			// Static buffs from bt_StaticBorn upward have no jump count and deal the full total on
+			// Static buffs from bt_Static upward have no jump count and deal the full total on
 			// every tick.
-			if ((int)mBuffType >= (int)BuffType.bt_StaticBorn)
+			if ((int)mBuffType >= (int)BuffType.bt_Static)
 			{
 				m_iJumpCount = 0;
 				m_fJumpValue = m_fTotalValue;
@@ -503,7 +502,7 @@ public class RoleBuff
 	public void SetDestroy()
 	{
 		// Once buffs and static buffs live in mStaticBufferList, so they go through onDestroy2.
-		if (mBuffType == BuffType.bt_Once || (int)mBuffType >= (int)BuffType.bt_StaticBorn)
+		if (mBuffType == BuffType.bt_Once || (int)mBuffType >= (int)BuffType.bt_Static)
 		{
 			onDestroy2();
 			return;
@@ -515,9 +514,9 @@ public class RoleBuff
 			for (int i = 0; i < mAddPropSetList.Count; i++)
 			{
 				RolePropSet item = mAddPropSetList[i];
-				// A positive attack interval entry means the charge durations have to be
+				// A positive attack speed entry means the charge durations have to be
 				// recomputed after the prop is removed.
-				if (item.mPropList[(int)RolePropID.rpAttackInterval] > 0)
+				if (item.mPropList[(int)RolePropID.rpAttackSpeed] > 0)
 				{
 					isSetCDdirty = true;
 				}

@@ -54,10 +54,10 @@ public class RoleBuffManager : MonoBehaviour
         }
         RoleBuff newBuff = new RoleBuff();
         newBuff.m_fLifeTime = effTime;
-        newBuff.m_fTotalValue = damageInfo.mValue;
+        newBuff.m_fTotalValue = (float)damageInfo.mValue;
         newBuff.mDamageInfo = damageInfo;
         newBuff.mBuffArtEffectMgr = this.mBuffArtEffectMgr;
-        newBuff.m_fShieldValueAge = damageInfo.mValue;
+        newBuff.m_fShieldValueAge = (float)damageInfo.mValue;
         int effectFlag = newBuff.InitShieldBuff(roleLg, whoBuffMe, bdTemp, effect);
         return newBuff;
     }
@@ -70,10 +70,10 @@ public class RoleBuffManager : MonoBehaviour
     {
         RoleBuff newBuff = new RoleBuff();
         newBuff.m_fLifeTime = effTime;
-        newBuff.m_fTotalValue = damageInfo.mValue;
+        newBuff.m_fTotalValue = (float)damageInfo.mValue;
         newBuff.mDamageInfo = damageInfo;
         newBuff.mBuffArtEffectMgr = this.mBuffArtEffectMgr;
-        newBuff.m_fShieldValueAge = damageInfo.mValue;
+        newBuff.m_fShieldValueAge = (float)damageInfo.mValue;
         int effectFlag = newBuff.InitBuff(roleLg, whoBuffMe, bdTemp, effect);
         return newBuff;
     }
@@ -114,7 +114,7 @@ public class RoleBuffManager : MonoBehaviour
         newBuff.m_fLifeTime = effTime;
         // dotSpTime is the interval between recurring ticks, while effTime is the whole lifetime.
         newBuff.m_fJumpInterval = dotSpTime;
-        newBuff.m_fTotalValue = dotHitValue.mValue;
+        newBuff.m_fTotalValue = (float)dotHitValue.mValue;
         newBuff.mDamageInfo = dotHitValue;
         newBuff.mBuffArtEffectMgr = this.mBuffArtEffectMgr;
         int effectFlag = newBuff.InitBuff(roleLg, whoBuffMe, buffRunData, effect);
@@ -159,7 +159,7 @@ public class RoleBuffManager : MonoBehaviour
             }
             if (roleBuff.mBuffType == BuffType.bt_Persistant)
                 roleBuff.UpdatePersistantBuff();
-            else if (roleBuff.mBuffType >= BuffType.bt_Repel)
+            else if (roleBuff.mBuffType >= BuffType.bt_Static)
                 roleBuff.UpdateStaticBuff();
             ++i;
         }

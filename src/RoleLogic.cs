@@ -791,7 +791,7 @@ public partial class RoleLogic : MovableEntity
         {
             // Only single-target skills marked breakable are interrupted when their target dies;
             // area skills keep going.
-            if (m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SPELL && CurrentSkill.m_bIsCanBreakedByTargetDead) {
+            if (m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SKILL && CurrentSkill.m_bIsCanBreakedByTargetDead) {
                 if (CurrentSkill.TargetType == SkillTargetType.EnemyTarget || CurrentSkill.TargetType == SkillTargetType.FriendTarget || CurrentSkill.TargetType == SkillTargetType.DIYSingleTarget) {
                     CurrentSkill.SkillBreaked();
                     ChangeState(FSMRole.StateEnum.IDLE);                
@@ -899,7 +899,7 @@ public partial class RoleLogic : MovableEntity
 
         if (CurrentSkill != null && CurrentSkill.SkillTarget == role)
         {
-            if (m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SPELL && CurrentSkill.m_bIsCanBreakedByTargetDead)
+            if (m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SKILL && CurrentSkill.m_bIsCanBreakedByTargetDead)
             {
                 if (CurrentSkill.TargetType == SkillTargetType.EnemyTarget || CurrentSkill.TargetType == SkillTargetType.FriendTarget || CurrentSkill.TargetType == SkillTargetType.DIYSingleTarget)
                 {
@@ -996,7 +996,7 @@ public partial class RoleLogic : MovableEntity
     {
 
         // Persistent buffs go into mBufferList and once-only or on-event buffs (types at or above
-        // bt_OnDead) into mStaticBufferList. Both kinds also go into mAllBufferList and the
+        // bt_Static) into mStaticBufferList. Both kinds also go into mAllBufferList and the
         // manager's global list; any other type is only announced and is stored nowhere.
         if (buff.mBuffType == BuffType.bt_Persistant)
         {
@@ -1005,7 +1005,7 @@ public partial class RoleLogic : MovableEntity
             RoleBuffManager.Instance.mBuffList.Add(buff);
 
         }
-        else if (buff.mBuffType >= BuffType.bt_OnDead || buff.mBuffType == BuffType.bt_Once)
+        else if (buff.mBuffType >= BuffType.bt_Static || buff.mBuffType == BuffType.bt_Once)
         {
             mStaticBufferList.Add(buff);
             mAllBufferList.Add(buff);
@@ -3872,7 +3872,7 @@ public partial class RoleLogic : MovableEntity
             return 0;
         }
 
-        if (m_fsm.GetCurrentState() != null && m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SPELL)
+        if (m_fsm.GetCurrentState() != null && m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SKILL)
         {
             return 0;
         }
@@ -3893,7 +3893,7 @@ public partial class RoleLogic : MovableEntity
             return 0;
         }
 
-        if (m_fsm.GetCurrentState() != null && m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SPELL)
+        if (m_fsm.GetCurrentState() != null && m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SKILL)
         {
             return 0;
         }
@@ -4197,7 +4197,7 @@ public partial class RoleLogic : MovableEntity
                 this.m_iNotifyHitMeClose = 0;
             }
             else {
-                if (this.ActState == RoleAnimationEnum.Null) {
+                if (this.ActState == RoleAnimationEnum.Empty) {
                     AnimationState aa = PlayRoleAnimation("run", true);
                     aa.speed = 2f;
                 }

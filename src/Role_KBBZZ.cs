@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using ZendaVo.Util;
+using BehaviorTree;
 
 public class ExtraDamage
 {

@@ -42,7 +42,7 @@ public class Role_PVPTower : Role_Tower
     {
         GameWorld.Instance.clearRoleInHere (this);
         mOverHeadUI.gameObject.SetActive (false);
-        SetCannotBeSelected ();
+        SetCannotBeSelected (true);
     }
 
     private void OnRoleDead (RoleLogic role)

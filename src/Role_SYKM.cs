@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Events;
 using ZendaVo.Util;
-using sdata;
 
 public class Role_SYKM : RoleLogic
 {

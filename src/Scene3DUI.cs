@@ -1,4 +1,3 @@
-using ZendaVo.Sample;
 using ZendaVo.Util;
 using System.Collections.Generic;
 using System.Linq;

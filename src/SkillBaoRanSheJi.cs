@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 
 /*===============================================
  * 功能描述：SkillBaoRanSheJi继承SkillCommonShoot，具有击飞的效果

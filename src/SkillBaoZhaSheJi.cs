@@ -1,5 +1,4 @@
 using System;
-using protobuf = global::Google.ProtocolBuffers;
 
 /*===============================================
  * 功能描述:SkillBaoZhaSheJi继承SkillBase，技能101001每命中3次触发一次本技能

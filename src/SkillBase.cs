@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XmlConfig;
-using Coolape;
 using ZendaVo.Util;
 //Logic side
 public class SkillBase : MonoBehaviour

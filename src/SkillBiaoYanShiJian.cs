@@ -1,5 +1,4 @@
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 
 /*==========================================
  * 功能描述:SkillBiaoYanShiJian被动技能

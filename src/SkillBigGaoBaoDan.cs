@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 using ZendaVo.Util;
 
 /*===============================

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 
 /*===============================================
  * 功能描述：SkillBingChuanZhiMao的功能
@@ -257,7 +256,7 @@ public class SkillBingChuanZhiMao : SkillBase
                             // The pull is skipped if the caster is itself under a move effect; in
                             // that case, and for immune targets, the effects still apply in place.
                             if (!role.IsImmuneControl() && role.MyZoneObject.m_bIsCreature && role.m_iFlagImmuneBadEffect < 1 && role.m_iFlagCannotMove < 1
-                                && role.m_iFlagImmuneHitBack < 1 && m_Role.mMoveEffect == MoveEffect.None && !role.isOnPvpBossMode())
+                                && role.m_iFlagImmuneHitBack < 1 && m_Role.mMoveEffect == MoveEffect.sse_none && !role.isOnPvpBossMode())
                             {
                                 role.SetFlagLoseControl(true);
 

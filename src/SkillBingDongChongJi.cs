@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 
 /*========================================
  * 功能描述；SkillBingDongChongJi先显示警示范围，延时后落下造成效果

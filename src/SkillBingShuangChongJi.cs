@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 
 /*================================
  * 功能描述；SkillBingShuangChongJi技能

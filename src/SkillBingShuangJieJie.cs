@@ -1,5 +1,4 @@
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 
 /*================================
  * 功能描述；SkillBingShuangJieJie自身受到冰属性伤害时触发额外效果

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using protobuf = global::Google.ProtocolBuffers;
 
 /// <summary>
 /// 功能描述：SkillBingShuangPenTu会冰的技能

@@ -5,6 +5,7 @@ using UnityEngine;
 
 public class SkillButton : BaseItem
 {
+    public const int ENABLE_NONE = 0, ENABLE_ROLEDEAD = 1, ENABLE_SILENCED = 2, ENABLE_CHARGE = 3; // SetEnable forbid types: none, dead display, forbid masks, icons and CD only
     public SkillBase mSkill;
 
     public bsRoleRunData mRoleRunData;

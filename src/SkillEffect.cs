@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZendaVo.Bo;
 using ZendaVo.Util;
+using BehaviorTree;
 /// <summary>
 /// One skill effect: gates activation on availability, charge, trigger chance and immunities, then
 /// applies at most one movement and one buff, clear or damage function to the hit unit.

@@ -8,10 +8,10 @@ public class SkillEffectRunData
 {
     public int id_od = 0;
     public string workID_s = string.Empty;
-    public EffectTarget mEffectTarget = EffectTarget.Invalid;
-    public EffectFunctionType mEffectFunctionType = EffectFunctionType.Invalid;
-    public EffectType mEffectType = EffectType.Invalid;
-    public MoveEffect mMoveEffect = MoveEffect.Invalid;
+    public EffectTarget mEffectTarget = 0;
+    public EffectFunctionType mEffectFunctionType = EffectFunctionType.None;
+    public EffectType mEffectType = EffectType.Null;
+    public MoveEffect mMoveEffect = MoveEffect.sse_none;
     public int effectID_Ex_od = 0;
     public int effectDoBuffID_od = 0;
     public float spellModfiy_od = 0;

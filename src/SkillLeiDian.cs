@@ -1,27 +1,8 @@
 using System;
 using System.Collections.Generic;
-using CymeNia.Json;
 using LitJson;
 using UnityEngine;
-using ZendaVo.Actor;
-using ZendaVo.Binding;
-using ZendaVo.Equip;
-using ZendaVo.Feature;
-using ZendaVo.Manager;
-using ZendaVo.Module;
-using ZendaVo.Npc;
-using ZendaVo.Quest;
-using ZendaVo.Role;
-using ZendaVo.Skill;
-using ZendaVo.Statemachine;
-using ZendaVo.Task;
-using ZendaVo.TestGuideScene;
-using ZendaVo.UI;
 using ZendaVo.Util;
-using ZendaVo.WorldCup;
-using LuaInterface;
-using SocketIOClient.Parsers;
-using Util;
 
 /// <summary> 暗影学者等技能 
 /// 2场景：【闪电炸弹】

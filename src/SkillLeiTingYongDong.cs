@@ -1,6 +1,4 @@
 using UnityEngine;
-using BehaviorDesigner.Runtime;
-using BehaviorDesigner.Runtime.Tasks;
 
 /// <summary>
 /// Overrides only add the pause check to DoUpdate; everything else passes through to the base

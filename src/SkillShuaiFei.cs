@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ZendaVo.Manager;
-using ZendaVo.Role;
 using ZendaVo.Util;
 
 /// <summary> 暗影学者等技能 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using LitJson;
+using BehaviorTree;
 
 
 public class SkillWangZheZhaoHuan : SkillBase

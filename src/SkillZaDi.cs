@@ -1,19 +1,4 @@
 using UnityEngine;
-using ZendaVo.Actor;
-using ZendaVo.Binding;
-using ZendaVo.Equip;
-using ZendaVo.Feature;
-using ZendaVo.Module;
-using ZendaVo.UI;
-using ZendaVo.Manager;
-using ZendaVo.Npc;
-using ZendaVo.Quest;
-using ZendaVo.Role;
-using ZendaVo.Statemachine;
-using ZendaVo.Task;
-using ZendaVo.TestGuideScene;
-using ZendaVo.WorldCup;
-using LuaInterface;
 
 /// <summary> 暗影学者等技能 
 /// 2场景：【戴斯小队1】砸地

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BehaviorDesigner.Runtime;
-using Behavior_Tasks_BD;
-using BattleDataEnum;
+using BehaviorTree;
 using UnityEngine;
 using ZendaVo.Util;
 

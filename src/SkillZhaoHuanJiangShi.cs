@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using BehaviorDesigner.Runtime;
-using Behavior_Tasks_BD;
-using BattleDataEnum;
+using BehaviorTree;
 using ZendaVo.Util;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BattleDataEnum;
 using ZendaVo.Util;
 using UnityEngine;
 
@@ -101,7 +100,7 @@ public class SkillZhaoHuanXiaoGui : SkillBase
         }
 
         _currentXiaoGui.DivideIntoCamp();
-        _currentXiaoGui.m_AI = new Behavior_Tasks_BD.BT_Auto2();
+        _currentXiaoGui.m_AI = new BehaviorTree.BT_Auto2();
         _currentXiaoGui.ChaseTarget(m_Role.Target);
         _currentXiaoGui.OpenAI();
 

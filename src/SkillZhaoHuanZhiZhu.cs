@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Talnenex.UnityVo;
 using ZendaVo.Util;
+using BehaviorTree;
 
 /// <summary>
 /// Summons monsterNum copies of one role into the caster's camp when the skill triggers, each

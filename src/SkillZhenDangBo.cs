@@ -1,6 +1,5 @@
 using ZendaVo.Util;
 using UnityEngine;
-using Talnenex.UnityVo;
 
 public class SkillZhenDangBo : SkillBase
 {

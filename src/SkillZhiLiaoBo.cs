@@ -1,5 +1,4 @@
 using UnityEngine;
-using Talnenex.UnityVo;
 using ZendaVo.Util;
 
 /// <summary>

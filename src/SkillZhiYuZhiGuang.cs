@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Talnenex.UnityVo;
 
 public class SkillZhiYuZhiGuang : SkillBase
 {

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Cache;
 using UnityEngine;
-using Talnenex.Lang;
-using Talnenex.UnityVo;
 using ZendaVo.Util;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using ZendaVo.Util;
 using UnityEngine;
-using Talnenex.UnityVo;
 
 /// <summary>
 /// Burrow: while casting, the role is untargetable, frees its grid cell and collider, leaves an

@@ -1,7 +1,5 @@
 using ZendaVo.Util;
-using Tangzx.ABSystem;
 using UnityEngine;
-using Talnenex.UnityVo;
 
 public class Skillruanchaofen : SkillBase
 {

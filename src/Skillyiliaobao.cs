@@ -1,7 +1,6 @@
 using System;
 using ZendaVo.Util;
 using UnityEngine;
-using Talnenex.UnityVo;
 
 /// <summary>
 /// Throws a healing bomb along a curve; when it lands it plays a burst and drops an area buff at

@@ -372,7 +372,7 @@ public class TerrainBuff
             {
                 // With mOpenTestRoleWalk set, standing characters without a move effect, or with
                 // the user-free one, do not trigger the trap.
-                if (mOpenTestRoleWalk && !temLg.IsRoleWalking() && (temLg.mMoveEffect == MoveEffect.effNone ||
+                if (mOpenTestRoleWalk && !temLg.IsRoleWalking() && (temLg.mMoveEffect == MoveEffect.sse_none ||
                     temLg.mMoveEffect == MoveEffect.userFree))// 不是移动状态的角色 不会触发
                 {
                     continue;

@@ -5,9 +5,6 @@ using ZendaVo.Util;
 using Events;
 using System.Collections;
 using AssetCacheMgr;
-using vp_FPSUMA;
-using Driver;
-using Network;
 using LitJson;
 
 /// <summary>
@@ -16,6 +13,7 @@ using LitJson;
 /// </summary>
 public class TollgateAI : MonoBehaviour
 {
+    public static class State { public const FSMScene.StateEnum eBattle = FSMScene.StateEnum.FIGHT; } // the skills' name for the fight state
     /// <summary>
     /// 关卡类型
     /// </summary>

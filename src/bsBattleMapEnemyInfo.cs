@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Seer2;
 
 public class bsBattleMapEnemyInfo
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 using Mono.Data.Sqlite;
 using UnityEngine;
-using Game.Network;
 
 /// <summary>
 /// Process-wide holder of the static design tables. Each read method walks one SQLite table in full
@@ -91,6 +90,7 @@ public class bsDataTempletPool
                     _inst.read_pvp_robot_Table();
                     _inst.read_Auxilibary_Table();
                     _inst.read_RefineUp_Table();
+                    _inst.tableNum = 54; // every table is in: loadGameIE's per-frame loadDB reads none again
                     // 0 means every read above returned; 1, set below, means the database never
                     // opened.
                     _inst.linkDbError = 0;

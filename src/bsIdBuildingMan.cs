@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Seer2;
 
 /// <summary>
 /// id索引建造器

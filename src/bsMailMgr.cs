@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Seer2;
 using System.Collections.Generic;
 
 public class bsMailData

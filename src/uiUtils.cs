@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using fslSharpType;
-using fastJSON;
+using static fslSharpType;
 
 public class uiUtils
 {

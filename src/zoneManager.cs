@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using BehaviorDesigner.Runtime;
 
 /// <summary>
 /// Splits the terrain into square zones of SCENEZONE_RANGESIZE_MAX and keeps each ZoneObject in

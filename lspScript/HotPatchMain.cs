@@ -1,0 +1,73 @@
+// Hot-patch script (lspScript): HotPatchMain, the object AppInst creates at start; it signs in and enters the game server, and takes the newbie-guide calls.
+using UnityEngine;
+
+public class HotPatchMain
+{
+	public HotPatchMain()
+	{
+	}
+
+	public void Init(AppInst appInst, bool first)
+	{
+		Debuger.Log("HotPatchMain.Init(" + first + "): waiting for the SDK sign-in");
+	}
+
+	// Signs in with the SDK's parameters; the callbacks then fetch the server list, select the server and enter it.
+	public void SdkLoginStart(string acc)
+	{
+		Debuger.Log("HotPatchMain.SdkLoginStart " + acc);
+		gameServerLinker linker = gameServerLinker.Ins;
+		linker.addACallBackMsg("do_email_signin", new bsRequestCallback(OnSignin));
+		linker.addACallBackMsg("get_server_list_call_back", new bsRequestCallback(OnServerList));
+		linker.addACallBackMsg("do_me_enter_gameServer", new bsRequestCallback(OnEnterGameServer));
+		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
+	}
+
+	void OnSignin(string str, int returnID, string error)
+	{
+		if (returnID != net_msg_id_define.NM_OK)
+		{
+			Debuger.LogError("HotPatchMain: sign-in failed " + returnID + " " + error);
+			return;
+		}
+		serverListMgr.Ins.ask_net_svrDir();
+	}
+
+	void OnServerList(string str, int returnID, string error)
+	{
+		if (returnID != net_msg_id_define.NM_OK || gameServerLinker.Ins.selectServer(serverListMgr.Ins.curServerID) != 0)
+		{
+			Debuger.LogError("HotPatchMain: no server to enter " + returnID + " " + error);
+			return;
+		}
+		gameServerLinker.Ins.ask_me_enter_gameServer();
+	}
+
+	void OnEnterGameServer(string str, int returnCode, string error)
+	{
+		if (returnCode != 0)
+			Debuger.LogError("HotPatchMain: entering the game server failed " + returnCode);
+		else
+			Debuger.Log("HotPatchMain: entered game server " + gameServerLinker.Ins.curGameChooseServer);
+	}
+
+	public void NewbieGuide_NextStep(GameObject target)
+	{
+		Debuger.Log("HotPatchMain.NewbieGuide_NextStep " + target);
+	}
+
+	public void NewbieGuide_NextStep_1_1(GameObject target)
+	{
+		Debuger.Log("HotPatchMain.NewbieGuide_NextStep_1_1 " + target);
+	}
+
+	public void NewbieGuide_showhand(bool show)
+	{
+		Debuger.Log("HotPatchMain.NewbieGuide_showhand " + show);
+	}
+
+	public void NewbieGuide_OpenningTrailer()
+	{
+		Debuger.Log("HotPatchMain.NewbieGuide_OpenningTrailer");
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for NGUI: UIFont, a bitmap font asset.
+using UnityEngine;
+
+public class UIFont : MonoBehaviour
+{
+}

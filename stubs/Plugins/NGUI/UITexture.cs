@@ -1,0 +1,7 @@
+// Stand-in for NGUI: UITexture, a widget showing a whole texture.
+using UnityEngine;
+
+public class UITexture : UIBasicSprite
+{
+	public Texture mainTexture;
+}
