@@ -384,7 +384,7 @@ public class IsSkillLaunching : ConditionNode
         if (theOwner.CurrentSkill != null && theOwner.m_fsm.GetCurrentState().StateID == (int)FSMRole.StateEnum.SKILL)//技能状态
         {
             if (theOwner.CurrentSkill.State != SkillState.Over ||
-                theOwner.mMoveEffect != RoleRunMotionState.RunEffectState.Idle)
+                theOwner.mMoveEffect != MoveEffect.sse_none)
             {
                 return true;
             }

@@ -2,18 +2,6 @@ using ZendaVo.Util;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum BattleNumberStyle
-{
-    white,
-    yellow,
-    red,
-
-    skillchs,
-    skillchi,
-
-    critical,//暴击
-}
-
 //伤害数值管理器
 public class BattleNumberMgr : MonoBehaviour
 {

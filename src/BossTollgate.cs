@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ZendaVo.Util;
+using BehaviorTree;
 
 /// <summary>
 /// Boss副本类

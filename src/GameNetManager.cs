@@ -5,14 +5,12 @@ using System.Linq;
 using UnityEngine;
 using Soltato;
 using Cmd;
-using Chat;
-using GX.Capacity;
 using BelvoDor;
 using Evtarel;
-using GX.IO;
 using GALLERA.Net;
 using ZendaVo.Net;
 using ZendaVo.Util;
+using BehaviorTree;
 
 public class GameNetManager : MonoBehaviour 
 {
@@ -102,7 +100,7 @@ public class GameNetManager : MonoBehaviour
 
     public void Init()
     {
-		http = new GALLERA.Net.JsonHttp("http://203.0.113.10:7000/httplogin", 803, 0);
+		http = new GALLERA.Net.JsonHttp(ServerAddress.Map("http://203.0.113.10:7000/httplogin"), 803, 0);
 		TCPProtocol.Instance.Init(http);
         TCPProtocol.Instance.Dispatcher.Register(GameNetManager.Instance);
     }

@@ -4,6 +4,7 @@ using UnityEngine;
 using LitJson;
 using System.IO;
 using ZendaVo.Util;
+using BehaviorTree;
 
 /// <summary>
 /// One recorded fight: the seed plus every action stamped with its frame. It is serialized whole to

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZendaVo.Util;
 using UnityEngine;
+using BehaviorTree;
 
 /// <summary>
 /// Lazily created singleton. It holds roles keyed by battle ID, a role list sorted by mInstId, and

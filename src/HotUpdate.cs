@@ -74,7 +74,7 @@ public class HotUpdate : MonoBehaviour
 		} 
 		strResult = listUrlZip[listUrlIndex];
 		listUrlIndex++;
-		return strResult;
+		return ServerAddress.Map(strResult);
 	}
 
     private void VersionCallBack(int stateId, string version)

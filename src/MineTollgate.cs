@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZendaVo.Util;
 using Events;
+using BehaviorTree;
 
 /// <summary>
 /// 矿山副本类

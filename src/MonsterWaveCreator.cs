@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZendaVo.Util;
 using UnityEngine;
+using BehaviorTree;
 
 /// <summary>
 /// Spawns queued units when their appear time passes. Units are queued by CreateOneWaveMonsters and

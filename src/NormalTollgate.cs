@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZendaVo.Util;
 using Events;
+using BehaviorTree;
 
 /// <summary>
 /// Stage controller for ordinary and PvP stages: it releases enemy waves, counts the fallen, and

@@ -604,7 +604,7 @@ public class OverHeadUI : MonoBehaviour
         // The prefab is chosen by role type: tower style for non-talent roles that are not
         // monsters or scouts and for pvp bosses, then elite/boss, then scout, then default.
         // towerName becomes the suffix for every animation name used afterwards.
-        if (role.mTalentType == TalentType.Talent_None && role.mRoleType != RoleType.Monster && role.mRoleType != RoleType.Scout
+        if (role.mTalentType == TalentType.None && role.mRoleType != RoleType.Monster && role.mRoleType != RoleType.Scout
             || role.m_iFlagPvpBoss > 0)
         {
             towerName = "_tower";

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using BehaviorTree;
 
 /// <summary>
 /// Stage logic for the two-player hunting duel: seats both teams, runs the intro state machine,

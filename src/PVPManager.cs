@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 using ZendaVo.Util;
 using ProtoBuf;
+using BehaviorTree;
 
 /// <summary>
 /// Lazily created singleton holding the state of one PVP match; InitData must run before a match so

@@ -6,6 +6,7 @@ using Events;
 using System;
 using System.Linq;
 using ICSharpCode.SharpZipLib.Zip;
+using BehaviorTree;
 
 public class PVPTollgate : ITollgate {
 	private float speedShark = 5.7f;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using BehaviorTree;
 
 /// <summary>
 /// Debug battle panel: toggles pause, auto-play, search mode, partner and enemy AI and damage

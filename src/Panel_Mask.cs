@@ -53,7 +53,7 @@ public class Panel_Mask : BaseItem
 		_tweenAlpha.PlayForward();
 	}
 	
-	public void FadeOut(EventDelegate callBack)
+	public void FadeOut(EventDelegate callBack = null)
 	{
 		if (_fadeInCallBack != null)
 		{

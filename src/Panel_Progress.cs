@@ -159,7 +159,7 @@ public class Panel_Progress : BaseItem
 	{
 		// Only these level types show the progress bar; mining levels hide every bar. Other types
 		// leave the bars as they are.
-		if (TollgateAI.Instance.mTollgateType == TollgateType.Default || TollgateAI.Instance.mTollgateType == TollgateType.NormalActivity)
+		if (TollgateAI.Instance.mTollgateType == TollgateType.Normal || TollgateAI.Instance.mTollgateType == TollgateType.NormalActivity)
 		{
 			BattleProgress.gameObject.SetActive(true);
 			BossHpProgress.gameObject.SetActive(false);

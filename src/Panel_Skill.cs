@@ -894,9 +894,9 @@ public class Panel_Skill : BaseItem
     
     public void onGoGoGoNextStage(GameObject go) {
 
-        // Leaves the stage only when the scene is not in VICTORY. In VICTORY the click does
+        // Leaves the stage only when the scene is not in Over. In Over the click does
         // nothing.
-        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.VICTORY)
+        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.Over)
         {
             btn_Next_stage.SetActive(false);
             TollgateAI.Instance.mCurrentSceneAI.ChangeState(FSMScene.StateEnum.EXIT);

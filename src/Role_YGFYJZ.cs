@@ -188,7 +188,7 @@ public class Role_YGFYJZ : RoleLogic
 
         for (int i = 0; i < mAllSkillList.Count; ++i)
         {
-            if (mAllSkillList[i].State != SkillState.Released && mAllSkillList[i].State != SkillState.Over)
+            if (mAllSkillList[i].State != SkillState.Null && mAllSkillList[i].State != SkillState.Over)
             {
                 mAllSkillList[i].SkillOver();
             }

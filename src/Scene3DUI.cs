@@ -181,7 +181,7 @@ public class Scene3DUI : MonoBehaviour
             GreenSelectedCircle.transform.parent = Scene3DUI.Instance.transform;
             GreenSelectedCircle.transform.localScale = new Vector3(size, 1, size);
             Vector3 worldPos;
-            if (Lg.mMoveEffect != MoveEffect.none && Lg.mMoveEffect != MoveEffect.userFree)
+            if (Lg.mMoveEffect != MoveEffect.sse_none && Lg.mMoveEffect != MoveEffect.userFree)
             {
                 worldPos = Lg.spcParamV[0];
             }
@@ -236,7 +236,7 @@ public class Scene3DUI : MonoBehaviour
             RedSelectedCircle.transform.parent = Scene3DUI.Instance.transform;
             RedSelectedCircle.transform.localScale = new Vector3(size, 1, size);
             Vector3 worldPos;
-            if (Lg.mMoveEffect != MoveEffect.none && Lg.mMoveEffect != MoveEffect.userFree)
+            if (Lg.mMoveEffect != MoveEffect.sse_none && Lg.mMoveEffect != MoveEffect.userFree)
             {
                 worldPos = Lg.spcParamV[0];
             }

@@ -185,12 +185,12 @@ public class SceneAI
     }
 
 	/// <summary>
-	/// Outside BATTLE, or with no battle waves, this returns 0. Otherwise it returns the battle
+	/// Outside FIGHT, or with no battle waves, this returns 0. Otherwise it returns the battle
 	/// wave with the smallest CreateParam, and on a tie the first one wins.
 	/// </summary>
 	public int GetNextMonsterWaveID()
 	{
-		if (_sceneFSM.GetCurrentState ().StateID == (int)FSMScene.StateEnum.BATTLE) 
+		if (_sceneFSM.GetCurrentState ().StateID == (int)FSMScene.StateEnum.FIGHT) 
 		{
 			float fMinTime = 999999; 
 			int iMin = -1;

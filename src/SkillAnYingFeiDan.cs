@@ -76,15 +76,14 @@ public class SkillAnYingFeiDan : SkillCommonShoot
 
     }
     /// <summary>
-    /// Empties the given list while building a shuffled copy; Range(1, Count) - 1 must give 0 to
-    /// Count-1.
+    /// Empties the given list while building a shuffled copy.
     /// </summary>
     private List<T> randomList<T>(List<T> tempList)
     {
         List<T> newList = new List<T>();
         while (tempList.Count > 0)
         {
-            int index = GameWorld.Instance.Range(1, tempList.Count) - 1;
+            int index = GameWorld.Instance.Range(0, tempList.Count);
             newList.Add(tempList[index]);
             tempList.RemoveAt(index);
         }

@@ -1420,7 +1420,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
 
             //附加真伤
@@ -1435,7 +1435,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
 
             //附加火属性伤害
@@ -1450,7 +1450,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
 
             //附加冰属性伤害
@@ -1465,7 +1465,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
 
             //附加毒属性伤害
@@ -1480,7 +1480,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
 
             //附加电属性伤害
@@ -1495,7 +1495,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
 
             //附加圣属性伤害
@@ -1510,7 +1510,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
 
             //附加暗属性伤害
@@ -1525,7 +1525,7 @@ public class SkillBase : MonoBehaviour
                 Calculator.DefenceByShield(SkillTarget, ref di);
                 Calculator.Defence(m_Role, SkillTarget, ref di);
                 Calculator.DefenceByModify(SkillTarget, ref di);
-                SkillTarget.notifyHitMe(di, m_Role);
+                SkillTarget.notifyHitMe(di, m_Role, this);
             }
         }
     }
@@ -1677,7 +1677,7 @@ public class SkillBase : MonoBehaviour
                 continue;
             }
 
-            bOneEffectOk |= mExtraEffectList[effectIndex - 1].Activate(lgList[i]);
+            bOneEffectOk = mExtraEffectList[effectIndex - 1].Activate(lgList[i]);
             if (bOneEffectOk)
             {
                 EventDispatcher.TriggerEvent(Events.SkillEvents.SkillEffectActivated, mExtraEffectList[effectIndex - 1]);
@@ -2248,19 +2248,19 @@ public class SkillBase : MonoBehaviour
     {
         for (int i = 0; i < mSkillRunData.lSkillTargeKinds.Count; i++)
         {
-            if ( mSkillRunData.lSkillTargeKinds[i].m_attackType != xdTargeEnumIds.enum_null &&
+            if ( mSkillRunData.lSkillTargeKinds[i].m_attackType != AttackType.None &&
                 mSkillRunData.lSkillTargeKinds[i].m_attackType != role.mRoleRunData.shootAttack_od)
                     continue;
 
-            if (mSkillRunData.lSkillTargeKinds[i].m_raceType != xdTargeEnumIds.enum_null &&
+            if (mSkillRunData.lSkillTargeKinds[i].m_raceType != RaceType.None &&
                 mSkillRunData.lSkillTargeKinds[i].m_raceType != role.mRoleRunData.race_od)
                 continue;
 
-            if (mSkillRunData.lSkillTargeKinds[i].m_talentType != xdTargeEnumIds.enum_null &&
+            if (mSkillRunData.lSkillTargeKinds[i].m_talentType != TalentType.None &&
                 mSkillRunData.lSkillTargeKinds[i].m_talentType != role.mRoleRunData.hero_type_od)
                 continue;
 
-            if (mSkillRunData.lSkillTargeKinds[i].m_careerType != xdTargeEnumIds.enum_null &&
+            if (mSkillRunData.lSkillTargeKinds[i].m_careerType != CareerType.None &&
                 mSkillRunData.lSkillTargeKinds[i].m_careerType != role.mRoleRunData.career_od)
                 continue;
 

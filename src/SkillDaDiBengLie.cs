@@ -30,7 +30,7 @@ public class SkillDaDiBengLie : SkillBase
     /// <summary>
     /// Hides the warning marker if one is still shown; it always reports the skill as over.
     /// </summary>
-    protected virtual bool IsSkillOver()
+    protected override bool IsSkillOver()
     {
 		if (gbShow != null)
 		{

@@ -48,7 +48,7 @@ public class SkillDuYePenTu : SkillCommonShoot
 
         // A ground hazard is left at the ammo's last position, using the first area buff id
         // together with the skill's quality and level.
-        TerrainBufferMgr.Instance.CreateTerrainBuff(mSkillRunData.area_buff_id_od[0], mSkillRunData.quality, mSkillRunData.level, m_Role, this, hitAmmo.lastPos);
+        TerrainBufferMgr.Instance.CreateTerrainBuff(mSkillRunData.area_buff_id_od[0], mSkillRunData.quality, mSkillRunData.level, m_Role, this, hitAmmo.lastPos, Quaternion.identity);
 
     }
 }

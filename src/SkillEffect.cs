@@ -520,7 +520,7 @@ public class SkillEffect
                             {
                                 hltCrew.footMan.GetComponent<Animation>().Play("root");
                             }
-                            EventDispatcher.TriggerEvent(ZendaVo.Bo.Events.RoleEvents.MoveEffectOverUp, hltCrew);
+                            EventDispatcher.TriggerEvent(Events.RoleEvents.MoveEffectOverUp, hltCrew);
                         }
                     }, hitDownRole);
 
@@ -600,8 +600,8 @@ public class SkillEffect
                 {
                     bufTemp = mSkillEffectRunData.buff_list_od[i];
                     diTemp = Calculator.GetSkillEffectDamageInfo(this, mRole, hitLg);
-                    // Every effect type from EF_TYPE_Absorb upward is treated as a shield.
-                    if (Type >= EffectType.EF_TYPE_Absorb)
+                    // Every effect type from MagicShield upward is treated as a shield.
+                    if (Type >= EffectType.MagicShield)
                     {
                         roleBuffTemp = RoleBuffManager.Instance.AddShieldBuff(hitLg, mRole, mSkillEffectRunData.sustainTime_od, diTemp, bufTemp, this);
                     }
@@ -616,7 +616,7 @@ public class SkillEffect
                         bool isImmune = hitLg.isImmuneBuffCtrlType(bufTemp.controlType_od, bufTemp.controlParamStr_od.Count > 0 ? bufTemp.controlParamStr_od[0] : string.Empty);
                         // Stun blocked by control immunity is skipped without a head number; other
                         // immune buffs show one.
-                        if(isImmune && hitLg.IsImmuneControl() && bufTemp.controlType_od == (int)ControlType.Dizzy)
+                        if(isImmune && hitLg.IsImmuneControl() && bufTemp.controlType_od == (int)ControlType.Stun)
                         {
                             continue;
                         }
@@ -774,7 +774,7 @@ public class SkillEffect
                 }
 
                 //派发角色被击中的事件
-                EventDispatcher.TriggerEvent(ZendaVo.Bo.Events.RoleEvents.RoleHitted, mRole, hitLg, diTemp, mSkill);
+                EventDispatcher.TriggerEvent(Events.RoleEvents.RoleHitted, mRole, hitLg, diTemp, mSkill);
 
                 hitLg.notifyHitMe(diTemp, mRole, mSkill);
 

@@ -20,7 +20,7 @@ public class SkillGeDangZiTai : SkillBase
     {
         base.OnDestroy();
 
-        EventDispatcher.AddEventListener<RoleBuff>(BuffEvents.BuffDisappear, new
+        EventDispatcher.RemoveEventListener<RoleBuff>(BuffEvents.BuffDisappear, new
             Action<RoleBuff>(OnBuffDisappear));
     }
 

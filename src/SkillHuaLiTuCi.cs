@@ -116,8 +116,8 @@ public class SkillHuaLiTuCi : SkillBase
     }
 
     /// <summary>
-    /// Returns a living, non-friendly, registered in-battle role within dash range, or null if none
-    /// qualifies.
+    /// Returns the living, non-friendly, registered in-battle role with the lowest health within
+    /// dash range, or null if none qualifies.
     /// </summary>
     private RoleLogic chooseNextEnemy()
     {
@@ -145,7 +145,7 @@ public class SkillHuaLiTuCi : SkillBase
                     {
                         role = enemyRole;
                     }
-                    else
+                    else if (role == null)
                     {
                         role = enemyRole;
                     }

@@ -37,7 +37,7 @@ public class SkillJiHanTuXi : SkillBase
         }, _delayHandle);    
     }
 
-    protected virtual bool IsSkillOver()
+    protected override bool IsSkillOver()
     {
         if (this.gbShow != null)
         {

@@ -12,7 +12,7 @@ public class SkillJuShiDaJi : SkillBase
     public Coordinate dazhaoFxCoordinate = Coordinate.World;
 
     private bool dazhao;
-    private bool dazhaoHit = false;
+    private bool dazhaoHit = true;
 
     //赋值
     public override void onCopyData(SkillBase cpSkb)

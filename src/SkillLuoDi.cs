@@ -122,6 +122,6 @@ public class SkillLuoDi : SkillBase
         m_Role.SetBlockInfo(true);
         m_Role.MyZoneObject.BoxCollider.enabled = true;
         m_Role.m_bIsInBattleArea = true;
-        EventDispatcher.TriggerEvent(ZendaVo.Util.Events.SkillEvents.SkillOverToAI, ZendaVo.Util.Events.SkillEvents.SkillOverToAI, m_Role, new object[] { mSkillRunData.id_od });
+        EventDispatcher.TriggerEvent(Events.SkillEvents.SkillOverToAI, Events.SkillEvents.SkillOverToAI, m_Role, new object[] { mSkillRunData.id_od });
     }
 }

@@ -43,7 +43,7 @@ public class SkillMiaoZhunJing : SkillBase
                         bool flag = mEffectList[k].Activate(entities[i]);
                         if (flag)
                         {
-                            EventDispatcher.TriggerEvent(ZendaVo.Util.Events.SkillEvents.SkillEffectActivated, mEffectList[k]);
+                            EventDispatcher.TriggerEvent(Events.SkillEvents.SkillEffectActivated, mEffectList[k]);
                         }
                     }
                 }

@@ -29,7 +29,7 @@ public class SkillNengLiangPao : SkillBase
         State = SkillState.Launched;
         // The oriented rectangle uses the first range's first two parameters.
         List<float> list = mSkillRunData.skillEffectRangeParam_od[0][0];
-        alertObj = Scene3DUI.Instance.ShowOrientRectUI(m_Role, true, list[0], list[1]);
+        alertObj = Scene3DUI.Instance.ShowOrientRectUI(m_Role, true, list[0], list[1], 2);
         vp_Timer.In((float)_iAlertTime, delegate()
         {
             base.Launch();

@@ -30,7 +30,7 @@ public class SkillOutu : SkillBase
     {
         State = SkillState.Launched;
         List<float> param = mSkillRunData.skillEffectRangeParam_od[0][0];
-        gbShow = Scene3DUI.Instance.ShowOrientSectorUI(m_Role, true, param[0], (int)param[1]);
+        gbShow = Scene3DUI.Instance.ShowOrientSectorUI(m_Role, true, param[0], (int)param[1], 2);
 
         // _delayHandle keeps the pending launch so that SkillBreaked can cancel it.
         vp_Timer.In(_iAlertTime, delegate()
@@ -38,7 +38,7 @@ public class SkillOutu : SkillBase
             base.Launch();
         },_delayHandle);
     }
-    protected virtual bool IsSkillOver()
+    protected override bool IsSkillOver()
     {
         if (gbShow != null)
         {

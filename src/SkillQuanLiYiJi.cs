@@ -33,7 +33,7 @@ public class SkillQuanLiYiJi : SkillBase
         if (gbShow == null)
         {
             List<float> param = mSkillRunData.skillEffectRangeParam_od[0][0];
-            gbShow = Scene3DUI.Instance.ShowOrientRectUI(m_Role, true, param[0], (int)param[1]);
+            gbShow = Scene3DUI.Instance.ShowOrientRectUI(m_Role, true, param[0], (int)param[1], 2);
         }
         // A stopLaunch value of 1 or more shows the warning but never launches.
         if (stopLaunch < 1)
@@ -45,7 +45,7 @@ public class SkillQuanLiYiJi : SkillBase
         }
     }
 
-    protected virtual bool IsSkillOver()
+    protected override bool IsSkillOver()
     {
         if (gbShow != null)
         {

@@ -18,15 +18,15 @@ public class SkillRenDuoShiZhong : SkillBase
     protected override void Awake()
     {
         base.Awake();
-        EventDispatcher.AddEventListener(ZendaVo.Util.Events.SceneEvents.FightBegin, OnFightBegin);
-        EventDispatcher.AddEventListener<RoleLogic>(ZendaVo.Util.Events.RoleEvents.EnterBattleField, OnEnterBattleField);
+        EventDispatcher.AddEventListener(Events.SceneEvents.FightBegin, OnFightBegin);
+        EventDispatcher.AddEventListener<RoleLogic>(Events.RoleEvents.EnterBattleField, OnEnterBattleField);
     }
 
     protected override void OnDestroy()
     {
         base.OnDestroy();
-        EventDispatcher.RemoveEventListener(ZendaVo.Util.Events.SceneEvents.FightBegin, OnFightBegin);
-        EventDispatcher.RemoveEventListener<RoleLogic>(ZendaVo.Util.Events.RoleEvents.EnterBattleField, OnEnterBattleField);
+        EventDispatcher.RemoveEventListener(Events.SceneEvents.FightBegin, OnFightBegin);
+        EventDispatcher.RemoveEventListener<RoleLogic>(Events.RoleEvents.EnterBattleField, OnEnterBattleField);
     }
 
     protected override void Init(string  justForOverride)
@@ -49,7 +49,7 @@ public class SkillRenDuoShiZhong : SkillBase
         {
             for (int i = 0; i < this.mAllSkillEffectList.Count; ++ i )
             {
-                EventDispatcher.TriggerEvent(ZendaVo.Util.Events.SkillEvents.SkillEffectDeActivated, this.mAllSkillEffectList[i]);
+                EventDispatcher.TriggerEvent(Events.SkillEvents.SkillEffectDeActivated, this.mAllSkillEffectList[i]);
             }
         }
     }

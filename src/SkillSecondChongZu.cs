@@ -14,8 +14,8 @@ public class SkillSecondChongZu : SkillBase
     /// </summary>
     protected override void SkillOver(string justForOverride)
     {
-        EventDispatcher.TriggerEvent(ZendaVo.Util.Events.SkillEvents.SkillOverToAI,
-                                     ZendaVo.Util.Events.SkillEvents.SkillOverToAI,
+        EventDispatcher.TriggerEvent(Events.SkillEvents.SkillOverToAI,
+                                     Events.SkillEvents.SkillOverToAI,
                                      m_Role, new object[] { mSkillRunData.id_od });
     }
 }

@@ -77,7 +77,7 @@ public class SkillShenYuanZhiHou : SkillBase
 	/// <summary>
 	/// Clears the warning and restores the facing. It always returns true.
 	/// </summary>
-	protected virtual bool IsSkillOver()
+	protected override bool IsSkillOver()
 	{
 		if (uiAlert != null)
 		{

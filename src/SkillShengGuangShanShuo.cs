@@ -163,7 +163,7 @@ public class SkillShengGuangShanShuo : SkillBase
 			// skills.
 			for (int i = 0; i < m_Role.mAllSkillList.Count;i++)
 			{
-				if(m_Role.mAllSkillList[i].State != SkillState.None && m_Role.mAllSkillList[i].State != SkillState.Over)
+				if(m_Role.mAllSkillList[i].State != SkillState.Null && m_Role.mAllSkillList[i].State != SkillState.Over)
 				{
 					m_Role.mAllSkillList[i].SkillBreaked();
 					m_Role.mAllSkillList[i].SkillOver();

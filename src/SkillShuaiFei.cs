@@ -30,6 +30,6 @@ public class SkillShuaiFei : SkillBase
     /// </summary>
     protected override void SkillOver(string justForOverride)
     {
-        EventDispatcher.TriggerEvent<string, RoleLogic, object[]>(ZendaVo.Events.SkillEvents.SkillOverToAI, ZendaVo.Events.SkillEvents.SkillOverToAI, m_Role, new object[] { mSkillRunData.id_od });
+        EventDispatcher.TriggerEvent<string, RoleLogic, object[]>(Events.SkillEvents.SkillOverToAI, Events.SkillEvents.SkillOverToAI, m_Role, new object[] { mSkillRunData.id_od });
     }
 }

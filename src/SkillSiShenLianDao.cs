@@ -24,7 +24,7 @@ public class SkillSiShenLianDao : SkillBase {
 
     }
 
-    protected virtual bool IsSkillOver() {
+    protected override bool IsSkillOver() {
         if(gbShow != null) {
             Scene3DUI.Instance.HideAlertUI2(gbShow);
             gbShow = null;

@@ -45,7 +45,7 @@ public class SkillTiaoYue : SkillBase
         _iAlertTime = int.Parse(mSkillRunData.tplData.customParam_od[0]);
     }
 
-    protected virtual bool IsSkillOver()
+    protected override bool IsSkillOver()
     {
         if (gbShow != null)
         {

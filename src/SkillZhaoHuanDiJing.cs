@@ -115,7 +115,7 @@ public class SkillZhaoHuanDiJing : SkillBase
             AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(roleLogic.MyZoneObject, -1, -1, false);
 
             if (!string.IsNullOrEmpty(roleLogic.m_strBornFxName))
-                roleLogic.PlayFx(roleLogic, roleLogic.m_strBornFxName);
+                roleLogic.PlayFx(roleLogic, roleLogic.m_strBornFxName, 0, Coordinate.World);
 
             GameWorld.Instance.BornRoleList.Add(roleLogic);
             // Input stays off until the entrance finishes; BornRoleList holds the role for exactly
@@ -141,7 +141,7 @@ public class SkillZhaoHuanDiJing : SkillBase
                     return;
                 }
                 Vector2 vpo = AIGridPathFind.Instance.TransWorldPositionToGridIndex(role.transform.position);
-                AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(role.MyZoneObject, (int)vpo.x, (int)vpo.y);
+                AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(role.MyZoneObject, (int)vpo.x, (int)vpo.y, true);
                 EventDispatcher.TriggerEvent(Events.RoleEvents.RoleCreated, role);
 
                 Grid grid = AIGridPathFind.Instance.grids[role.MyZoneObject.m_iBlockedGridsXIndexMin, role.MyZoneObject.m_iBlockedGridsZIndexMin];

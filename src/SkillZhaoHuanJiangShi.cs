@@ -82,7 +82,7 @@ public class SkillZhaoHuanJiangShi : SkillBase
             AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(roleLogic.MyZoneObject, -1, -1, false);
 
             if (!string.IsNullOrEmpty(roleLogic.m_strBornFxName))
-                roleLogic.PlayFx(roleLogic, roleLogic.m_strBornFxName);
+                roleLogic.PlayFx(roleLogic, roleLogic.m_strBornFxName, 0, Coordinate.World);
 
             GameWorld.Instance.BornRoleList.Add(roleLogic);
             // The summon ignores input and sits in BornRoleList until its "enter" clip ends; that
@@ -104,7 +104,7 @@ public class SkillZhaoHuanJiangShi : SkillBase
                     return;
                 }
                 Vector2 vpo = AIGridPathFind.Instance.TransWorldPositionToGridIndex(role.transform.position);
-                AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(role.MyZoneObject, (int)vpo.x, (int)vpo.y);
+                AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(role.MyZoneObject, (int)vpo.x, (int)vpo.y, true);
                 EventDispatcher.TriggerEvent(Events.RoleEvents.RoleCreated, role);
 
                 Grid grid = AIGridPathFind.Instance.grids[role.MyZoneObject.m_iBlockedGridsXIndexMin, role.MyZoneObject.m_iBlockedGridsZIndexMin];

@@ -237,7 +237,7 @@ public class SkillZhaoHuanXiaoGui : SkillBase
         // uses the born position.
         role.JoinZone(string.Empty, role.m_iBodySize);
         role.mZoneObjectType = ZoneObjectType.RoleObject_S;
-        role.SetBlockInfo();
+        role.SetBlockInfo(true);
 
         role.setRoleCamp(roleCamp);
         role.SetRoleOutline(RoleLogic.OUTLINE_WIDTH_THIN, RoleLogic.OUTLINE_BLACK, false);

@@ -25,7 +25,7 @@ public class SkillZhaoHuanZhiZhu : SkillBase
 		this.monsterRoleId = int.Parse(this.mSkillRunData.tplData.customParam_od[1]);
 	}
 
-	protected override void SkillTriggered(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, SkillBase.TriggerPoint triggerPoint)
+	protected override void SkillTriggered(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, TriggerPoint triggerPoint)
 	{
 		base.SkillTriggered(attacker, victim, damageInfo, triggerPoint);
 		string str = string.Empty;

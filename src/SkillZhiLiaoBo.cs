@@ -70,7 +70,7 @@ public class SkillZhiLiaoBo : SkillBase
 			return;
 		}
 		base.DoUpdate();
-		if (this.State == SkillBase.SkillState.Guiding)
+		if (this.State == SkillState.Guiding)
 		{
 			Vector3 vector3 = this.m_Role.footMan.transform.position - this.SkillTarget.footMan.transform.position;
 			if (vector3.magnitude > this._SuckJuli)

@@ -28,6 +28,6 @@ public class SkillZhuaji : SkillBase
 				break;
 			}
 		}
-		this.CheckTriggeredByAI(attacker, victim, damageInfo, skill, SkillBase.TriggerPoint.RoleHitted);
+		this.CheckTriggeredByAI(attacker, victim, damageInfo, skill, TriggerPoint.RoleHitted);
 	}
 }

@@ -41,7 +41,7 @@ public class SkillZibao : SkillBase
 		{
 			return;
 		}
-		this.State = SkillBase.SkillState.Launched;
+		this.State = SkillState.Launched;
 		this.gbShow = Scene3DUI.Instance.ShowAlertUI((float)this.GetEffectAoeRange(1), this.m_Role.footMan.transform.position);
 		Fx fx = Fx.CreateFxAndPlay(this.zibaoBeginCastFx, null, this.m_Role.footMan.transform.position, Vector3.one, Quaternion.identity, false);
 		fx.Play(true);

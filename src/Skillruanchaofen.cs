@@ -12,7 +12,7 @@ public class Skillruanchaofen : SkillBase
 		base.Init(justForOverride);
 		// Starts in Casting with no cooldown, so the skill is active as soon as it is set up.
 		this.mCoolDownAge = 0f;
-		this.State = SkillBase.SkillState.Casting;
+		this.State = SkillState.Casting;
 		this.m_bCastingAnimExist = true;
 	}
 

@@ -71,7 +71,7 @@ public class SpySceneManager{
 	/// <summary>
 	/// A new ExternSceneManager script object is created on every call.
 	/// </summary>
-	public void changeUI(e_spyCode es, object[] objs = null)
+	public void changeUI(e_spyCode es, params object[] objs)
 	{
 		object re_obj;
 		var className = "ExternSceneManager";

@@ -73,7 +73,7 @@ public class StateRoleDead : StateBase<RoleLogic>
                 }
             }
 
-            Scene3DUI.Instance.ShowGreenSelectedCircle(null, false);
+            Scene3DUI.Instance.ShowGreenSelectedCircle(null, false, 0f, Vector3.zero);
             TouchControl.Instance.CancelTouch();
         }
 
@@ -101,8 +101,8 @@ public class StateRoleDead : StateBase<RoleLogic>
                     mAgent.CurrentSkill.SkillSelectedCancel();
                     mAgent.PlaySelectSkillFx(false);
                     Scene3DUI.Instance.HideSelectArrow();
-                    Scene3DUI.Instance.ShowCastRangeCircle(mAgent, false);
-                    Scene3DUI.Instance.ShowGroundAoeRangeCircle(mAgent, mAgent.IsControlledRole, false);
+                    Scene3DUI.Instance.ShowCastRangeCircle(mAgent, false, 0f, Vector3.zero);
+                    Scene3DUI.Instance.ShowGroundAoeRangeCircle(mAgent, mAgent.IsControlledRole, false, 0f, Vector3.zero);
                     TouchControl.Instance.ExitSelectSkillTarget();
                 }
             }

@@ -207,7 +207,7 @@ public class StateRoleWalk : StateBase<RoleLogic>
             if (false == AIGridPathFind.Instance.IsGridInBattleArea(oGrid, mAgent.MyZoneObject))
             {
                 //因为boss战只有一个大boss，boss移动的范围超过坐标限制空间。
-                if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.BOSS)
+                if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.BOSSFEATURE)
                 {
                     mAgent.m_bIsInBattleArea = false;
                 }

@@ -50,9 +50,7 @@ public class TerrainBufferMgr : MonoBehaviour
             TerrainBuff terBuff = mTerrainBuffList[i];
             if (terBuff.m_bIsUsed == false && terBuff.mTerrainBuffRunData.id_od == id)
             {
-                // The reuse path passes quality before lv, while the creation path below passes lv
-                // before quality.
-                terBuff.mTerrainBuffRunData = TerrainBuffRunData.createAreaBuffRunData(id, quality, lv, roleLg == null ? "empty" : roleLg.name);
+                terBuff.mTerrainBuffRunData = TerrainBuffRunData.createAreaBuffRunData(id, lv, quality, roleLg == null ? "empty" : roleLg.name);
                 terBuff.start(roleLg, skill, pos, rot, _OnFinished, _OnFinishedObject);
                 return terBuff;
             }

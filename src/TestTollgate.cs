@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ZendaVo.Util;
 using UnityEngine;
 using Events;
+using BehaviorTree;
 
 /// <summary>
 /// Stage controller for the practice stage: places the team and the configured enemies, then keeps

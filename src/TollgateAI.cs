@@ -378,7 +378,7 @@ public class TollgateAI : MonoBehaviour
         }
         if (Application.loadedLevelName == "Map_0_0")
         {
-            bsRoleRunData vRoleData = bsRoleRunData.createRoleRunData(1000000, 50, 1);
+            bsRoleRunData vRoleData = bsRoleRunData.createRoleRunData(1000000, 50, 1, string.Empty);
             if (vRoleData == null)
             {
                 Debuger.LogError("没有找到虚拟人物配置！");
@@ -414,7 +414,7 @@ public class TollgateAI : MonoBehaviour
 
                 if (data != null)
                 {
-                    bsRoleRunData roleData = bsRoleRunData.createRoleRunData(data[0], data[1], data[2]);
+                    bsRoleRunData roleData = bsRoleRunData.createRoleRunData(data[0], data[1], data[2], string.Empty);
 
                     Instance.mRoleRunDataList.Add(roleData);
                 }
@@ -429,7 +429,7 @@ public class TollgateAI : MonoBehaviour
 
                 if (data != null)
                 {
-                    bsRoleRunData roleData = bsRoleRunData.createRoleRunData(data[0], data[1], data[2]);
+                    bsRoleRunData roleData = bsRoleRunData.createRoleRunData(data[0], data[1], data[2], string.Empty);
                     sm_lRoles.Add(roleData);
                 }
             }
@@ -541,7 +541,7 @@ public class TollgateAI : MonoBehaviour
                 // 角色创建器 
 
                 GameDriver.BuildDriver();
-                Panel_Mask.Instance.FadeOut();
+                Panel_Mask.Instance.FadeOut(null);
                 Camera.main.enabled = true;
 
 
@@ -707,7 +707,7 @@ public class TollgateAI : MonoBehaviour
     /// <param name="role"></param>
     void OnMoveComplete(RoleLogic role)
     {
-        if (mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.MOVE)
+        if (mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.ENTER)
         {
             role.CloseAI();
             role.ChangeState(FSMRole.StateEnum.IDLE);
@@ -901,7 +901,7 @@ public class TollgateAI : MonoBehaviour
     /// </summary>
     void CreateVirtualRole()
     {
-        bsRoleRunData vRoleData = bsRoleRunData.createRoleRunData(1000000, gameServerLinker.Ins.curPlayerInfo.iAccLevel, 1);
+        bsRoleRunData vRoleData = bsRoleRunData.createRoleRunData(1000000, gameServerLinker.Ins.curPlayerInfo.iAccLevel, 1, string.Empty);
         if (vRoleData == null)
         {
             Debuger.LogError("没有找到虚拟人物配置！");
@@ -1226,7 +1226,7 @@ public class TollgateAI : MonoBehaviour
         }
         // The skill is built at the level of the owner role; with no role given, mVirtualRole is
         // used, which must exist.
-        bsSkillRunData skillData = bsSkillRunData.createSkillRunData(skillID, (int)vr.mPropIO.GetBaseProp(RolePropID.rpLevel), 1);
+        bsSkillRunData skillData = bsSkillRunData.createSkillRunData(skillID, (int)vr.mPropIO.GetBaseProp(RolePropID.rpLevel), 1, string.Empty);
         if (skillData == null)
         {
             Debuger.LogError("没有找到道具技能配置！");
@@ -1557,7 +1557,7 @@ public class TollgateAI : MonoBehaviour
             for (int j = 0; j < monsters.Count; j++)
             {
                 MonstersInWave monster = monsters[j];
-                bsRoleRunData bsRoleDta = bsRoleRunData.createRoleRunData(monster.RealId, monster.Level, monster.Star);
+                bsRoleRunData bsRoleDta = bsRoleRunData.createRoleRunData(monster.RealId, monster.Level, monster.Star, string.Empty);
                 if (bsRoleDta != null)
                 {
                     if (enemyDataDic.ContainsKey(bsRoleDta.fbxName_od))

@@ -38,16 +38,6 @@ public enum AIEvent
     BuffDisappear = 8,
 }
 
-public enum ActionType
-{
-    None = 0,
-    Move = 1,
-    Attack = 2,
-    UseActiveSkill = 3,
-    CreateRole = 4,
-    ChaseTarget = 5,
-}
-
 public enum AttackType
 {
     None = 0,

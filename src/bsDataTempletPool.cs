@@ -785,7 +785,7 @@ public class bsDataTempletPool
                 pDB.name = reader.GetString(reader.GetOrdinal("name"));
                 pDB.boss_icon = reader.GetString(reader.GetOrdinal("boss_icon"));
                 pDB.frame_icon = reader.GetString(reader.GetOrdinal("frame_icon"));
-                pDB.drop_info = (reader.GetString(reader.GetOrdinal("drop_info")).strTrans_Dot_Int(','));
+                pDB.drop_info = bsStrAnsy.strTrans_Dot_Int(reader.GetString(reader.GetOrdinal("drop_info")), ',');
                 pDB.fbxName = reader.GetString(reader.GetOrdinal("fbxName"));
                 pDB.cameral_model_P_d = reader.GetString(reader.GetOrdinal("Camera_Model_P"));
                 pDB.cameral_model_R_d = reader.GetString(reader.GetOrdinal("Camera_Model_R"));
@@ -1158,7 +1158,7 @@ public class bsDataTempletPool
                 pBD.gameTime_d = reader.GetInt32(reader.GetOrdinal("time"));
                 pBD.drop_info_d = reader.GetString(reader.GetOrdinal("drop_info"));
                 // partner is a comma-separated list of integers.
-                pBD.partner = (reader.GetString(reader.GetOrdinal("partner")).strTrans_Dot_Int(','));
+                pBD.partner = bsStrAnsy.strTrans_Dot_Int(reader.GetString(reader.GetOrdinal("partner")), ',');
                 pBD.capbox = reader.GetInt32(reader.GetOrdinal("capbox"));
                 pBD.gate_type = reader.GetInt32(reader.GetOrdinal("gate_type"));
                 pBD.dbToGDB();
@@ -2171,7 +2171,7 @@ public class bsDataTempletPool
                 pBD.level = reader.GetInt32(reader.GetOrdinal("level"));
                 // A row whose artifact column cannot be read throws here, before the Add below
                 // runs.
-                pBD.artifact = (reader.GetString(reader.GetOrdinal("artifact")).strTrans_Dot_Int(','));
+                pBD.artifact = bsStrAnsy.strTrans_Dot_Int(reader.GetString(reader.GetOrdinal("artifact")), ',');
                 AuxiliaryRoleDtaTplList.Add(pBD);
             }
         }

@@ -73,7 +73,7 @@ public class bsVersionInfoMgr : MonoBehaviour
         url = listUrlZip[listUrlIndex];
         listUrlIndex++;
 
-        return url;
+        return ServerAddress.Map(url);
     }
 
     public string md5Zip = string.Empty;

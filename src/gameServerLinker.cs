@@ -208,7 +208,7 @@ public class gameServerLinker : MonoBehaviour
         f.AddField("email", signEmail);
         f.AddField("account", password);
         f.AddField("password", confirmPassword);
-        string url = serverListMgr.LOGIN_IP_User_Address + "signup/";
+        string url = ServerAddress.Map(serverListMgr.LOGIN_IP_User_Address) + "signup/";
         bsWebRequestManager.GetInstance().SendRequest(url, f, do_sign_new_email);
     }
 	/// <summary>
@@ -292,7 +292,7 @@ public class gameServerLinker : MonoBehaviour
 		f.AddField("device_id",  SDKMSG.Instance.LoginSussParams[2] as string);
 
 		f.AddField("pf", "hy");
-		string url = serverListMgr.LOGIN_IP_address + "index.php/user/login" ;
+		string url = ServerAddress.Map(serverListMgr.LOGIN_IP_address) + "index.php/user/login" ;
 
 
 		Debuger.Log("ask_email_signin_:" + url);

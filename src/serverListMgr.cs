@@ -199,7 +199,7 @@ public class serverListMgr
 
         // The base address is expected to already contain a query string, since the account is
         // appended with '&'.
-        url = server_list_address + "&ppuserid=" + SDKMSG.Instance.Acc;
+        url = ServerAddress.Map(server_list_address) + "&ppuserid=" + SDKMSG.Instance.Acc;
         Debug.Log(string.Format("ask server url = {0}", url));
    
         bsWebRequestManager.GetInstance().SendRequest(url, do_net_svrDir);      

@@ -244,7 +244,7 @@ public class speakSys
         destroy_pomelo();
 
         pomelo = new Pomelo.DotNetClient.PomeloClient();
-        pomelo.initClient("203.0.113.15", 3014, () =>
+        pomelo.initClient(ServerAddress.Host("203.0.113.15"), 3014, () =>
         {
             pomelo.connect(null, data =>
             {

@@ -107,7 +107,7 @@ public class versionAndPackageMgr : MonoBehaviour
         string url = string.Empty;
         if (flagDownFileFromServer)
         {
-            url = serverURLSetting + localDBPackageName;
+            url = ServerAddress.Map(serverURLSetting) + localDBPackageName;
         }
         else
         {
@@ -166,7 +166,7 @@ public class versionAndPackageMgr : MonoBehaviour
         string url = string.Empty;
         if (flagDownFileFromServer)
         {
-            url = serverURLSetting + localPackageName;
+            url = ServerAddress.Map(serverURLSetting) + localPackageName;
         }
         else
         {

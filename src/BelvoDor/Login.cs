@@ -1,3 +1,4 @@
+using Evtarel;
 using System;
 
 #pragma warning disable CS1591, CS0612

@@ -1,3 +1,4 @@
+using BelvoDor;
 using ProtoBuf;
 
 namespace Evtarel

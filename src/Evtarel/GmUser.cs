@@ -1,3 +1,4 @@
+using BelvoDor;
 using System.Collections.Generic;
 using ProtoBuf;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Common;
+using Reflection = GALLERA.Reflection;
 
 
 namespace TcpExecute

@@ -374,7 +374,7 @@ namespace WelnoVan
 
                         if(comp)
                         {
-                            if(_type.affects == TypeAttributes.PausingAffects.TheObject)
+                            if(_type.affects == TypeAttributes.PausingAffects.JustThisBehaviour)
                             {
                                 package.SelectedList.Add(GetPauseIntepretor(comp));
                             }

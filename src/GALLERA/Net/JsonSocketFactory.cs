@@ -62,7 +62,7 @@ namespace GALLERA.Net
                 // Registering here routes the login OK/fail replies to the [Execute] methods; it
                 // is done before the token is sent.
                 this.JsonSocket.Dispatcher.Register(this);
-                UserLoginTokenLoginUserEvtarel_C send = new UserLoginTokenLoginUserEvtarel_C
+                BelvoDor.UserLoginTokenLoginUserEvtarel_C send = new BelvoDor.UserLoginTokenLoginUserEvtarel_C
                 {
                     gameid = http.GameID,
                     zoneid = http.ZoneID,

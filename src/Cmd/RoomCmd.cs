@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+namespace Cmd
+{
+	// The PVP room messages, sent as JSON through the gateway (TCPProtocol.SendJsonObject / SendFrameJsonObject).
+
+	/// <summary>Asks for the list of open rooms.</summary>
+	public class UserRoomListRoomCmd_CS
+	{
+		public class RoomInfo
+		{
+			public ulong roomId;
+			public string name;
+		}
+
+		public List<RoomInfo> rooms = new List<RoomInfo>();
+	}
+
+	public class UserCreateRoomCmd_C
+	{
+		public string name;
+	}
+
+	public class UserEnterRoomCmd_C
+	{
+		public ulong roomId;
+	}
+
+	public class UserLeaveRoomCmd_C
+	{
+		public ulong roomId;
+	}
+
+	/// <summary>A text sent through frame sync to check that it comes back.</summary>
+	public class TestFrame
+	{
+		public string test;
+	}
+}
