@@ -161,9 +161,7 @@ public class IAPIos : MonoBehaviour {
 			string receipt = GetLocalFristReceipt();
 			if(receipt!=string.Empty){
 				string[] recSplit = bsStrAnsy.strTrans_Dot_String(receipt,'|');
-				// Stored receipts have four fields, so this two-field check does not match them
-				// and the resend below does not run for them.
-				if(recSplit.Length==2){
+				if(recSplit.Length==4){
 					Debuger.Log(string.Format("kaishi budan orderId = {0}, receipt = {1}",recSplit[0],recSplit[1]));
 					gameServerLinker.Ins.ask_ios_in_app_purchase_done(recSplit[0],recSplit[1], recSplit[2]);
 

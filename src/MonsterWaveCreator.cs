@@ -515,9 +515,7 @@ public class MonsterWaveCreator : MonoBehaviour
                         }
                     }
 
-                    // Assumes GameWorld.Range includes its upper bound, so Count - 1 is the last
-                    // index.
-                    createPos = temp2010[GameWorld.Instance.Range(0, temp2010.Count - 1)];
+                    createPos = temp2010[GameWorld.Instance.Range(0, temp2010.Count)];
 
                     // Compared against the reduced pool: with 15 points and 3 used, 12 remain and
                     // the pick is recorded.
@@ -546,7 +544,7 @@ public class MonsterWaveCreator : MonoBehaviour
                         }
                     }
 
-                    createPos = temp2010[GameWorld.Instance.Range(0, temp2010.Count - 1)];
+                    createPos = temp2010[GameWorld.Instance.Range(0, temp2010.Count)];
 
                     if (poppos_list_Level3.Count < temp2010.Count)
                         poppos_list_Level3.Add(createPos);
@@ -573,7 +571,7 @@ public class MonsterWaveCreator : MonoBehaviour
                         }
                     }
 
-                    createPos = temp2010[GameWorld.Instance.Range(0, temp2010.Count - 1)];
+                    createPos = temp2010[GameWorld.Instance.Range(0, temp2010.Count)];
 
                     if (poppos_list_Level4.Count < temp2010.Count)
                         poppos_list_Level4.Add(createPos);

@@ -155,9 +155,6 @@ public class PVPManager {
         m_iCurrentMode = 0;
 
         m_fTiredTime = 0.0f;
-        // Seeded with the old short value; it is not reassigned after HURTUP_CDTIME_SHORT is
-        // reloaded from configuration below.
-        m_fTiredHurtUpTime = HURTUP_CDTIME_SHORT;
         m_iCurrentHurtTimes = 0;
         m_fCurrentRebornCDTime = 0.0f;
 
@@ -177,6 +174,7 @@ public class PVPManager {
         REBORN_CDTIME_SHORT = ((battleRewardCfg)(bsConfigDB.Ins.getConfig(5))).fatigue_revive;
         REBORN_TIMES_LIMIT = ((battleRewardCfg)(bsConfigDB.Ins.getConfig(5))).revive_times;
         HURTUP_CDTIME_SHORT = REBORN_CDTIME_SHORT;
+        m_fTiredHurtUpTime = HURTUP_CDTIME_SHORT;
 
         m_zhaozipoKouxuePrc = ((battleRewardCfg)(bsConfigDB.Ins.getConfig(5))).fatigue_Hurt_Role;
         // Config stores a percentage; for example 30 becomes 0.3.

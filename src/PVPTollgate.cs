@@ -524,7 +524,7 @@ public class PVPTollgate : ITollgate {
 			afterDeadAge = 2.2f;
 			playSlowShark ();
 			foreach (KeyValuePair<int, RoleLogic> item in GameWorld.Instance.Partners) {
-				if (item.Value.m_iRoleID == role.m_iBattleID) {
+				if (item.Value.m_iBattleID == role.m_iBattleID) {
 					continue;
 				}
 				item.Value.ChangeState (FSMRole.StateEnum.DEAD);
@@ -544,7 +544,7 @@ public class PVPTollgate : ITollgate {
 			afterDeadAge = 2.2f;
 			playSlowShark ();
 			foreach (KeyValuePair<int, RoleLogic> item in GameWorld.Instance.Enemies) {
-				if (item.Value.m_iRoleID == role.m_iBattleID) {
+				if (item.Value.m_iBattleID == role.m_iBattleID) {
 					continue;
 				}
 				item.Value.ChangeState (FSMRole.StateEnum.DEAD);

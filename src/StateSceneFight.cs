@@ -64,11 +64,11 @@ public class StateSceneFight : StateBase<SceneAI>
                     // customParam_od lists talent type numbers as strings. int.Parse throws on any
                     // entry that is not an integer. The break gives each role the effects at most
                     // once.
-                    string[] param = skill.mSkillRunData.tplData.customParam_od;
+                    string[] talents = skill.mSkillRunData.tplData.customParam_od;
                     RoleLogic cur = GameWorld.Instance.RoleList[j];
-                    for (int k = 0; k < param.Length; k++)
+                    for (int k = 0; k < talents.Length; k++)
                     {
-                        int num = int.Parse(param[k]);
+                        int num = int.Parse(talents[k]);
                         if (num == (int)cur.mTalentType)
                         {
                             skill.ActivateEffects(cur);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ZendaVo.Util;
+using BehaviorTree;
 using UnityEngine;
 public class StateSceneInit : StateBase<SceneAI>
 {

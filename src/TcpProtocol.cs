@@ -424,7 +424,7 @@ public class TCPProtocol : MonoBehaviour, Engine.Utility.ITimer {
         private static string Serialize(object message)
         {
             string full_name = message.GetType().FullName;
-            if (full_name.Substring(0, 4) != "Evtarel.")
+            if (!full_name.StartsWith("Evtarel."))
             {
                 return GALLERA.Json.Serialize(new Dictionary<string, object>()
                 {

@@ -155,12 +155,11 @@ public class bsBattleItemBuilder : MonoBehaviour
 		//在  finalPos [ 0 ~ finalGridJ ] 总随机选取一个 ， 并加上随机值 
 		int	finalGridI	=	UnityEngine.Random.Range(0,finalGridJ + 1);
 		Vector3	finalPos2 = finalPos[finalGridI] ;
-		// Jitter spans one scan step, GRIDSIZE * 5; for example GRIDSIZE 1 gives ±5. It is added
-		// to x and y, not z.
+		// Jitter spans one scan step, GRIDSIZE * 5; for example GRIDSIZE 1 gives ±5, on x and z.
 		magnitude1 = AIGridPathFind.GRIDSIZE * spc ;
 		
 		finalPos2.x += UnityEngine.Random.Range(-magnitude1,magnitude1) ;
-		finalPos2.y += UnityEngine.Random.Range(-magnitude1,magnitude1) ;
+		finalPos2.z += UnityEngine.Random.Range(-magnitude1,magnitude1) ;
 		return	finalPos2 ;
 	}
 	

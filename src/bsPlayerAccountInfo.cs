@@ -1842,7 +1842,7 @@ public class bsPlayerAccountInfo
                         b_old.exp = baby.exp;
                         this.netRewardInfo.oldRoleExpList.Add((int)(realId), b_old);
 
-                        baby.level = b_lv;
+                        baby.setRoleToSmLevel(b_lv);
                         baby.exp = b_exp;
                     }
                 }

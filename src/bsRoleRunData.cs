@@ -794,7 +794,8 @@ public class bsRoleRunData
 					{
 						// Ran past the end of the table. The hero stays on the last existing
 						// level, and exp is capped at the previous level's requirement.
-						roleExpInLevel = bsIdBuildingMan.getRoleExpInLevel(Mathf.Max(num - 1, 1));
+						num = Mathf.Max(num - 1, 1);
+						roleExpInLevel = bsIdBuildingMan.getRoleExpInLevel(num);
 						this.exp = Mathf.Min(this.exp + eatExp, roleExpInLevel.exp);
 						break;
 					}

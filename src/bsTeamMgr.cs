@@ -468,7 +468,7 @@ public class bsTeamMgr
 		}
 		// Only one feeding request may be pending at a time; a duplicate returns the repeat-send
 		// code.
-		if (packMgr.Ins.checkExistPackItem("useExpItem", "troop"))
+		if (packMgr.Ins.checkExistPackItem("troop", "useExpItem"))
 		{
 			return net_msg_id_define.NM_REPERT_SEND_PACK;
 		}

@@ -35,20 +35,19 @@ public class fs3DCamera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// OnGUI can run several times per frame, so listeners can fire more than once per frame. A
-	/// held button reports BtnPressed even on its down frame, so BtnDown is reached only when
-	/// GetKey is false.
+	/// OnGUI can run several times per frame, so listeners can fire more than once per frame. The
+	/// down frame reports BtnDown; the later held frames report BtnPressed.
 	/// </summary>
 	void OnGUI()
 	{
-			if( Input.GetKey( KeyCode.Mouse0 ) ) {
+			if( Input.GetKeyDown( KeyCode.Mouse0 ) ) {
+					_handlInputEvent( EventType.BtnDown );
+			}
+			else if( Input.GetKey( KeyCode.Mouse0 ) ) {
 					_handlInputEvent( EventType.BtnPressed );
 			}
 			else if( Input.GetKeyUp( KeyCode.Mouse0 ) ) {
 					_handlInputEvent( EventType.BtnUp );
-			}
-			else if( Input.GetKeyDown( KeyCode.Mouse0 ) ) {
-					_handlInputEvent( EventType.BtnDown );
 			}
 	}
 

@@ -146,7 +146,7 @@ public class serverListMgr
     /// Both tables are indexed by the numeric status and must stay the same length.
     /// </summary>
     public static string[] state_to_describe = new string[] { "关闭", "新区", "火爆", "火爆", "维护" , "推荐", "爆满" };
-    public static string[] state_to_color = new string[] { "[00000]", "[6dcc3d]", "[e61717]", "[e61717]", "[9C9C9C]", "[6dcc3d]", "[e61717]" };
+    public static string[] state_to_color = new string[] { "[000000]", "[6dcc3d]", "[e61717]", "[e61717]", "[9C9C9C]", "[6dcc3d]", "[e61717]" };
     /// <summary>
     /// Counts every request, including automatic retries after a timeout or HTTP error.
     /// </summary>

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace Cmd
 {
 	// The PVP room messages, sent as JSON through the gateway (TCPProtocol.SendJsonObject / SendFrameJsonObject).
@@ -7,13 +5,10 @@ namespace Cmd
 	/// <summary>Asks for the list of open rooms.</summary>
 	public class UserRoomListRoomCmd_CS
 	{
+		/// <summary>One room of the list (RoomPanel keeps them; no field is read).</summary>
 		public class RoomInfo
 		{
-			public ulong roomId;
-			public string name;
 		}
-
-		public List<RoomInfo> rooms = new List<RoomInfo>();
 	}
 
 	public class UserCreateRoomCmd_C

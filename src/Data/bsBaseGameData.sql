@@ -268,7 +268,14 @@ CREATE TABLE "partner" (
 -- 3 holds the battle's born points, 27 the PVP maps, 7 the stamina rule (delta must not be 0).
 INSERT INTO mixed_config (id, description, content) VALUES
     (1, 'summonRoleCfg', '{}'),
-    (3, 'bornPosCfg', '{"points":[{"id":1,"po":"10,0,4"},{"id":2,"po":"10,0,6"},{"id":3,"po":"10,0,8"},{"id":4,"po":"10,0,10"},{"id":5,"po":"10,0,12"},{"id":101,"po":"20,0,4"},{"id":102,"po":"20,0,6"},{"id":103,"po":"20,0,8"},{"id":104,"po":"20,0,10"},{"id":105,"po":"20,0,12"},{"id":501,"po":"10,0,20"},{"id":502,"po":"14,0,20"},{"id":503,"po":"18,0,20"},{"id":504,"po":"22,0,20"},{"id":505,"po":"26,0,20"},{"id":506,"po":"30,0,20"},{"id":507,"po":"34,0,20"},{"id":508,"po":"38,0,20"},{"id":2001,"po":"34,0,4"},{"id":2002,"po":"34,0,6"},{"id":2003,"po":"34,0,8"},{"id":2004,"po":"34,0,10"},{"id":2005,"po":"34,0,12"}]}'),
+    (3, 'bornPosCfg', '{"points":[{"id":1,"po":"10,0,4"},{"id":2,"po":"10,0,6"},{"id":3,"po":"10,0,8"},' ||
+        '{"id":4,"po":"10,0,10"},{"id":5,"po":"10,0,12"},{"id":101,"po":"20,0,4"},{"id":102,"po":"20,0,6"},' ||
+        '{"id":103,"po":"20,0,8"},{"id":104,"po":"20,0,10"},{"id":105,"po":"20,0,12"},' ||
+        '{"id":501,"po":"10,0,20"},{"id":502,"po":"14,0,20"},{"id":503,"po":"18,0,20"},' ||
+        '{"id":504,"po":"22,0,20"},{"id":505,"po":"26,0,20"},{"id":506,"po":"30,0,20"},' ||
+        '{"id":507,"po":"34,0,20"},{"id":508,"po":"38,0,20"},{"id":2001,"po":"34,0,4"},' ||
+        '{"id":2002,"po":"34,0,6"},{"id":2003,"po":"34,0,8"},{"id":2004,"po":"34,0,10"},' ||
+        '{"id":2005,"po":"34,0,12"}]}'),
     (4, 'shilianCfg', '{"timeTrigger":[]}'),
     (5, 'battleRewardCfg', '{"deathpunish":20}'),
     (6, 'versionCfg', '{}'),
@@ -276,23 +283,32 @@ INSERT INTO mixed_config (id, description, content) VALUES
     (9, 'mineCfg', '{"oreArea":{}}'),
     (10, 'paiqianCfg', '{}'),
     (12, 'pataRewardCfg', '{}'),
-    (15, 'starCfg', '{"evolve":[{"qlt":1,"need":[{"need_soul":0,"need_coin":0,"attribute":0},{"need_soul":10,"need_coin":1000,"attribute":10}]},{"qlt":2,"need":[{"need_soul":0,"need_coin":0,"attribute":0},{"need_soul":10,"need_coin":1000,"attribute":10}]}],"soul":[{"star":1,"activate":10,"upgrade":0,"merge":0},{"star":2,"activate":0,"upgrade":20,"merge":0},{"star":3,"activate":0,"upgrade":40,"merge":0},{"star":4,"activate":0,"upgrade":80,"merge":0},{"star":5,"activate":0,"upgrade":160,"merge":0}],"growth":[{"per":0},{"per":10},{"per":20},{"per":30},{"per":40}],"exchange":[]}'),
+    (15, 'starCfg', '{"evolve":[{"qlt":1,"need":[{"need_soul":0,"need_coin":0,"attribute":0},' ||
+        '{"need_soul":10,"need_coin":1000,"attribute":10}]},' ||
+        '{"qlt":2,"need":[{"need_soul":0,"need_coin":0,"attribute":0},' ||
+        '{"need_soul":10,"need_coin":1000,"attribute":10}]}],' ||
+        '"soul":[{"star":1,"activate":10,"upgrade":0,"merge":0},' ||
+        '{"star":2,"activate":0,"upgrade":20,"merge":0},{"star":3,"activate":0,"upgrade":40,"merge":0},' ||
+        '{"star":4,"activate":0,"upgrade":80,"merge":0},{"star":5,"activate":0,"upgrade":160,"merge":0}],' ||
+        '"growth":[{"per":0},{"per":10},{"per":20},{"per":30},{"per":40}],"exchange":[]}'),
     (19, 'guildCfg', '{}'),
     (25, 'fuwenCfg', '{"rune":[]}'),
     (26, 'shengqiCfg', '{"artifact":[],"smelt":[],"refine":[]}'),
     (27, 'PVPMapCfg', 'Map_1_1');
 
 -- Currency resource 1 and one usable item (the icon and sources cells must not be empty).
-INSERT INTO item_resources (id, icon, name, price, quality, type, limit_type, number, describe, is_visible, layer_count, usable, canSell, sources) VALUES
+INSERT INTO item_resources (id, icon, name, price, quality, type, limit_type, number, describe, is_visible, layer_count, usable,
+    canSell, sources) VALUES
     (1, 'coin', 'Coin', 0, 1, 1, 0, 0, 'Gold coins.', 1, 999999, 0, 0, '0');
-INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2, limit_type, limit_param, is_visible, describe, price, layer_count, reward_id, usable, canSell, sources) VALUES
+INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2, limit_type, limit_param, is_visible, describe,
+    price, layer_count, reward_id, usable, canSell, sources) VALUES
     (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0');
 
--- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so model
--- and icon lists give a second entry for star 2 and up), monster 2001
--- and the player's virtual role 1000000 (TollgateAI.CreateVirtualRole). life/attack/defences are
--- "base,perLevel"; the other stat lists use their first value; awake_required, cmtStar, liferec and
--- health_recvpre must not be empty; magic_reduce holds 6 values and attackEx 9.
+-- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
+-- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000
+-- (TollgateAI.CreateVirtualRole). life/attack/defences are "base,perLevel"; the other stat lists use their first
+-- value; awake_required, cmtStar, liferec and health_recvpre must not be empty; magic_reduce holds 6 values and
+-- attackEx 9.
 INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life, liferec, lifeget, attackspeed, movespeed, attackrange,
     guardRange, seerange, critprob, critvalue, dodgeprob, phydefensestrike, magicdefensestrike, cd_reduce, quality, attack_type,
     role_attack_type, fbxName, real_id, icon, ai_level, role_type, hero_type, qlt_up_need, hero_career, music_cfg, health_recvpre,
@@ -318,6 +334,20 @@ INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life,
      0, 'virtual_role', 1000000, 'player', 0, 0, 0, 0, 0, '0', '0',
      1, 0, '0|0', 'The player.', '0', 1, 0, '0,0,0,0,0,0', '0,0,0,0,0,0,0,0,0', 0,
      0, 0, 0, '0', 1, '0', 100, 0, '0', 0);
+
+-- Copies of the rows above under the other ids the code asks for: the tutorial's (Guide tollgate) roles
+-- 3071 warrior, 3072 mage, 3073 archer and monsters 3075-3079 (GuideManager), and the PVP towers 2000001
+-- and 2000002 (PVPTollgate), whose life list needs a third value, the growth per team level in percent.
+CREATE TEMP TABLE role_ids (id INTEGER, src INTEGER);
+INSERT INTO role_ids VALUES (3071, 1001), (3072, 1002), (3073, 1002), (3075, 2001), (3076, 2001), (3077, 2001), (3078, 2001),
+    (3079, 2001), (2000001, 2001), (2000002, 2001);
+CREATE TEMP TABLE role_copy AS SELECT g.id AS new_id, r.* FROM role_ids g JOIN role r ON r.id = g.src;
+UPDATE role_copy SET id = new_id, real_id = new_id;
+ALTER TABLE role_copy DROP COLUMN new_id;
+INSERT INTO role SELECT * FROM role_copy;
+DROP TABLE role_copy;
+UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
+    WHERE id IN (2000001, 2000002);
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
 INSERT INTO buff (id, name, effectno, contorltype, dotspacetime, proptype1, propparamtype1, propchangevalue1, buff_type,
@@ -354,10 +384,18 @@ INSERT INTO role_skill (role_id, skill1, skill2, skill7) VALUES
     (1001, 100101, 100102, '0'),
     (1002, 100201, 100102, '0'),
     (2001, 200101, 0, '0');
+INSERT INTO role_skill (role_id, skill1, skill2, skill7)
+    SELECT g.id, s.skill1, s.skill2, s.skill7 FROM role_ids g JOIN role_skill s ON s.role_id = g.src;
+DROP TABLE role_ids;
 
 -- Level script of every tollgate below: one stage on Map_1_1 with one wave of two monsters 2001.
 INSERT INTO chapter_script (id, content) VALUES
-    (1, '{"MapInfo":{"MapType":1,"StageTime":"0","PotionDrop":0,"StageSeq":"1","TimeLimit":180,"SkillId":"0"},"WaveList":[{"WaveId":1,"WaveType":1,"CampId":1,"CampState":1,"TipId":0,"AttackId":0,"RoleList":[{"RealId":2001,"Level":1,"Star":1,"Intensity":"100,100","Type":0,"Amount":2,"Interval":0.0,"IsCaptain":0,"AStr":"","SkillId":"0","CreatePos":"2001","CreateMode":"0","DropType":0}]}],"StageList":[{"StageType":1,"SceneName":"Map_1_1","StageInfo":{"InitInfo":[{"WaveId":1,"CreateType":1,"CreateParam":"0"}],"StartStory":"0","BattleInfo":[],"EndStory":"0"}}]}');
+    (1, '{"MapInfo":{"MapType":1,"StageTime":"0","PotionDrop":0,"StageSeq":"1","TimeLimit":180,"SkillId":"0"},' ||
+        '"WaveList":[{"WaveId":1,"WaveType":1,"CampId":1,"CampState":1,"TipId":0,"AttackId":0,"RoleList":[' ||
+        '{"RealId":2001,"Level":1,"Star":1,"Intensity":"100,100","Type":0,"Amount":2,"Interval":0.0,"IsCaptain":0,' ||
+        '"AStr":"","SkillId":"0","CreatePos":"2001","CreateMode":"0","DropType":0}]}],' ||
+        '"StageList":[{"StageType":1,"SceneName":"Map_1_1","StageInfo":{"InitInfo":[{"WaveId":1,"CreateType":1,' ||
+        '"CreateParam":"0"}],"StartStory":"0","BattleInfo":[],"EndStory":"0"}}]}');
 
 -- Chapter 1 with its stages (normal stage 1101, boss stage 1102; 1111 is the stage PVP takes its script from).
 -- gate_strong is "life,attack" in percent; freak_info lists "monsterId|level|star".

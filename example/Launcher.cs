@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Servers;
+using UnityEngine;
+
+// Unity's part of the start: what the first scene, the scene "UILogin" and the prefabs SDKMSG and AppInst hold,
+// as far as the code looks them up.
+public static class Launcher
+{
+	public const string Setting = "GAME_SERVER";
+
+	// Starts the stand-ins (on the port GAME_SERVER names, 127.0.0.1:18080 when unset), builds the databases and
+	// loads the first scene. Disposing the result stops the stand-in servers.
+	public static IDisposable Start(string root, string account, string password)
+	{
+		string server = Environment.GetEnvironmentVariable(Setting);
+		if (string.IsNullOrEmpty(server))
+		{
+			server = "127.0.0.1:18080";
+			Environment.SetEnvironmentVariable(Setting, server);
+		}
+		UnityHost.Reset();
+		UnityHost.Root = root;
+		UnityHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+		GameDataFiles.Build(Path.Combine(AppContext.BaseDirectory, "Data"), Path.Combine(Application.dataPath, "assets"));
+		IDisposable servers = LoopbackServers.Start(int.Parse(server.Substring(server.LastIndexOf(':') + 1)));
+		SdkJavaSide.Register(account, password);
+		UnityHost.RegisterScene("Launch", BuildFirstScene);
+		UnityHost.RegisterScene("UILogin", BuildLoginScene);
+		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/SDKMSG", () => Prefab("SDKMSG", typeof(SDKMSG)));
+		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/Public/AppInst", BuildAppInst);
+		UnityHost.LoadScene("Launch");
+		return servers;
+	}
+
+	// The first scene: HotUpdate under "UI Root/HotUpdate", bound to its progress bar, status label, big-version
+	// popup, its button and the percent label.
+	static void BuildFirstScene()
+	{
+		GameObject root = new GameObject("UI Root");
+		GameObject hot = Child(root, "HotUpdate");
+		HotUpdate hotUpdate = hot.AddComponent<HotUpdate>();
+		GameObject progress = Child(hot, "Progress");
+		progress.AddComponent<UIProgressBar>();
+		GameObject status = Child(hot, "Status");
+		status.AddComponent<UILabel>();
+		GameObject popup = Child(hot, "BigVersion");
+		GameObject button = Child(popup, "Button");
+		button.AddComponent<UIEventListener>();
+		GameObject percent = Child(hot, "Percent");
+		percent.AddComponent<UILabel>();
+		hotUpdate.bindingSource = new List<GameObject> { progress, status, popup, button, percent };
+	}
+
+	// "UILogin": Main on "LoginScene", with the two objects it switches.
+	static void BuildLoginScene()
+	{
+		GameObject login = new GameObject("LoginScene");
+		Main main = login.AddComponent<Main>();
+		main.ca = Child(login, "ca");
+		main.ca_An = Child(login, "ca_An");
+	}
+
+	// AppInst with its fading "mask" and the "NewbieGuideBlocker".
+	static GameObject BuildAppInst()
+	{
+		GameObject app = Prefab("AppInst", typeof(AppInst));
+		Child(app, "mask").AddComponent<TweenAlpha>();
+		Child(app, "NewbieGuideBlocker");
+		return app;
+	}
+
+	static GameObject Prefab(string name, Type component)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent(component);
+		return go;
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+}

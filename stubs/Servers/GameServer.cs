@@ -1,0 +1,131 @@
+// Stand-in for the game's account server "ucenter" (sign-in, sign-up, server list) and game server (User/login, the
+// Request/unpack pack endpoint), answering in the shapes the client's handlers read, from a small in-memory player each.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Text.Json;
+
+namespace Servers
+{
+	internal class GameServer
+	{
+		class Player
+		{
+			public string Account, Password, Token;
+			public int UserId, PlayerId;
+			public long CreateTime;
+		}
+
+		// Purchase actions answer code 2 (not paid): the client closes its loading box and credits nothing.
+		static readonly HashSet<string> Purchases = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+		{
+			"shopBuy", "saleBuy", "createOrder", "confirmOrder", "createYyOrder", "confirmYyOrder", "generateOrder", "generateOrderAppStore"
+		};
+
+		readonly ServerOptions options;
+		readonly Dictionary<string, Player> accounts = new Dictionary<string, Player>();
+		int nextId = 10000;
+
+		public GameServer(ServerOptions options) { this.options = options; }
+
+		static string Json(object o) { return JsonSerializer.Serialize(o); }
+
+		// path is lower case; null when nothing serves it.
+		public string Handle(string path, NameValueCollection form, string baseUrl)
+		{
+			lock (accounts)
+			{
+				if (path.Contains("srvlist.php")) return ServerList(baseUrl);
+				if (path.Contains("index.php/user/signup")) return SignUp(form);
+				if (path.Contains("index.php/user/login")) return path.Contains("/ucenter/") ? SignIn(form) : EnterGame(form);
+				if (path.Contains("index.php/request/unpack")) return Unpack(form);
+				return null;
+			}
+		}
+
+		Player NewPlayer(string account, string password)
+		{
+			Player p = new Player { Account = account, Password = password, UserId = ++nextId, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+			p.PlayerId = p.UserId + 100000;
+			accounts[account] = p;
+			return p;
+		}
+
+		// index.php/user/login {email, password, device_id, pf}: an empty password, or a wrong one for a known account, is refused
+		// with r "1" (gameServerLinker.do_email_signin turns any r but "0" into NM_SUCC_LOGIN_ERR_USER).
+		string SignIn(NameValueCollection form)
+		{
+			string account = form["email"], password = form["password"];
+			Player p;
+			if (string.IsNullOrEmpty(account) || string.IsNullOrEmpty(password)
+				|| (accounts.TryGetValue(account, out p) && p.Password != password))
+				return Json(new { r = "1", d = new { } });
+			if (!accounts.TryGetValue(account, out p)) p = NewPlayer(account, password);
+			p.Token = Guid.NewGuid().ToString("N");
+			return Json(new { r = "0", d = new { id = p.UserId.ToString(), token = p.Token, lastsrv = "1", logsrv = "0", status = "1" } });
+		}
+
+		// index.php/User/signup/ {email, account, password}
+		string SignUp(NameValueCollection form)
+		{
+			string account = form["email"];
+			if (string.IsNullOrEmpty(account) || string.IsNullOrEmpty(form["password"]) || accounts.ContainsKey(account))
+				return Json(new { r = "1", d = new { } });
+			Player p = NewPlayer(account, form["password"]);
+			p.Token = Guid.NewGuid().ToString("N");
+			return Json(new { r = "0", d = new { id = p.UserId.ToString(), token = p.Token } });
+		}
+
+		// srvList.php?pf=hy&ppuserid=...: one open server whose url points back here.
+		string ServerList(string baseUrl)
+		{
+			var srv = new object[] { new { server_id = "1", name = "Loopback", url = baseUrl + "game", status = "1" } };
+			var d = new { srv, ver = "1", md5 = "", file = "", notice = new object[0], @event = new object[0], clientUrl = "" };
+			return Json(new { msg = new object[] { new { i = "srvList", d } } });
+		}
+
+		Player ByToken(string token)
+		{
+			foreach (Player p in accounts.Values) if (p.Token != null && p.Token == token) return p;
+			return null;
+		}
+
+		// The player's fields: the User/login reply (do_me_enter_gameServer, bsRoleRunData.create_role_form_net_msg_SB) and the
+		// "info" sync item (bsPlayerAccountInfo.net_update_playerInfo).
+		Dictionary<string, object> PlayerData(Player p)
+		{
+			return new Dictionary<string, object>
+			{
+				["player_id"] = p.PlayerId, ["world_id"] = p.PlayerId, ["create_time"] = p.CreateTime, ["name"] = p.Account,
+				["level"] = options.PlayerLevel, ["exp"] = 0, ["coin"] = 0, ["sta"] = 0, ["diamond"] = 0, ["merit"] = 0, ["repute"] = 0,
+				["food"] = 0, ["avatar_id"] = 1, ["firstRecharge"] = 0, ["firstLogin"] = 0, ["renameNum"] = 0, ["guide"] = "",
+				["sta_update_time"] = "0",
+				["role"] = options.MainRoleId, ["realId"] = options.MainRoleId, ["id"] = options.MainRoleId, ["qlevel"] = 0, ["star"] = 1,
+				["soul"] = 0, ["isActivated"] = true, ["rune"] = new object[0], ["artifact"] = new object[0], ["evolve"] = new object[0],
+			};
+		}
+
+		// <server>/index.php/User/login/ {token, user_id, ...}: r "0" with the player, or r "9006" for a token it did not hand out.
+		string EnterGame(NameValueCollection form)
+		{
+			Player p = ByToken(form["token"]);
+			if (p == null || p.UserId.ToString() != form["user_id"]) return Json(new { r = "9006", d = "invalid token" });
+			return Json(new { r = "0", d = PlayerData(p) });
+		}
+
+		// <server>/index.php/Request/unpack/ {token, player_id, id, M, A, P, E} (packMgr.post): {"r", "res":[{"r","d"}], "s":[{"t","i"}]}.
+		string Unpack(NameValueCollection form)
+		{
+			Player p = ByToken(form["token"]);
+			if (p == null || p.PlayerId.ToString() != form["player_id"]) return Json(new { r = 9006, res = new object[0] });
+			string m = form["M"] ?? "", a = form["A"] ?? "";
+			if (Purchases.Contains(a)) return Json(new { r = 0, res = new object[] { new { r = 2, d = new { } } } });
+			if (m == "Player" && a == "init")
+			{
+				var sync = new object[] { new { t = "info", i = PlayerData(p) }, new { t = "troop", i = new object[0] } };
+				return Json(new { r = 0, res = new object[] { new { r = 0, d = new { } } }, s = sync });
+			}
+			return Json(new { r = 0, res = new object[] { new { r = 0, d = new { } } } });
+		}
+	}
+}
