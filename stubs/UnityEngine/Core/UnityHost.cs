@@ -115,11 +115,18 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Steps frames until maxFrames have run or Application.Quit was called; returns the number of frames run.</summary>
+		/// <summary>Steps frames, one per FrameTime of real time as a player would, until maxFrames have run or
+		/// Application.Quit was called; returns the number of frames run.</summary>
 		public static int Run(int maxFrames)
 		{
 			int n = 0;
-			while (n < maxFrames && !QuitRequested) { Step(); n++; }
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			while (n < maxFrames && !QuitRequested)
+			{
+				Step(); n++;
+				int ahead = (int)(n * FrameTime * 1000 - clock.ElapsedMilliseconds);
+				if (ahead > 0) System.Threading.Thread.Sleep(ahead);
+			}
 			return n;
 		}
 
