@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using Servers;
 using UnityEngine;
 
@@ -23,8 +24,14 @@ public static class Launcher
 		UnityHost.Reset();
 		UnityHost.Root = root;
 		UnityHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-		GameDataFiles.Build(Path.Combine(AppContext.BaseDirectory, "Data"), Path.Combine(Application.dataPath, "assets"));
-		IDisposable servers = LoopbackServers.Start(int.Parse(server.Substring(server.LastIndexOf(':') + 1)));
+		// The databases ship in the app's assets; the update server's patch brings bsBaseGameData.db under db/.
+		string assets = Path.Combine(Application.dataPath, "assets");
+		GameDataFiles.Build(Path.Combine(AppContext.BaseDirectory, "Data"), assets);
+		string patch = Path.Combine(root, "patch.zip");
+		File.Delete(patch);
+		using (ZipArchive zip = ZipFile.Open(patch, ZipArchiveMode.Create))
+			zip.CreateEntryFromFile(Path.Combine(assets, "bsBaseGameData.db"), "db/bsBaseGameData.db");
+		IDisposable servers = LoopbackServers.Start(int.Parse(server.Substring(server.LastIndexOf(':') + 1)), new ServerOptions { PatchZipPath = patch });
 		SdkJavaSide.Register(account, password);
 		UnityHost.RegisterScene("Launch", BuildFirstScene);
 		UnityHost.RegisterScene("UILogin", BuildLoginScene);

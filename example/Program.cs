@@ -12,7 +12,7 @@ public static class Program
 	{
 		string account = args.Length > 0 ? args[0] : "player";
 		string password = args.Length > 1 ? args[1] : "secret";
-		int frames = args.Length > 2 ? int.Parse(args[2]) : 900;
+		int frames = args.Length > 2 ? int.Parse(args[2]) : 300;
 		using (Launcher.Start(Path.Combine(Directory.GetCurrentDirectory(), "run"), account, password))
 		{
 			int ran = UnityHost.Run(frames);

@@ -20,6 +20,7 @@ public class HotPatchMain
 		linker.addACallBackMsg("do_email_signin", new bsRequestCallback(OnSignin));
 		linker.addACallBackMsg("get_server_list_call_back", new bsRequestCallback(OnServerList));
 		linker.addACallBackMsg("do_me_enter_gameServer", new bsRequestCallback(OnEnterGameServer));
+		linker.addACallBackMsg("net_get_playerInfo", new packItemCallback(OnPlayerInfo));
 		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
 	}
 
@@ -49,6 +50,13 @@ public class HotPatchMain
 			Debuger.LogError("HotPatchMain: entering the game server failed " + returnCode);
 		else
 			Debuger.Log("HotPatchMain: entered game server " + gameServerLinker.Ins.curGameChooseServer);
+	}
+
+	// Player/init has answered: the player is loaded, as the main menu shows it.
+	void OnPlayerInfo(int returnCode, System.Collections.IDictionary d, packItem pack)
+	{
+		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
+		Debuger.Log("HotPatchMain: player " + player.name + ", level " + player.level + (returnCode == 0 ? "" : ", init failed " + returnCode));
 	}
 
 	public void NewbieGuide_NextStep(GameObject target)

@@ -28,14 +28,22 @@ public class DbAccess
     }
 
     /// <summary>
-    /// Adds one row. Each value is an SQL literal as the callers write it: a number, or text in
-    /// single quotes with inner quotes doubled ('it''s').
+    /// Adds one row. Each value comes as an SQL literal, as the callers write it: a number, or text in
+    /// single quotes with inner quotes doubled ('it''s'); it is bound as a parameter, not put in the SQL.
     /// </summary>
     public int InsertInto(string tableName, string[] values)
     {
         using (SqliteCommand cmd = dbConnection.CreateCommand())
         {
-            cmd.CommandText = "INSERT INTO " + QuoteName(tableName) + " VALUES (" + string.Join(", ", values) + ")";
+            string[] names = new string[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                names[i] = "@p" + i;
+                string v = values[i];
+                bool text = v.Length >= 2 && v[0] == '\'' && v[v.Length - 1] == '\'';
+                cmd.Parameters.AddWithValue(names[i], text ? (object)v.Substring(1, v.Length - 2).Replace("''", "'") : v);
+            }
+            cmd.CommandText = "INSERT INTO " + QuoteName(tableName) + " VALUES (" + string.Join(", ", names) + ")";
             return cmd.ExecuteNonQuery();
         }
     }

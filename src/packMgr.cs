@@ -72,6 +72,7 @@ public class packMgr
 			return net_msg_id_define.NM_REPERT_SEND_PACK;
 		}
 		waitList.Add(pack);
+		sendNext();
 		return net_msg_id_define.NM_OK;
 	}
 
@@ -79,6 +80,7 @@ public class packMgr
 	public void addPack(packItem pack)
 	{
 		waitList.Add(pack);
+		sendNext();
 	}
 
 	public void openHeartPack(bool open)
@@ -87,19 +89,12 @@ public class packMgr
 		lastSendTime = Time.realtimeSinceStartup;
 	}
 
-	/// <summary>Run every frame (from gameServerLinker.Update): posts the next pack once the previous one is answered.</summary>
+	/// <summary>Run every frame (from gameServerLinker.Update, once the heartbeat is on): queues the heart pack when
+	/// nothing was sent for heart_time, and posts the next pack once the previous one is answered.</summary>
 	public void update()
 	{
-		if (sending != null)
+		if (sending == null && waitList.Count == 0 && heartOpen && Time.realtimeSinceStartup - lastSendTime >= heart_time)
 		{
-			return;
-		}
-		if (waitList.Count == 0)
-		{
-			if (!heartOpen || Time.realtimeSinceStartup - lastSendTime < heart_time)
-			{
-				return;
-			}
 			packItem heart = new packItem();
 			heart.id = applyPackID();
 			heart.M = "Player";
@@ -107,6 +102,17 @@ public class packMgr
 			heart.P = string.Empty;
 			heart.setCallBack(do_heart);
 			waitList.Add(heart);
+		}
+		sendNext();
+	}
+
+	// Packs go out as soon as the one in flight is answered, without waiting for update: gameServerLinker.Update only
+	// pumps once the heartbeat is on, which the troop sync of the first pack (Player/init) turns on.
+	private void sendNext()
+	{
+		if (sending != null || waitList.Count == 0)
+		{
+			return;
 		}
 		sending = waitList[0];
 		waitList.RemoveAt(0);
@@ -163,6 +169,7 @@ public class packMgr
 			sending = null;
 			Debuger.LogError("packMgr: " + pack.M + "/" + pack.A + " failed: " + error);
 			pack.Execute(code, new Dictionary<string, object>(), pack);
+			sendNext();
 			return;
 		}
 		sending = null;
@@ -171,6 +178,7 @@ public class packMgr
 		{
 			Debuger.LogError("packMgr: bad reply to " + pack.M + "/" + pack.A + ": " + text);
 			pack.Execute(net_msg_id_define.NM_HTTP_ERROR, new Dictionary<string, object>(), pack);
+			sendNext();
 			return;
 		}
 		if (v["s"] is IList)
@@ -195,6 +203,7 @@ public class packMgr
 		{
 			bsNetDataReceive.Ins.sysc_data_from_net_end(v["se"]);
 		}
+		sendNext();
 	}
 
 	private void do_heart(int code, IDictionary d, packItem pack)

@@ -46,6 +46,7 @@ namespace Mono.Data.Sqlite
         public string CommandText { get { return inner.CommandText; } set { inner.CommandText = value; } }
         public SqliteConnection Connection { get { return connection; } set { connection = value; inner.Connection = value == null ? null : value.inner; } }
 
+        public Ms.SqliteParameterCollection Parameters { get { return inner.Parameters; } }
         public SqliteDataReader ExecuteReader() { return new SqliteDataReader(inner.ExecuteReader()); }
         public int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
         public void Dispose() { inner.Dispose(); }

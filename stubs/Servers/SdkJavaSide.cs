@@ -13,7 +13,8 @@ namespace Servers
 
 		static string s_Account, s_Password;
 		static AndroidJavaObject s_Activity;
-		static readonly Queue<KeyValuePair<string, string>> s_Outbox = new Queue<KeyValuePair<string, string>>();
+		static readonly Queue<KeyValuePair<float, KeyValuePair<string, string>>> s_Outbox = new Queue<KeyValuePair<float, KeyValuePair<string, string>>>();
+		const float SignInSeconds = 2f; // the time a person takes at the SDK's sign-in screen, in game time
 		static Pump s_Pump;
 
 		// Delivers the queued messages each frame once SDKMSG exists.
@@ -53,7 +54,7 @@ namespace Servers
 			{
 				case "game_initHaiYou": Send("InitSucceeded", "0"); break;
 				// Sign-in follows the SDK's init; SDKMSG.LoginSucceeded reads "password,account,device id".
-				case "game_initHaiYouPay": Send("LoginSucceeded", s_Password + "," + s_Account + "," + DeviceId); break;
+				case "game_initHaiYouPay": Send("LoginSucceeded", s_Password + "," + s_Account + "," + DeviceId, SignInSeconds); break;
 				case "game_LoginOut": Send("LogoutSucceeded", s_Account); break;
 				case "game_calroTecPay": Send("PayCancel", "cancel"); break;
 				case "doPay": Send("PayFailed", "failed"); break;
@@ -62,9 +63,9 @@ namespace Servers
 			return null;
 		}
 
-		static void Send(string method, string arg)
+		static void Send(string method, string arg, float delay = 0f)
 		{
-			s_Outbox.Enqueue(new KeyValuePair<string, string>(method, arg));
+			s_Outbox.Enqueue(new KeyValuePair<float, KeyValuePair<string, string>>(Time.time + delay, new KeyValuePair<string, string>(method, arg)));
 			if (s_Pump == null)
 			{
 				GameObject go = new GameObject("SdkJavaSide");
@@ -77,9 +78,9 @@ namespace Servers
 		{
 			GameObject sdk = GameObject.Find("SDKMSG");
 			if (sdk == null) return;
-			while (s_Outbox.Count > 0)
+			while (s_Outbox.Count > 0 && s_Outbox.Peek().Key <= Time.time)
 			{
-				KeyValuePair<string, string> m = s_Outbox.Dequeue();
+				KeyValuePair<string, string> m = s_Outbox.Dequeue().Value;
 				sdk.SendMessage(m.Key, m.Value);
 			}
 		}
