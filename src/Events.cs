@@ -94,19 +94,3 @@ namespace Events
 	}
 }
 
-namespace ZendaVo.Util.Events
-{
-	public class RoleEvents : global::Events.RoleEvents { }
-	public class SkillEvents : global::Events.SkillEvents { }
-	public class SceneEvents : global::Events.SceneEvents { }
-}
-
-namespace ZendaVo.Events
-{
-	public class SkillEvents : global::Events.SkillEvents { }
-}
-
-namespace ZendaVo.Bo.Events
-{
-	public class RoleEvents : global::Events.RoleEvents { }
-}

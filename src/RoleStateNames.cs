@@ -18,14 +18,6 @@ public static class ActionState
     public const RoleAnimationEnum AS_NULL = RoleAnimationEnum.Empty;
 }
 
-public static class RoleRunMotionState
-{
-    public static class RunEffectState
-    {
-        public const MoveEffect Idle = MoveEffect.sse_none;
-    }
-}
-
 /// <summary>
 /// RoleLogic.m_iEnterType: 1 walks in (MonsterWaveCreator appear type "1"), 2 plays an entrance,
 /// 3 appears behind an effect.
@@ -49,15 +41,6 @@ public static class SkillActionType
     /// Effect index (from 1) for CalculateRolesInEffectRange: the first effect.
     /// </summary>
     public const int Guide = 1;
-}
-
-/// <summary>
-/// The "no filter" value of the skill target kinds: None (0) of AttackType, RaceType, TalentType
-/// and CareerType alike, which a constant 0 converts to.
-/// </summary>
-public static class xdTargeEnumIds
-{
-    public const int enum_null = 0;
 }
 
 /// <summary>

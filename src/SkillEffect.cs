@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ZendaVo.Bo;
 using ZendaVo.Util;
 using BehaviorTree;
 /// <summary>

@@ -49,7 +49,7 @@ namespace Common.Net
 
             // Compression is kept only if it saves bytes. Flag 1 marks a compressed body. This
             // changes the caller's package object.
-            if (package.data.Length > 32)
+            if (package.data.Length > 32 && count != 1)
             {
                 //紧包压缩
                 byte[] compressStr = ZlibCodec.Encode(package.data);
