@@ -1,8 +1,6 @@
 // The names of the game's events (see ZendaVo.Util.EventDispatcher). Each value is "Class.Name", so
 // two classes may share a member name (BuffEvents.BuffDisappear and RoleAIEvents.BuffDisappear carry
-// different arguments) without sharing the event. The classes are not static so that the other
-// spellings the code uses (ZendaVo.Util.Events, ZendaVo.Events, ZendaVo.Bo.Events, at the end of
-// this file) can derive from them and reach the same constants.
+// different arguments) without sharing the event. Every caller reaches them as Events.*.
 namespace Events
 {
 	public class RoleEvents

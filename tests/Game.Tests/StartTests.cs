@@ -16,6 +16,7 @@ public class StartTests
 		int port = ((IPEndPoint)free.LocalEndpoint).Port;
 		free.Stop();
 		Environment.SetEnvironmentVariable(Launcher.Setting, "127.0.0.1:" + port);
+		serverListMgr.Ins.dic_servers.Clear(); // a process starts the game once: no list from an earlier test
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
