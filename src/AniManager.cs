@@ -54,6 +54,7 @@ public class AniManager : MonoBehaviour {
 					if(Time.time - m_lisAni[i].fAniBeginTime >= m_lisAni[i].fAniLifeTime)
 					{
 						m_lisAni.Remove(m_lisAni[i]);
+						i--;
 					}
 				}
 			}

@@ -413,6 +413,7 @@ public class GameReplayDataManager : MonoBehaviour
                         "'" + data.Replace("'", "''") + "'"
             });
         }
+        mNewGameReplayDataList.Clear();
     }
 
     /// <summary>

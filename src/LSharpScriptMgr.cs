@@ -129,7 +129,7 @@ public class LSharpScriptMgr
 
 		Delegate_Binder.RegBind(typeof(UIEventListener.VoidDelegate), new Delegate_BindTool<GameObject>());
 		Delegate_Binder.RegBind(typeof(GameObjectDelegate), new Delegate_BindTool<GameObject>());
-		Delegate_Binder.RegBind(typeof(VoidDelegate), new Delegate_BindTool());
+		Delegate_Binder.RegBind(typeof(VoidDelegate), new Delegate_BindTool<GameObject>());
 		Delegate_Binder.RegBind(typeof(StringDelegate), new Delegate_BindTool<string>());
 		Delegate_Binder.RegBind(typeof(GuildTabardDelegate), new Delegate_BindTool<bsGuildTabardData>());
 		Delegate_Binder.RegBind(typeof(IntGameObjectDelegate), new Delegate_BindTool<int, GameObject>());

@@ -26,10 +26,6 @@ public class MoveFromXToY : MonoBehaviour {
 	
 	}
 
-	/// <summary>
-	/// StopCoroutine here gets a new enumerator, not the running one, so a repeated GO can leave
-	/// two moves running.
-	/// </summary>
 	public void GO(bool bSelfDestroyEnd = false)
 	{
 		if(From == null || To == null)
@@ -37,7 +33,7 @@ public class MoveFromXToY : MonoBehaviour {
 			Debuger.LogError("From | To is null");
 			return;
 		}
-		StopCoroutine(_move(bSelfDestroyEnd));
+		StopAllCoroutines();
 		StartCoroutine(_move(bSelfDestroyEnd));
 	}
 

@@ -568,6 +568,8 @@ public class RoleBuff
 			for (int i = 0; i < mAddPropSetList.Count; i++)
 			{
 				RolePropSet item = mAddPropSetList[i];
+				if (item.mPropList[(int)RolePropID.rpAttackSpeed] > 0)
+					isSetCDdirty = true;
 				mOwnerRole.mPropIO.SetRemoveProp(item);
 			}
 

@@ -28,12 +28,11 @@ public class RoleBuffManager : MonoBehaviour
                 if (obj)
                 {
                     RoleBuffManager mgr = obj.GetComponent<RoleBuffManager>();
-                    // _instance is assigned only when the component had to be added, so an
-                    // existing component on mainMap is never picked up here.
                     if (mgr == null)
                     {
-                        _instance = obj.AddComponent<RoleBuffManager>();
+                        mgr = obj.AddComponent<RoleBuffManager>();
                     }
+                    _instance = mgr;
                 }
             }
             return _instance;

@@ -592,6 +592,7 @@ public class SkillBase : MonoBehaviour
         this.CastFxParamList = cpSkb.CastFxParamList;   
 	    this.CastFxTargetList = cpSkb.CastFxTargetList;   
         this.CastCoordinateList = cpSkb.CastCoordinateList;
+        this.CastCloseModeList = cpSkb.CastCloseModeList;
 
         this.TriggerFxList = cpSkb.TriggerFxList;   
         this.TriggerFxParamList = cpSkb.TriggerFxParamList;   

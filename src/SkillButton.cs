@@ -197,6 +197,8 @@ public class SkillButton : BaseItem
         InProgress.gameObject.SetActive(true);
         Par_CanUse.SetActive(false);
         Dead.SetActive(false);
+        if (mSkill.IsCanCharge())
+            SetChargeStyle(mSkill.mSkillRunData.tplData.chargeNum_od);
 
         Spr_Light_Alp = Spr_Light.gameObject.GetComponent<TweenAlpha>();
         Spr_Light_pos = Spr_Light.gameObject.GetComponent<TweenPosition>();

@@ -16,6 +16,12 @@ public class SkillDunRuXuKong : SkillBase
         // This listens to health changes of every role; the handler filters for its own role.
         EventDispatcher.AddEventListener<RoleLogic>(Events.RoleEvents.HealthChanged, OnHealthChanged);
     }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        EventDispatcher.RemoveEventListener<RoleLogic>(Events.RoleEvents.HealthChanged, OnHealthChanged);
+    }
     protected override void SkillTriggered(string justForOverride)
     {
         if (_bIsTriggerd == true)

@@ -41,6 +41,7 @@ public class SkillLieYanFengBao : SkillBase
     protected override void OnDestroy()
     {
         base.OnDestroy();
+        ZendaVo.Util.EventDispatcher.RemoveEventListener<SkillBase, int>(Events.SkillEvents.SkillChargeNumChanged, OnChargeNumChanged);
     }
 
     //赋值

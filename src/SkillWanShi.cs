@@ -10,8 +10,13 @@ public class SkillWanShi : SkillBase
     {
         base.Awake();
 
-        // The listener is added in Awake and never removed here.
         ZendaVo.Util.EventDispatcher.AddEventListener<RoleLogic>(Events.RoleEvents.HealthChanged, OnHealthChanged);
+    }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        ZendaVo.Util.EventDispatcher.RemoveEventListener<RoleLogic>(Events.RoleEvents.HealthChanged, OnHealthChanged);
     }
 
     /// <summary>

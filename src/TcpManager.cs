@@ -591,8 +591,7 @@ public class TcpManager
                                 if (item != null)
                                 {
                                     // Each consumed item lowers the local count, which is floored
-                                    // at 0. An id not held yet is added with the consumed quantity
-                                    // as its count.
+                                    // at 0.
                                     int itemid = System.Convert.ToInt32(item["id"]);
                                     int itemCount = System.Convert.ToInt32(item["qtt"]);
                                     if (gameServerLinker.Ins.curPlayerInfo.role_item.ContainsKey(itemid))
@@ -605,7 +604,7 @@ public class TcpManager
                                     }
                                     else
                                     {
-                                        gameServerLinker.Ins.curPlayerInfo.role_item.Add(itemid, itemCount);
+                                        gameServerLinker.Ins.curPlayerInfo.role_item.Add(itemid, 0);
                                     }
                                 }
                             }
@@ -928,7 +927,7 @@ public class TcpManager
                                     }
                                     else
                                     {
-                                        gameServerLinker.Ins.curPlayerInfo.role_item.Add(itemid,itemCount);
+                                        gameServerLinker.Ins.curPlayerInfo.role_item.Add(itemid,0);
                                     }
                                 }
                             }

@@ -31,8 +31,9 @@ public class TerrainBufferMgr : MonoBehaviour
                     TerrainBufferMgr mgr = obj.GetComponent<TerrainBufferMgr>();
                     if (mgr == null)
                     {
-                        _instance = obj.AddComponent<TerrainBufferMgr>();
+                        mgr = obj.AddComponent<TerrainBufferMgr>();
                     }
+                    _instance = mgr;
                 }
             }
             return _instance;

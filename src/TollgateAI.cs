@@ -252,6 +252,7 @@ public class TollgateAI : MonoBehaviour
         pubFailedAge = 0f;
         _processIsEnding = 0;
         m_ReadyGoAge = 0;
+        PlayerPrefs.SetInt("IsSendGameOver", 0);
     }
 
 	void Start()
@@ -1322,8 +1323,7 @@ public class TollgateAI : MonoBehaviour
 
     public void SendGameOverMessage(int token)
     {
-        // The PlayerPrefs flag lets the result be sent at most once while it stays 1; nothing in
-        // this class resets it, so a later battle sends nothing until some other code clears it.
+        // The PlayerPrefs flag lets the result be sent at most once per battle; Awake clears it.
         if (PlayerPrefs.GetInt("IsSendGameOver", 0) == 1)
         {
             return;

@@ -892,14 +892,14 @@ public class bsPlayerPag
 			if(se == null)
             {
 				se = bsRoleEquitmentRunData.createEquitmentRunData(seid, enchantId, seatRolePos, seuuid);
-                se.level = level;
-                se.n_lock = ifLock;
             }
 
 			// A duplicate id adds a second log entry here, unlike do_update_shengqi_log and
 			// addShengqiToPag, which skip known ids.
 			if(se != null)
             {
+                se.level = level;
+                se.n_lock = ifLock;
 				localList.Add(se);
                 equitmentPagLogList.Add(se.id_d);
 			}

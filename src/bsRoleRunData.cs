@@ -1700,10 +1700,10 @@ public class bsRoleRunData
 				int num13 = Convert.ToInt32(dictionary2["lock"]);
 				// The artifact's slot comes from the message's "pos" (1-based).
 				bsRoleEquitmentRunData bsRoleEquitmentRunData = bsRoleEquitmentRunData.createEquitmentRunData(num10, num12, num11, uuid2);
-				bsRoleEquitmentRunData.level = level2;
-				bsRoleEquitmentRunData.n_lock = num13;
 				if (bsRoleEquitmentRunData != null)
 				{
+					bsRoleEquitmentRunData.level = level2;
+					bsRoleEquitmentRunData.n_lock = num13;
 					old.shengqiList[bsRoleEquitmentRunData.atRolePos_d - 1] = bsRoleEquitmentRunData;
 				}
 			}

@@ -2621,13 +2621,11 @@ public class gameServerLinker : MonoBehaviour
 			Debuger.LogError("错误!队伍为空!");
 			return;
 		}
-		// The win flag is prepended last, so P reads "win,door,id|alive;...,item,time". The first
-		// role's dead flag is 0 while the later roles use 2. useTime is a float and is formatted
-		// with the current culture.
+		// The win flag is prepended last, so P reads "win,door,id|alive;...,item,time".
 		string teamRoleStr = mineDoorId + "," + teamRoleIdList[0] + "|" + (roleIdIsLiveList[0] ? 1 : 0);
 		for (int i = 1; i < teamRoleIdList.Count; i++)
 		{
-			int bb = roleIdIsLiveList[i] ? 1 : 2;
+			int bb = roleIdIsLiveList[i] ? 1 : 0;
 			teamRoleStr += ";" + teamRoleIdList[i] + "|" + bb;
 		}
 		
@@ -2640,7 +2638,7 @@ public class gameServerLinker : MonoBehaviour
 			teamRoleStr += "," + itemId.ToString() + "|" + itemNum.ToString();
 		}
 
-		teamRoleStr += "," + useTime;
+		teamRoleStr += "," + useTime.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 		// A failed battle sends 0 and a win sends 1, the reverse of the isFailed flag.
 		teamRoleStr = (isFailed ? 0 : 1) + "," + teamRoleStr;
@@ -3071,11 +3069,11 @@ public class gameServerLinker : MonoBehaviour
 		string teamRoleStr = stageId + "," + teamRoleIdList[0] + "|" + (roleIdIsLiveList[0] ? 1 : 0);
 		for (int i = 1; i < teamRoleIdList.Count; i++)
 		{
-			int bb = roleIdIsLiveList[i] ? 1 : 2;
+			int bb = roleIdIsLiveList[i] ? 1 : 0;
 			teamRoleStr += ";" + teamRoleIdList[i] + "|" + bb;
 		}
 
-		teamRoleStr += "," + useTime;
+		teamRoleStr += "," + useTime.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 		teamRoleStr = (isFailed ? 0 : 1) + "," + teamRoleStr;
 

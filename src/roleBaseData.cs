@@ -125,9 +125,7 @@ public class roleBaseData
         lifeThief_od = float.Parse(lifeThief_d);
         hurtShield_od = hurtShield_d;
 
-        // Here the star groups are split on ',', but FreshCurAwake_required_od splits them on ';',
-        // so the two can pick different groups for the same data.
-        awake_required_stars_od = bsStrAnsy.strTrans_Dot_String(awake_required_d, ',');//寻找对应星级的数据		
+        awake_required_stars_od = bsStrAnsy.strTrans_Dot_String(awake_required_d, ';');//寻找对应星级的数据		
         string[] tmpARSOd = null;
         // Uses group star-1 when more groups exist than the star number. Otherwise it falls back
         // to the last group; for example, with 3 groups and star 3 it takes group 3.
