@@ -56,6 +56,7 @@ public class HotPatchMain
 	void OnPlayerInfo(int returnCode, System.Collections.IDictionary d, packItem pack)
 	{
 		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
+		LocalDoc.instance.load(player.player_id.ToString()); // the player's local settings file
 		Debuger.Log("HotPatchMain: player " + player.name + ", level " + player.level + (returnCode == 0 ? "" : ", init failed " + returnCode));
 	}
 
