@@ -92,6 +92,7 @@ public class bsLocalNotification : MonoBehaviour
         if (jo == null)
         {
             Debuger.LogError("javaO null");
+            return;
         }
         jo.Call("CancelNotification", 0);
         jo.Call("CancelAll");

@@ -314,17 +314,17 @@ INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life,
     role_attack_type, fbxName, real_id, icon, ai_level, role_type, hero_type, qlt_up_need, hero_career, music_cfg, health_recvpre,
     star, race, awake_required, description, tenacity, maxStar, attack_magic_prop, magic_reduce, attackEx, healthdefensestrike,
     healthdefense, crit_reduce, hurtShield, supperX_Idx, body_size, cmtStar, fbx_size, walk_speed, recommend, run_speed) VALUES
-    (1001, 'Knight', '100,10', '0,0', '20,2', '20,2', '1000,100', '0', '0', '100', '4', '2',
+    (1001, 'Knight', '100,10', '0,0', '20,2', '20,2', '1000,100', '0', '0', '100', '4', '200',
      8, 12, '5', '150', '0', '0', '0', '0', 1, 1,
      1, 'hero_1001,hero_1001', 1001, 'hero_1001,hero_1001', 1, 3, 1, 10, 1, '0', '0',
      1, 1, '0|0', 'A sword hero.', '0', 5, 0, '0,0,0,0,0,0', '0,0,0,0,0,0,0,0,0', 0,
      0, 0, 0, '0', 1, '0', 100, 4, '0', 6),
-    (1002, 'Archer', '120,12', '0,0', '10,1', '10,1', '800,80', '0', '0', '100', '4', '8',
+    (1002, 'Archer', '120,12', '0,0', '10,1', '10,1', '800,80', '0', '0', '100', '4', '800',
      10, 12, '5', '150', '0', '0', '0', '0', 1, 1,
      2, 'hero_1002,hero_1002', 1002, 'hero_1002,hero_1002', 1, 3, 1, 10, 2, '0', '0',
      1, 1, '0|0', 'A bow hero.', '0', 5, 0, '0,0,0,0,0,0', '0,0,0,0,0,0,0,0,0', 0,
      0, 0, 0, '0', 1, '0', 100, 4, '0', 6),
-    (2001, 'Goblin', '50,5', '0,0', '10,1', '10,1', '500,50', '0', '0', '100', '3', '2',
+    (2001, 'Goblin', '50,5', '0,0', '10,1', '10,1', '500,50', '0', '0', '100', '3', '200',
      8, 10, '0', '150', '0', '0', '0', '0', 1, 1,
      1, 'monster_2001', 2001, 'monster_2001', 1, 1, 1, 0, 1, '0', '0',
      1, 1, '0|0', 'A plain monster.', '0', 1, 0, '0,0,0,0,0,0', '0,0,0,0,0,0,0,0,0', 0,
@@ -393,7 +393,7 @@ INSERT INTO chapter_script (id, content) VALUES
     (1, '{"MapInfo":{"MapType":1,"StageTime":"0","PotionDrop":0,"StageSeq":"1","TimeLimit":180,"SkillId":"0"},' ||
         '"WaveList":[{"WaveId":1,"WaveType":1,"CampId":1,"CampState":1,"TipId":0,"AttackId":0,"RoleList":[' ||
         '{"RealId":2001,"Level":1,"Star":1,"Intensity":"100,100","Type":0,"Amount":2,"Interval":0.0,"IsCaptain":0,' ||
-        '"AStr":"","SkillId":"0","CreatePos":"2001","CreateMode":"0","DropType":0}]}],' ||
+        '"AStr":"","SkillId":"0","CreatePos":"2001","CreateMode":"1","DropType":0}]}],' ||
         '"StageList":[{"StageType":1,"SceneName":"Map_1_1","StageInfo":{"InitInfo":[{"WaveId":1,"CreateType":1,' ||
         '"CreateParam":"0"}],"StartStory":"0","BattleInfo":[],"EndStory":"0"}}]}');
 

@@ -158,15 +158,16 @@ public class CoreTests
 	}
 
 	// The battle map as the grid, buff and terrain-buff managers find it: "mainMap" and its walkable corners.
-	static void BuildMap()
+	internal static GameObject BuildMap(float size = 6)
 	{
 		GameObject map = new GameObject("mainMap");
-		map.transform.localScale = new Vector3(6, 1, 6);
+		map.transform.localScale = new Vector3(size, 1, size);
 		GameObject walkable = Child(map, "Walkable");
 		for (int i = 1; i <= 4; i++)
 		{
-			Child(walkable, "point" + i).transform.position = new Vector3(i == 3 || i == 4 ? 6 : 0, 0, i == 2 || i == 3 ? 6 : 0);
+			Child(walkable, "point" + i).transform.position = new Vector3(i == 3 || i == 4 ? size : 0, 0, i == 2 || i == 3 ? size : 0);
 		}
+		return map;
 	}
 
 	[Fact]

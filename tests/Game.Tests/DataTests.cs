@@ -12,7 +12,7 @@ public class DataTests
 {
 	// A fresh engine root holding the databases where DbReaderMgr looks: the game data in the
 	// downloaded bundle's folder, the banned words in persistentDataPath itself.
-	static void FreshTables()
+	internal static void FreshTables()
 	{
 		UnityHost.Reset();
 		UnityHost.Root = Path.Combine(Path.GetTempPath(), "tdata-" + Guid.NewGuid().ToString("N"));
