@@ -27,6 +27,7 @@ public static class Launcher
 		// The databases ship in the app's assets; the update server's patch brings bsBaseGameData.db under db/.
 		string assets = Path.Combine(Application.dataPath, "assets");
 		GameDataFiles.Build(Path.Combine(AppContext.BaseDirectory, "Data"), assets);
+		GameDataFiles.Build(Path.Combine(AppContext.BaseDirectory, "Data"), Application.streamingAssetsPath, "LocalConfig");
 		string patch = Path.Combine(root, "patch.zip");
 		File.Delete(patch);
 		using (ZipArchive zip = ZipFile.Open(patch, ZipArchiveMode.Create))

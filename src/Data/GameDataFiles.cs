@@ -12,12 +12,13 @@ public static class GameDataFiles
     public static readonly string[] Names = { "bsBaseGameData", "BanWords" };
 
     /// <summary>
-    /// Writes outDir/&lt;name&gt;.db from sqlDir/&lt;name&gt;.sql for both databases, replacing older files.
+    /// Writes outDir/&lt;name&gt;.db from sqlDir/&lt;name&gt;.sql for the databases named (both game databases when none
+    /// is named; "LocalConfig" is the replay database that ships in StreamingAssets), replacing older files.
     /// </summary>
-    public static void Build(string sqlDir, string outDir)
+    public static void Build(string sqlDir, string outDir, params string[] names)
     {
         Directory.CreateDirectory(outDir);
-        foreach (string name in Names)
+        foreach (string name in names.Length > 0 ? names : Names)
         {
             string dbPath = Path.Combine(outDir, name + ".db");
             if (File.Exists(dbPath))

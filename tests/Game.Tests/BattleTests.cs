@@ -138,6 +138,7 @@ public class BattleTests
 	static void EnterStage()
 	{
 		DataTests.FreshTables();
+		GameDataFiles.Build(Path.Combine(AppContext.BaseDirectory, "Data"), Application.streamingAssetsPath, "LocalConfig");
 		UnityHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
 		GameWorld.Instance.Destroy();
 		Utils.GamePause(false);
