@@ -361,6 +361,17 @@ public class GameReplayDataManager : MonoBehaviour
 
     void Read_Replay_Table()
     {
+        replayDataList.Clear();
+        Mono.Data.Sqlite.SqliteDataReader reader = theLocalDB.ReadFullTable("Replay");
+        while (reader.Read())
+        {
+            ReplayDBData row = new ReplayDBData();
+            row.id = reader.GetInt32(reader.GetOrdinal("id"));
+            row.seed = reader.GetInt32(reader.GetOrdinal("seed"));
+            row.data = reader.GetString(reader.GetOrdinal("data"));
+            replayDataList.Add(row);
+        }
+        reader.Close();
     }
 
     void ImportAndParseDBData()
