@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
-// The lock-step commands carried as JSON in Cmd.RPCPackage.msg. Their type ids are MsgTypes.MSG_* (also
-// named GameNetPackageType.GNPT_* and P.E_Pro.* for the senders).
+// The lock-step commands carried as JSON in Cmd.RPCPackage.msg. Their type ids are MsgTypes.MSG_*.
 
 /// <summary>MsgTypes.MSG_ENTERROOM_REQ: join a room with the role list ("id,level,star..." strings).</summary>
 public class EnterRoomReq
@@ -25,7 +24,7 @@ public class GameStartNotice
 	public int m_iSeed;
 }
 
-/// <summary>MsgTypes.MSG_PLAYERMOVE_REQ (P.E_Pro.PLAYER_MOVE_SYC); userMove is 1 for a touch move.</summary>
+/// <summary>MsgTypes.MSG_PLAYERMOVE_REQ; userMove is 1 for a touch move.</summary>
 public class PlayerMoveReq
 {
 	public int m_iBattleID;
@@ -33,14 +32,14 @@ public class PlayerMoveReq
 	public int userMove;
 }
 
-/// <summary>MsgTypes.MSG_CHASETARGET_REQ (GameNetPackageType.GNPT_ChaseTargetReq).</summary>
+/// <summary>MsgTypes.MSG_CHASETARGET_REQ.</summary>
 public class ChaseTargetReq
 {
 	public int m_iChaserBattleID;
 	public int m_iTargetBattleID;
 }
 
-/// <summary>MsgTypes.MSG_USESKILL_REQ (P.E_Pro.SKILL_USE_SYC); target 0 means a position target.</summary>
+/// <summary>MsgTypes.MSG_USESKILL_REQ; target 0 means a position target.</summary>
 public class UseSkillReq
 {
 	public int m_iUserBattleID;
@@ -49,7 +48,7 @@ public class UseSkillReq
 	public MyVector3 mTargetPosition = new MyVector3();
 }
 
-/// <summary>MsgTypes.MSG_PUTROLE_REQ (GameNetPackageType.GNPT_PutRoleReq): place a role on the field.</summary>
+/// <summary>MsgTypes.MSG_PUTROLE_REQ: place a role on the field.</summary>
 public class PutRoleReq
 {
 	public int m_iUID;
@@ -60,7 +59,7 @@ public class PutRoleReq
 	public MyVector3 mPutPosition = new MyVector3();
 }
 
-/// <summary>MsgTypes.MSG_ALLFIRE_REQ (GameNetPackageType.GNPT_AllFireReq): every role attacks one target.</summary>
+/// <summary>MsgTypes.MSG_ALLFIRE_REQ: every role attacks one target.</summary>
 public class AllFireReq
 {
 	public int m_iUID;

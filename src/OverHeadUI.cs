@@ -187,7 +187,7 @@ public class OverHeadUI : MonoBehaviour
         }
 
         // Overheads created outside the battle state start hidden.
-        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneStateID.Battle)
+        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             mOverHead.SetActive(false);
         }
@@ -381,7 +381,7 @@ public class OverHeadUI : MonoBehaviour
 
     void Update()
     {
-        if (TollgateAI.Instance != null && TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)SceneStateID.Battle && !mRole.IsRoleDead() && mRole.m_bIsInBattleArea)
+        if (TollgateAI.Instance != null && TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.FIGHT && !mRole.IsRoleDead() && mRole.m_bIsInBattleArea)
         {
             if (_buffParent != null)
             {

@@ -122,7 +122,7 @@ public class Panel_CastSkill : BaseItem
             list[i].m_closeUpdate = !open;
             list[i].mOverHeadUI.showSubHealth(open);
 
-            StateRoleSkill skillState = list[i].m_fsm.GetState(RolestateId.Attack) as StateRoleSkill;
+            StateRoleSkill skillState = list[i].m_fsm.GetState((int)FSMRole.StateEnum.SKILL) as StateRoleSkill;
             if (skillState != null)
             {
                 // Only active delay handles are touched, so idle handles never pick up a paused
@@ -147,7 +147,7 @@ public class Panel_CastSkill : BaseItem
             list2[i].m_closeUpdate = !open;
             list2[i].mOverHeadUI.showSubHealth(open);
 
-            StateRoleSkill skillState = list2[i].m_fsm.GetState(RolestateId.Attack) as StateRoleSkill;
+            StateRoleSkill skillState = list2[i].m_fsm.GetState((int)FSMRole.StateEnum.SKILL) as StateRoleSkill;
             if (skillState != null)
             {
                 if (skillState._delayHandle.Active)
@@ -170,7 +170,7 @@ public class Panel_CastSkill : BaseItem
             list3[i].m_closeUpdate = !open;
             list3[i].mOverHeadUI.showSubHealth(open);
 
-            StateRoleSkill skillState = list3[i].m_fsm.GetState(RolestateId.Attack) as StateRoleSkill;
+            StateRoleSkill skillState = list3[i].m_fsm.GetState((int)FSMRole.StateEnum.SKILL) as StateRoleSkill;
             if (skillState != null)
             {
                 if (skillState._delayHandle.Active)
@@ -674,7 +674,7 @@ public class Panel_CastSkill : BaseItem
             _currentSkill.m_Role.m_bIsAnimationPaused = false;
             _currentSkill.m_Role.m_closeUpdate = false;
 
-            StateRoleSkill skillState = _currentSkill.m_Role.m_fsm.GetState(RolestateId.Attack) as StateRoleSkill;
+            StateRoleSkill skillState = _currentSkill.m_Role.m_fsm.GetState((int)FSMRole.StateEnum.SKILL) as StateRoleSkill;
             if (skillState != null)
             {
                 if (skillState._delayHandle.Active)

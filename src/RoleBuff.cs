@@ -705,7 +705,7 @@ public class RoleBuff
 			m_fLifeTime *= tenacityF;
 		}
 		// While fighting, AI is switched off or back on to match the owner's lose-control flag.
-		if ((int)TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)TollgateStateid.TollgateFighting && !mOwnerRole.IsRoleDead())
+		if ((int)TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.FIGHT && !mOwnerRole.IsRoleDead())
 		{
 			if (mOwnerRole.m_iFlagLoseControl > 0)
 				mOwnerRole.CloseAI(false);

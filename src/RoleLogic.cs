@@ -807,7 +807,7 @@ public partial class RoleLogic : MovableEntity
         // When this role dies during scene movement, allies' auras with the same ids are
         // re-applied. This keeps shared aura effects alive after the dead role's copies are
         // deactivated.
-        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)SceneTypeAI.SceneState.SceneMove && role == this)
+        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.ENTER && role == this)
         {
             List<int> auraIDList = new List<int>();
             for (int i = 0; i < mAllSkillList.Count; i++)
@@ -868,7 +868,7 @@ public partial class RoleLogic : MovableEntity
 
     protected virtual void OnRoleEnterBattleField(RoleLogic role)
     {
-        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)SceneTypeAI.SceneState.SceneMove && 
+        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.ENTER && 
             !IsRoleDead())
         {
             for (int i = 0; i < mAllSkillList.Count; i++)
@@ -3281,7 +3281,7 @@ public partial class RoleLogic : MovableEntity
                 this.m_iSendLockStepID = GameDriver.Instance.LockStepTurnID;
                 m_bIsWaitSkillMessageBack = true;
 
-                GameNetManager.Instance.AddToTurnPackage((int)P.E_Pro.SKILL_USE_SYC, us);
+                GameNetManager.Instance.AddToTurnPackage(MsgTypes.MSG_USESKILL_REQ, us);
 
                 if (this.m_iBattleID == PVPManager.Instance.mMyVirtualRole.m_iBattleID)
                 {
@@ -3744,7 +3744,7 @@ public partial class RoleLogic : MovableEntity
             playerMove.m_iBattleID = m_iBattleID;
             playerMove.mTargetPosition = (MyVector3)position;
             playerMove.userMove = userTouch ? 1 : 0;
-            GameNetManager.Instance.AddToTurnPackage((int)P.E_Pro.PLAYER_MOVE_SYC, playerMove);
+            GameNetManager.Instance.AddToTurnPackage(MsgTypes.MSG_PLAYERMOVE_REQ, playerMove);
         }
         else
         {

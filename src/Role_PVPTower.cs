@@ -121,7 +121,7 @@ public class Role_PVPTower : Role_Tower
     {
         base.onDoUpdate();
 
-        if ((!IsRoleDead()) && (ActState != ActionState.AS_NULL))
+        if ((!IsRoleDead()) && (ActState != RoleAnimationEnum.Empty))
         {
             UpdateRoleAnimation ();
             if (IsCurrentAnimationOver())

@@ -20,7 +20,6 @@ public class MonsterWaveCreateInfo
 /// </summary>
 public class SceneAI
 {
-    public static class SceneAIStateEnum { public const FSMScene.StateEnum SceneAI_STATE_Battle = FSMScene.StateEnum.FIGHT; } // the skills' name for the fight state
     public string m_strSceneName = string.Empty;    // 场景名称
     public SceneType mSceneType;
     public List<MonsterWaveCreateInfo> mInitCreateInfoList = new List<MonsterWaveCreateInfo>(0);        // 初始刷怪信息

@@ -8,7 +8,7 @@ public class SkillAnyingZhenDangBo : SkillBase
 {
     public override void DoUpdate()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)AIStateEnum.AIS_BATTLE || !SystemSwitch.IsDamageOpen)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT || !SystemSwitch.IsDamageOpen)
             return;
         base.DoUpdate();
     }

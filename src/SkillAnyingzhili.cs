@@ -65,7 +65,7 @@ public class SkillAnyingzhili : SkillBase
     public override void DoUpdate()
     {
    
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SkillAIState.Attack)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
         
         base.DoUpdate();

@@ -66,7 +66,7 @@ public class SkillBaoNu : SkillBase
 
     public override void DoUpdate()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)AIStateEnum.AIS_BATTLE)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
         base.DoUpdate();
         if (!jinengkaishi)

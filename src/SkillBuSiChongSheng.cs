@@ -56,7 +56,7 @@ public class SkillBuSiChongSheng : SkillBase
     {
         // Timers only advance during the in-battle state, so a revival pauses outside combat.
         if (TollgateAI.Instance.mCurrentSceneAI == null
-            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneSceneAIState.Type.InBattle)
+            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             return;
         }

@@ -44,7 +44,7 @@ public class SkillChengJieZhiGuang : SkillBase
             }
         }
         if (TollgateAI.Instance.mCurrentSceneAI == null
-            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneSceneAIState.Type.InBattle)
+            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             return;
         }

@@ -43,7 +43,7 @@ public class SkillChiDunChongFeng : SkillBase
     public override void DoUpdate()
     {
         if (TollgateAI.Instance.mCurrentSceneAI == null
-            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneSceneAIState.Type.InBattle)
+            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             return;
         }

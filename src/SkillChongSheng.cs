@@ -55,7 +55,7 @@ public class SkillChongSheng : SkillBase
     public override void DoUpdate()//跟每帧有关
     {
         if (TollgateAI.Instance.mCurrentSceneAI == null
-            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneSceneAIState.Type.InBattle)
+            || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             return;
         }

@@ -128,7 +128,7 @@ public class SkillChongZhuang : SkillBase
 
     public override void DoUpdate()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)AIStateEnum.AIS_BATTLE)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
         if (!_bBegin || _bOver)
             return;

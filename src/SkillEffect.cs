@@ -183,7 +183,7 @@ public class SkillEffect
             }
         }
         //混沌入侵不是战斗状态，故无伤害(技能受击并不是层层嵌套的逻辑，当我技能已经发动伤害了再改层数已经来不及了)
-        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneAI.SceneAIStateEnum.SceneAI_STATE_Battle)
+        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             return false;
         }

@@ -44,7 +44,7 @@ public class SkillHanBingBaoZhu : SkillCommonShoot
     public override void DoUpdate()
     {
         
-        if(TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)States.Update)
+        if(TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             return;
         }

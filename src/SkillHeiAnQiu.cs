@@ -65,7 +65,7 @@ public class SkillHeiAnQiu : SkillBase
     /// </summary>
     public override void DoUpdate()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SkillAIState.Attack || !SystemSwitch.IsDamageOpen)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT || !SystemSwitch.IsDamageOpen)
             return;
         // When the caster dies, every pending ball effect is closed and its slot set to null; the
         // list keeps its length.

@@ -18,7 +18,7 @@ public class SkillKuangZhanShiZhiXin : SkillBase
 
     public override void DoUpdate()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneStateMachine.eMegaState.PLAYING)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
         base.DoUpdate();
 

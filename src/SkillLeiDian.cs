@@ -69,7 +69,7 @@ public class SkillLeiDian : SkillBase
     /// </summary>
     private void Update()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SkillAIState.Attack || !SystemSwitch.IsDamageOpen)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT || !SystemSwitch.IsDamageOpen)
             return;
 
         _fTimeAge += GameDriver.Instance.deltaTime;

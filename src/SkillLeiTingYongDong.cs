@@ -44,7 +44,7 @@ public class SkillLeiTingYongDong : SkillBase
     public override void DoUpdate()
     {
         // The skill only updates while the scene is in its playing state.
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneStateMachine.eMegaState.PLAYING)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
         base.DoUpdate();
     }

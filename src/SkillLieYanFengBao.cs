@@ -154,7 +154,7 @@ public class SkillLieYanFengBao : SkillBase
 
     public override void DoUpdate()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneStateMachine.eMegaState.PLAYING)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
         base.DoUpdate();
         if (shifangkaishi)

@@ -49,7 +49,7 @@ public class SkillLuanShe : SkillCommonShoot
 
     public override void DoUpdate()
     {
-        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)SceneStateMachine.eMegaState.PLAYING)
+        if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
         base.DoUpdate();
         // The base guide trigger timer is reset every frame, so only shootOne triggers hits.

@@ -47,7 +47,7 @@ public class SkillShengMingXiQu : SkillBase
     public override void DoUpdate()
     {
         if (TollgateAI.Instance.mCurrentSceneAI == null ||
-            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)EScenceState.Playing)
+            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
 
         base.DoUpdate();

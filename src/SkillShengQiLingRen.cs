@@ -46,7 +46,7 @@ public class SkillShengQiLingRen : SkillBase
     public override void DoUpdate()
     {
         if (TollgateAI.Instance.mCurrentSceneAI == null ||
-            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)EScenceState.Playing)
+            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
 
         base.DoUpdate();

@@ -74,7 +74,7 @@ public class SkillShenshengjiudu: SkillBase
         
 
         if (TollgateAI.Instance.mCurrentSceneAI == null ||
-            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)EScenceState.Playing)
+            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
 
         base.DoUpdate();

@@ -58,7 +58,7 @@ public class SkillSishengjianglin: SkillBase
     public override void DoUpdate()
     {
         if (TollgateAI.Instance.mCurrentSceneAI == null ||
-            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)EScenceState.Playing)
+            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
 
         base.DoUpdate();

@@ -8,7 +8,7 @@ public class SkillTianQi : SkillBase
     public override void DoUpdate()
     {
         if (TollgateAI.Instance.mCurrentSceneAI == null ||
-            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)EScenceState.Playing)
+            TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
             return;
 
         // Runs only while Playing; base.DoUpdate is never called here.

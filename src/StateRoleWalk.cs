@@ -167,7 +167,7 @@ public class StateRoleWalk : StateBase<RoleLogic>
 
         // Target following is re-evaluated every m_fFollowTargetInterval seconds, and only with no
         // pending AI event and no wait on a blocker.
-        if (mAgent.mBlackBoard.mCurrentAIEvent == ZendaVo.AI.AIEventDef.AI_Event_None
+        if (mAgent.mBlackBoard.mCurrentAIEvent == AIEvent.None
             && false == mAgent.isWaitBlockGone())
         {
             mAgent.m_fFollowTargetTimeAge += GameDriver.Instance.deltaTime;

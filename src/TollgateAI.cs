@@ -13,7 +13,6 @@ using LitJson;
 /// </summary>
 public class TollgateAI : MonoBehaviour
 {
-    public static class State { public const FSMScene.StateEnum eBattle = FSMScene.StateEnum.FIGHT; } // the skills' name for the fight state
     /// <summary>
     /// 关卡类型
     /// </summary>

@@ -412,7 +412,7 @@ public class TouchControl : MonoBehaviour
 														ChaseTargetReq req = new ChaseTargetReq ();
 														req.m_iChaserBattleID = roleLogic.m_iBattleID;
 														req.m_iTargetBattleID = victimRole.m_iBattleID;
-														GameNetManager.Instance.AddToTurnPackage ((int)GameNetPackageType.GNPT_ChaseTargetReq, req);
+														GameNetManager.Instance.AddToTurnPackage (MsgTypes.MSG_CHASETARGET_REQ, req);
 												} else {
 														if (!roleLogic.IsSkillCasting ()) {
 																EventDispatcher.TriggerEvent<string, RoleLogic, object[]> (Events.RoleAIEvents.ChaseTarget, Events.RoleAIEvents.ChaseTarget, roleLogic, new object[]{victimRole});
@@ -456,7 +456,7 @@ public class TouchControl : MonoBehaviour
 										AllFireReq req = new AllFireReq ();
 										req.m_iUID = PVPManager.Instance.m_iUID;
 										req.m_iTargetID = enemyRole.m_iBattleID;				
-										GameNetManager.Instance.AddToTurnPackage ((int)GameNetPackageType.GNPT_AllFireReq, req);
+										GameNetManager.Instance.AddToTurnPackage (MsgTypes.MSG_ALLFIRE_REQ, req);
 								} else {
 										foreach (KeyValuePair<int, RoleLogic> pair in GameWorld.Instance.Partners) {
 												if (pair.Value is Role_Tower) {
@@ -902,7 +902,7 @@ public class TouchControl : MonoBehaviour
 				// _putPosition holds the last snapped position set by touch start or drag. If
 				// neither hit walkable ground or terrain, it keeps its earlier value.
 				req.mPutPosition = (MyVector3)_putPosition;
-				GameNetManager.Instance.AddToTurnPackage ((int)GameNetPackageType.GNPT_PutRoleReq, req);
+				GameNetManager.Instance.AddToTurnPackage (MsgTypes.MSG_PUTROLE_REQ, req);
 				LinkObject.SRFC ("Panel_RoleIcon", "EndPut");
 		}
 		

@@ -660,8 +660,8 @@ public class gameServerLinker : MonoBehaviour
 		{
 			bsZuobiInfo zb = new bsZuobiInfo();
 			zb.zuobiType = 1;
-			zb.zuobiStr = "2*" + roleLogic.m_iRoleID + ":" + roleLogic.mPropIO.mBasePropSet.mPropList[(int)RolePropType.PropPowerAttack] +
-					"," + roleLogic.mPropIO.mBasePropSet.mPropList[(int)RolePropType.PropDefence] + "," + roleLogic.mPropIO.mBasePropSet.mPropList[(int)RolePropType.PropMaxHP];
+			zb.zuobiStr = "2*" + roleLogic.m_iRoleID + ":" + roleLogic.mPropIO.mBasePropSet.mPropList[(int)RolePropID.rpAttack] +
+					"," + roleLogic.mPropIO.mBasePropSet.mPropList[(int)RolePropID.rpPhysicDefence] + "," + roleLogic.mPropIO.mBasePropSet.mPropList[(int)RolePropID.rpHealth];
 
 			if (list.Count > 500)
 			{
