@@ -52,11 +52,6 @@ public static class GameConstant
     public const int stageMinLevel = 1;
 }
 
-public enum ErrorCode
-{
-    OK = (int)GameConstant.NetReturnCode.OK,
-}
-
 public static class GameConstDefine
 {
     public enum do_use_item
@@ -117,25 +112,9 @@ public enum GUITypeId
 }
 
 /// <summary>
-/// The resource ids seeded into bsPlayerAccountInfo.role_item: bsItemDefine.item_type_id from coin
-/// to the guild score.
-/// </summary>
-public enum ResTypeId
-{
-    gold = (int)bsItemDefine.item_type_id.ii_coin,
-    unionGivePresent = (int)bsItemDefine.item_type_id.ii_unionScore,
-}
-
-/// <summary>
-/// role_item keys of the account's currencies, the item type ids of the same resources. Food has no
-/// item type id; it gets the next free id.
+/// role_item key of food, the one account resource with no item type id: the id after the last one.
 /// </summary>
 public enum attrResType
 {
-    gold = (int)bsItemDefine.item_type_id.ii_coin,
-    equinor = (int)bsItemDefine.item_type_id.ii_repute,
-    merit = (int)bsItemDefine.item_type_id.ii_merit,
-    diamond = (int)bsItemDefine.item_type_id.ii_diamond,
-    strength = (int)bsItemDefine.item_type_id.ii_sta,
     food = (int)bsItemDefine.item_type_id.ii_unionScore + 1,
 }

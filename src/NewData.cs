@@ -287,7 +287,7 @@ public class NewData
             {
                 continue;
             }
-            starCfg devl = (starCfg)bsConfigDB.Ins.getConfig((int)en_cfgList.E_star);
+            starCfg devl = (starCfg)bsConfigDB.Ins.getConfig((int)bsConfigTableId.ci_baby_star);
             EvolveData data = devl.GetEvolveData(role.quality, role.revlQuality);
             // A missing config or need_soul of 0 means there is no further evolve step.
             if (data == null || data.need_soul == 0)

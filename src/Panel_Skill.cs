@@ -907,7 +907,7 @@ public class Panel_Skill : BaseItem
 
     public void onAutoBtnClick(GameObject go)
     {
-        versionCfg v = (versionCfg)bsConfigDB.Ins.getConfig(ConfigType.version);
+        versionCfg v = (versionCfg)bsConfigDB.Ins.getConfig((int)bsConfigTableId.ci_version);
         // Below the configured player level, the click only shows an unlock tip with that level.
         if (gameServerLinker.Ins.curPlayerInfo.level < v._GameAutoLv)
         {

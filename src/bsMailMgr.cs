@@ -184,7 +184,7 @@ public class bsMailMgr
         if (roleList != null)
         {
             // cfg is loaded but not used further in this method.
-            starCfg cfg = (starCfg)bsConfigDB.Ins.getConfig((int)configFlag.kStar);
+            starCfg cfg = (starCfg)bsConfigDB.Ins.getConfig((int)bsConfigTableId.ci_baby_star);
 
             for (int i = 0; i < roleList.Count; i++)
             {

@@ -56,8 +56,8 @@ public class bsPlayerAccountInfo
     {
         get
         {
-            int strengths = (int)((buyAndCommonCfg)bsConfigDB.Ins.getConfig((int)ConfigType.ToutType.Common)).strength_base;
-            int deltaLv = (int)((buyAndCommonCfg)bsConfigDB.Ins.getConfig((int)ConfigType.ToutType.Common)).strength_delta;
+            int strengths = (int)((buyAndCommonCfg)bsConfigDB.Ins.getConfig((int)bsConfigTableId.ci_buy)).strength_base;
+            int deltaLv = (int)((buyAndCommonCfg)bsConfigDB.Ins.getConfig((int)bsConfigTableId.ci_buy)).strength_delta;
             // Maximum stamina grows by 10 for every full strength_delta levels, using integer
             // division. For example, a base of 60, a delta of 5 and level 23 give 60 + 10 * (23 /
             // 5) = 60 + 40 = 100. A strength_delta of zero throws DivideByZeroException.
@@ -246,7 +246,7 @@ public class bsPlayerAccountInfo
         myPag.reInit(this);
         // Resource ids from gold to unionGivePresent are added as zero too, since the item
         // templates may not cover them.
-        for (int i = (int)ResTypeId.gold; i <= (int)ResTypeId.unionGivePresent; ++i)
+        for (int i = (int)bsItemDefine.item_type_id.ii_coin; i <= (int)bsItemDefine.item_type_id.ii_unionScore; ++i)
         {
             if (!this.role_item.ContainsKey(i))
             {
@@ -751,7 +751,7 @@ public class bsPlayerAccountInfo
         {
             packItemCallback npicb = gameServerLinker.Ins.netPackItemCallBackList["do_update_paiqieQuest"];
             if (npicb != null)
-                npicb((int)ErrorCode.OK, null, null);
+                npicb((int)GameConstant.NetReturnCode.OK, null, null);
         }
     }
     
@@ -1506,7 +1506,7 @@ public class bsPlayerAccountInfo
             if (gameServerLinker.Ins.modifyItemCallBackList.ContainsKey("do_update_item_resources"))
             {
                 modifyItemCallback mi = gameServerLinker.Ins.modifyItemCallBackList["do_update_item_resources"];
-                mi((int)ErrorCode.OK, string.Empty);
+                mi((int)GameConstant.NetReturnCode.OK, string.Empty);
             }
         }
     }
@@ -1564,12 +1564,12 @@ public class bsPlayerAccountInfo
         SDKMSG.Instance.updateHtPlayerPay();
         
         // The resource fields are mirrored into role_item so item lookups see the same counts.
-        role_item[(int)attrResType.gold] = this.coin;
-        role_item[(int)attrResType.merit] = this.merit;
+        role_item[(int)bsItemDefine.item_type_id.ii_coin] = this.coin;
+        role_item[(int)bsItemDefine.item_type_id.ii_merit] = this.merit;
         role_item[(int)attrResType.food] = this.food;
-        role_item[(int)attrResType.diamond] = this.diamond;
-        role_item[(int)attrResType.strength] = this.sta;
-        role_item[(int)attrResType.equinor] = this.repute;
+        role_item[(int)bsItemDefine.item_type_id.ii_diamond] = this.diamond;
+        role_item[(int)bsItemDefine.item_type_id.ii_sta] = this.sta;
+        role_item[(int)bsItemDefine.item_type_id.ii_repute] = this.repute;
 
         bsInDaoLogicMgr.Ins.updateGuideStep(this.guide_step);
 
