@@ -113,7 +113,7 @@ public class bsVersionInfoMgr : MonoBehaviour
 			byte[] rfr = new byte[fs.Length];
 			fs.Read (rfr, 0, (int)fs.Length);
 			string str = Encoding.Default.GetString (rfr);
-			string[] splStr = str.Split(new string[]{"\r\n"}, System.StringSplitOptions.None);
+			string[] splStr = str.Split(new char[]{'\r', '\n'}, System.StringSplitOptions.None);
 			fs.Close ();
 			if (splStr.Length > 0) {
 				strLocalVersion = splStr [0];
@@ -142,7 +142,7 @@ public class bsVersionInfoMgr : MonoBehaviour
 			byte[] rfr = new byte[fs.Length];
 			fs.Read (rfr, 0, (int)fs.Length);
 			string str = Encoding.Default.GetString (rfr);
-			string[] splStr = str.Split(new string[]{"\r\n"}, System.StringSplitOptions.None);
+			string[] splStr = str.Split(new char[]{'\r', '\n'}, System.StringSplitOptions.None);
 			fs.Close ();
 			if (splStr.Length > 0) {
 				strBreakpointVersion = splStr [0];
