@@ -40,7 +40,7 @@ public class NetworkTests : IDisposable
 		UnityHost.Reset();
 	}
 
-	static int FreePort()
+	internal static int FreePort()
 	{
 		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
 		l.Start();

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -11,11 +9,7 @@ public class StartTests
 {
 	static string Start(string account, string password, Func<string, bool> done)
 	{
-		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		int port = ((IPEndPoint)free.LocalEndpoint).Port;
-		free.Stop();
-		Environment.SetEnvironmentVariable(Launcher.Setting, "127.0.0.1:" + port);
+		Environment.SetEnvironmentVariable(Launcher.Setting, "127.0.0.1:" + NetworkTests.FreePort());
 		serverListMgr.Ins.dic_servers.Clear(); // a process starts the game once: no list from an earlier test
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();

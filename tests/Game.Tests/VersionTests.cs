@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using System.Net;
-using System.Net.Sockets;
 using Servers;
 using UnityEngine;
 using Xunit;
@@ -11,15 +9,6 @@ using Xunit;
 // The version gate the start passes first: bsVersionInfoMgr against the update server's version file.
 public class VersionTests
 {
-	static int FreePort()
-	{
-		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		int port = ((IPEndPoint)free.LocalEndpoint).Port;
-		free.Stop();
-		return port;
-	}
-
 	// One check, as HotUpdate starts it, in a fresh engine on the same folder; the state it ends in.
 	static int Check()
 	{
@@ -37,7 +26,7 @@ public class VersionTests
 	public void VersionFileDecidesSkipPatchRestartNewClientOrNoNetwork()
 	{
 		UnityHost.Root = Path.Combine(Path.GetTempPath(), "version-" + Guid.NewGuid().ToString("N"));
-		int port = FreePort();
+		int port = NetworkTests.FreePort();
 		Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + port);
 		string patch = Path.Combine(UnityHost.Root, "patch.zip");
 		Directory.CreateDirectory(UnityHost.Root);
