@@ -17,22 +17,23 @@ namespace MiniJSON
             if (json == null) return null;
             try
             {
-                using (JsonDocument doc = JsonDocument.Parse(json)) return ToPlain(doc.RootElement);
+                using (JsonDocument doc = JsonDocument.Parse(json)) return ToPlain(doc.RootElement, () => new Dictionary<string, object>());
             }
             catch (JsonException) { return null; }
         }
 
-        static object ToPlain(JsonElement e)
+        // Objects are made by newObject (the Pomelo client wants its own dictionary type).
+        internal static object ToPlain(JsonElement e, Func<Dictionary<string, object>> newObject)
         {
             switch (e.ValueKind)
             {
                 case JsonValueKind.Object:
-                    var d = new Dictionary<string, object>();
-                    foreach (JsonProperty p in e.EnumerateObject()) d[p.Name] = ToPlain(p.Value);
+                    var d = newObject();
+                    foreach (JsonProperty p in e.EnumerateObject()) d[p.Name] = ToPlain(p.Value, newObject);
                     return d;
                 case JsonValueKind.Array:
                     var l = new List<object>();
-                    foreach (JsonElement v in e.EnumerateArray()) l.Add(ToPlain(v));
+                    foreach (JsonElement v in e.EnumerateArray()) l.Add(ToPlain(v, newObject));
                     return l;
                 case JsonValueKind.String: return e.GetString();
                 case JsonValueKind.Number: long n; return e.TryGetInt64(out n) ? (object)n : e.GetDouble();

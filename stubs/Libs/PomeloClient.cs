@@ -97,7 +97,7 @@ namespace Pomelo.DotNetClient
                 while ((text = reader.ReadLine()) != null)
                 {
                     JsonObject msg;
-                    try { using (JsonDocument doc = JsonDocument.Parse(text)) msg = ToPlain(doc.RootElement) as JsonObject; }
+                    try { using (JsonDocument doc = JsonDocument.Parse(text)) msg = MiniJSON.Json.ToPlain(doc.RootElement, () => new JsonObject()) as JsonObject; }
                     catch (JsonException) { continue; }
                     if (msg == null) continue;
                     JsonObject body = (msg.ContainsKey("body") ? msg["body"] as JsonObject : null) ?? new JsonObject();
@@ -112,26 +112,6 @@ namespace Pomelo.DotNetClient
                 }
             }
             catch (Exception) { }
-        }
-
-        static object ToPlain(JsonElement e)
-        {
-            switch (e.ValueKind)
-            {
-                case JsonValueKind.Object:
-                    var d = new JsonObject();
-                    foreach (JsonProperty p in e.EnumerateObject()) d[p.Name] = ToPlain(p.Value);
-                    return d;
-                case JsonValueKind.Array:
-                    var l = new List<object>();
-                    foreach (JsonElement v in e.EnumerateArray()) l.Add(ToPlain(v));
-                    return l;
-                case JsonValueKind.String: return e.GetString();
-                case JsonValueKind.Number: long n; return e.TryGetInt64(out n) ? (object)n : e.GetDouble();
-                case JsonValueKind.True: return true;
-                case JsonValueKind.False: return false;
-                default: return null;
-            }
         }
     }
 }
