@@ -7,9 +7,10 @@ using System.Text.Json;
 
 namespace Servers
 {
-	internal class GameServer
+	// The actions live in partial files by area; each registers its handlers in the action table.
+	internal partial class GameServer
 	{
-		class Player
+		partial class Player
 		{
 			public string Account, Password, Token;
 			public int UserId, PlayerId;
@@ -22,11 +23,33 @@ namespace Servers
 			"shopBuy", "saleBuy", "createOrder", "confirmOrder", "createYyOrder", "confirmYyOrder", "generateOrder", "generateOrderAppStore"
 		};
 
+		// One pack's answer: its code and "d", and the sync items sent before the handler ("s").
+		class Reply
+		{
+			public int Code;
+			public readonly Dictionary<string, object> D = new Dictionary<string, object>();
+			public readonly List<object> Sync = new List<object>();
+			public void Add(string t, object i) { Sync.Add(new Dictionary<string, object> { ["t"] = t, ["i"] = i }); }
+		}
+
 		readonly ServerOptions options;
 		readonly Dictionary<string, Player> accounts = new Dictionary<string, Player>();
+		// "M/A" -> the action, given the player, the pack's P and the reply to fill.
+		readonly Dictionary<string, Action<Player, string, Reply>> actions = new Dictionary<string, Action<Player, string, Reply>>(StringComparer.OrdinalIgnoreCase);
 		int nextId = 10000;
 
-		public GameServer(ServerOptions options) { this.options = options; }
+		public GameServer(ServerOptions options)
+		{
+			this.options = options;
+			actions["Player/init"] = Init;
+			RegisterPlayerActions();
+			RegisterStageActions();
+			RegisterArenaActions();
+		}
+
+		partial void RegisterPlayerActions();
+		partial void RegisterStageActions();
+		partial void RegisterArenaActions();
 
 		static string Json(object o) { return JsonSerializer.Serialize(o); }
 
@@ -119,13 +142,18 @@ namespace Servers
 			Player p = ByToken(form["token"]);
 			if (p == null || p.PlayerId.ToString() != form["player_id"]) return Json(new { r = 9006, res = new object[0] });
 			string m = form["M"] ?? "", a = form["A"] ?? "";
-			if (Purchases.Contains(a)) return Json(new { r = 0, res = new object[] { new { r = 2, d = new { } } } });
-			if (m == "Player" && a == "init")
-			{
-				var sync = new object[] { new { t = "info", i = PlayerData(p) }, new { t = "troop", i = new object[0] } };
-				return Json(new { r = 0, res = new object[] { new { r = 0, d = new { } } }, s = sync });
-			}
-			return Json(new { r = 0, res = new object[] { new { r = 0, d = new { } } } });
+			Reply reply = new Reply();
+			Action<Player, string, Reply> action;
+			if (Purchases.Contains(a)) reply.Code = 2;
+			else if (actions.TryGetValue(m + "/" + a, out action)) action(p, form["P"] ?? "", reply);
+			return Json(new { r = 0, res = new object[] { new { r = reply.Code, d = reply.D } }, s = reply.Sync });
+		}
+
+		// Player/init: the player's fields and team as sync items.
+		void Init(Player p, string param, Reply reply)
+		{
+			reply.Add("info", PlayerData(p));
+			reply.Add("troop", new object[0]);
 		}
 	}
 }
