@@ -50,7 +50,7 @@ public class NetworkTests : IDisposable
 	}
 
 	// Frames at the player's pace until done, for at most a few seconds.
-	static bool RunUntil(Func<bool> done, double seconds = 5)
+	internal static bool RunUntil(Func<bool> done, double seconds = 5)
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
 		while (!done())

@@ -27,6 +27,27 @@ public class StartTests
 		return log.ToString();
 	}
 
+	// Starts the program as the example does and runs it until Player/init has loaded the player, as a job's test
+	// begins; disposing the result stops the stand-ins.
+	internal static IDisposable SignIn(string account)
+	{
+		Environment.SetEnvironmentVariable(Launcher.Setting, "127.0.0.1:" + NetworkTests.FreePort());
+		serverListMgr.Ins.dic_servers.Clear();
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		IDisposable servers = Launcher.Start(Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N")), account, "secret");
+		try
+		{
+			Assert.True(NetworkTests.RunUntil(() => log.ToString().Contains("HotPatchMain: player"), 30), log.ToString());
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return servers;
+	}
+
 	static gameServerLinker Linker { get { return AppInst.Instance == null ? null : gameServerLinker.Ins; } }
 
 	[Fact]
