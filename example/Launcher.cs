@@ -38,6 +38,7 @@ public static class Launcher
 		UnityHost.RegisterScene("UILogin", BuildLoginScene);
 		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/SDKMSG", () => Prefab("SDKMSG", typeof(SDKMSG)));
 		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/Public/AppInst", BuildAppInst);
+		BattleContent.Register();
 		UnityHost.LoadScene("Launch");
 		return servers;
 	}

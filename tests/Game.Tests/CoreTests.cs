@@ -160,14 +160,7 @@ public class CoreTests
 	// The battle map as the grid, buff and terrain-buff managers find it: "mainMap" and its walkable corners.
 	internal static GameObject BuildMap(float size = 6)
 	{
-		GameObject map = new GameObject("mainMap");
-		map.transform.localScale = new Vector3(size, 1, size);
-		GameObject walkable = Child(map, "Walkable");
-		for (int i = 1; i <= 4; i++)
-		{
-			Child(walkable, "point" + i).transform.position = new Vector3(i == 3 || i == 4 ? size : 0, 0, i == 2 || i == 3 ? size : 0);
-		}
-		return map;
+		return BattleContent.Map(size);
 	}
 
 	[Fact]

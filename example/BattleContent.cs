@@ -1,0 +1,145 @@
+using UnityEngine;
+
+// Unity's part of the battle: the scenes and prefabs the battle code looks up by name, built in code as
+// placeholders. The loader scene with the objects kept across the battle (tollgate, monster waves, UI), the
+// stages' maps, the role models and the battle's marks and bars.
+public static class BattleContent
+{
+	public static void Register()
+	{
+		UnityHost.RegisterScene("BeforeGame", () =>
+		{
+			GameObject keep = new GameObject("DontDestroyOnLoad");
+			Object.DontDestroyOnLoad(keep);
+			keep.AddComponent<TollgateAI>();
+			keep.AddComponent<MonsterWaveCreator>();
+			keep.AddComponent<GameReplayDataManager>();
+			At(keep, "RoleDataContainer").AddComponent<RoleDataContainer>();
+			GameObject ui = At(keep, "UI Root");
+			At(ui, "GUI");
+			GameObject manager = At(ui, "UIManager");
+			foreach (string panel in new[] { "Loading", "Panel_Skill", "Panel_Progress", "MoviePlaying" })
+			{
+				At(manager, panel);
+			}
+			manager.AddComponent<UIManager>();
+			At(ui, "Panel_CastSkill").AddComponent<Panel_CastSkill>();
+			At(ui, "Panel_Mask").AddComponent<Panel_Mask>().gameObject.AddComponent<TweenAlpha>();
+		});
+		UnityHost.RegisterPrefab("VirtualRole", () => RoleModel(true));
+		UnityHost.RegisterPrefab("hero_1001", () => RoleModel(false));
+		UnityHost.RegisterPrefab("monster_2001", () => RoleModel(false));
+		foreach (string suffix in new[] { "", "_tower", "_NB", "_SB" })
+		{
+			UnityHost.RegisterPrefab("UI_Overhead" + suffix, () => Overhead(suffix));
+		}
+		foreach (string mark in new[] { "Par/Bat_Move_A", "Par/Bat_Move_B", "Other/UI_Select_Green", "FX/UI/UI_quan_xuxian_A" })
+		{
+			UnityHost.RegisterPrefab(mark, () => new GameObject("mark"));
+		}
+		foreach (string digit in new[] { "Other/UI_Num_Style_A_Red_0", "Other/UI_Num_Style_Big_Board" })
+		{
+			UnityHost.RegisterPrefab(digit, () => new GameObject("digit").AddComponent<UISprite>().gameObject);
+		}
+		// The touch marks show through their first child's renderer.
+		foreach (string mark in new[] { "tiao_xs_a", "UI_Select_dingwei_lvdian_B" })
+		{
+			UnityHost.RegisterPrefab(mark, () => At(new GameObject(mark), "look", "show").transform.parent.gameObject);
+		}
+		UnityHost.RegisterScene("Map_1_1", BuildStageMap);
+	}
+
+	// A stage's map: the walkable ground with its path finder, the cameras, the loader and the touch input.
+	static void BuildStageMap()
+	{
+		Map(40).AddComponent<AIGridPathFind>();
+		GameObject main = new GameObject("Camera_FOV25");
+		main.AddComponent<Camera>();
+		main.tag = "MainCamera";
+		new GameObject("healthUICamera").AddComponent<Camera>();
+		new GameObject("SignMarkCamera").AddComponent<Camera>();
+		new GameObject("MainCameraBack").AddComponent<Camera>();
+		new GameObject("Loader");
+		new GameObject("TouchControl").AddComponent<TouchControl>();
+		new GameObject("BattleNumberMgr").AddComponent<BattleNumberMgr>();
+	}
+
+	// The ground "mainMap", size units a side, with the four corners of its walkable area.
+	public static GameObject Map(float size)
+	{
+		GameObject map = new GameObject("mainMap");
+		map.transform.localScale = new Vector3(size, 1, size);
+		GameObject walkable = At(map, "Walkable");
+		for (int i = 1; i <= 4; i++)
+		{
+			At(walkable, "point" + i).transform.position = new Vector3(i == 3 || i == 4 ? size : 0, 0, i == 2 || i == 3 ? size : 0);
+		}
+		return map;
+	}
+
+	// A role's model as RoleCreator and RoleLogic use it: the animated body with its shadow, its
+	// rendered "role" part and the "lbi" child the logic lives on.
+	public static GameObject RoleModel(bool withLogic)
+	{
+		GameObject model = new GameObject("model");
+		Animation animation = model.AddComponent<Animation>();
+		foreach (string clip in new[] { "idle", "run", "attack", "skill", "hit", "death" })
+		{
+			animation.AddClip(new AnimationClip { length = 0.5f }, clip);
+		}
+		for (int i = 0; i < 20; i++)
+		{
+			At(model, "mount" + i);
+		}
+		At(model, "Shadow").AddComponent<MeshRenderer>();
+		At(model, "role").AddComponent<MeshRenderer>();
+		GameObject lbi = At(model, "lbi");
+		if (withLogic)
+		{
+			lbi.AddComponent<RoleLogic>();
+		}
+		return model;
+	}
+
+	// The child at a "a/b" path under root, made where missing, with an animation holding the clip if
+	// one is named.
+	public static GameObject At(GameObject root, string path, string clip = null)
+	{
+		foreach (string name in path.Split('/'))
+		{
+			Transform t = root.transform.Find(name);
+			if (t == null)
+			{
+				t = new GameObject(name).transform;
+				t.parent = root.transform;
+			}
+			root = t.gameObject;
+		}
+		if (clip != null)
+		{
+			root.AddComponent<Animation>().AddClip(new AnimationClip(), clip);
+			root.AddComponent<MeshRenderer>();
+		}
+		return root;
+	}
+
+	// A role's overhead health bar (suffix: the prefab's variant) as OverHeadUI takes it apart.
+	static GameObject Overhead(string suffix)
+	{
+		GameObject bar = new GameObject("UI_Overhead" + suffix);
+		bar.AddComponent<CameraFacingBillboard>();
+		At(bar, "HpBar/FirstFloor", "uiHpTurnRed" + suffix);
+		At(bar, "HpBar/pvpHealthFstFloor", "uiHpTurnRed" + suffix);
+		At(bar, "HpBar/SecondFloor", "BloodFade" + suffix);
+		At(bar, "HpBar/pvpHealthSecFloor", "BloodFade" + suffix);
+		At(bar, "HpBar/Shield", "EF_shield_xs" + suffix);
+		At(bar, "HpBar/ThirdFloor").AddComponent<Animator>();
+		At(bar, "HpBar/FifthFloor").AddComponent<Animation>();
+		At(bar, "TalentIcon/Icon").AddComponent<MeshRenderer>();
+		foreach (string part in new[] { "HpBar/ShieldFx", "BuffList", "CastBar" })
+		{
+			At(bar, part);
+		}
+		return bar;
+	}
+}
