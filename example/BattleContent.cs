@@ -7,28 +7,18 @@ public static class BattleContent
 {
 	public static void Register()
 	{
-		UnityHost.RegisterScene("BeforeGame", () =>
+		UnityHost.RegisterScene("BeforeGame", BuildLoaderScene);
+		// The test loader schedules its map's load on TimerHeap, which TouchControl ticks.
+		UnityHost.RegisterScene("TestBeforeGame", () =>
 		{
-			GameObject keep = new GameObject("DontDestroyOnLoad");
-			Object.DontDestroyOnLoad(keep);
-			keep.AddComponent<TollgateAI>();
-			keep.AddComponent<MonsterWaveCreator>();
-			keep.AddComponent<GameReplayDataManager>();
-			At(keep, "RoleDataContainer").AddComponent<RoleDataContainer>();
-			GameObject ui = At(keep, "UI Root");
-			At(ui, "GUI");
-			GameObject manager = At(ui, "UIManager");
-			foreach (string panel in new[] { "Loading", "Panel_Skill", "Panel_Progress", "MoviePlaying" })
-			{
-				At(manager, panel);
-			}
-			manager.AddComponent<UIManager>();
-			At(ui, "Panel_CastSkill").AddComponent<Panel_CastSkill>();
-			At(ui, "Panel_Mask").AddComponent<Panel_Mask>().gameObject.AddComponent<TweenAlpha>();
+			BuildLoaderScene();
+			new GameObject("TouchControl").AddComponent<TouchControl>();
 		});
 		UnityHost.RegisterPrefab("VirtualRole", () => RoleModel(true));
-		UnityHost.RegisterPrefab("hero_1001", () => RoleModel(false));
-		UnityHost.RegisterPrefab("monster_2001", () => RoleModel(false));
+		foreach (string model in new[] { "hero_1001", "hero_1002", "monster_2001" })
+		{
+			UnityHost.RegisterPrefab(model, () => RoleModel(false));
+		}
 		foreach (string suffix in new[] { "", "_tower", "_NB", "_SB" })
 		{
 			UnityHost.RegisterPrefab("UI_Overhead" + suffix, () => Overhead(suffix));
@@ -46,7 +36,52 @@ public static class BattleContent
 		{
 			UnityHost.RegisterPrefab(mark, () => At(new GameObject(mark), "look", "show").transform.parent.gameObject);
 		}
-		UnityHost.RegisterScene("Map_1_1", BuildStageMap);
+		foreach (string map in new[] { "Map_1_1", "Map_1_4" })
+		{
+			UnityHost.RegisterScene(map, BuildStageMap);
+		}
+	}
+
+	// The battle's loader scene with the objects kept across the battle: tollgate, monster waves, replay, UI.
+	static void BuildLoaderScene()
+	{
+		GameObject keep = new GameObject("DontDestroyOnLoad");
+		Object.DontDestroyOnLoad(keep);
+		keep.AddComponent<TollgateAI>();
+		keep.AddComponent<MonsterWaveCreator>();
+		keep.AddComponent<GameReplayDataManager>();
+		At(keep, "RoleDataContainer").AddComponent<RoleDataContainer>();
+		GameObject ui = At(keep, "UI Root");
+		At(ui, "GUI");
+		GameObject manager = At(ui, "UIManager");
+		foreach (string panel in new[] { "Loading", "Panel_Skill", "Panel_Progress", "MoviePlaying" })
+		{
+			At(manager, panel);
+		}
+		manager.AddComponent<UIManager>();
+		At(ui, "Panel_CastSkill").AddComponent<Panel_CastSkill>();
+		At(ui, "Panel_Mask").AddComponent<Panel_Mask>().gameObject.AddComponent<TweenAlpha>();
+	}
+
+	// The battle test panel with its buttons, its four partner and enemy fields, the error label and the replay id.
+	public static Panel_BattleTest TestPanel()
+	{
+		GameObject go = new GameObject("Panel_BattleTest");
+		go.SetActive(false);
+		Panel_BattleTest panel = go.AddComponent<Panel_BattleTest>();
+		panel.Btn_BattleStart = At(go, "Btn_BattleStart");
+		panel.Btn_Replay = At(go, "Btn_Replay");
+		panel.Partners = At(go, "Partners");
+		panel.Enemies = At(go, "Enemies");
+		for (int i = 1; i <= 4; i++)
+		{
+			At(panel.Partners, "Partner" + i).AddComponent<UIInput>();
+			At(panel.Enemies, "Enemy" + i).AddComponent<UIInput>();
+		}
+		panel.Lab_ErrorContent = At(go, "Lab_ErrorContent").AddComponent<UILabel>();
+		panel.ReplayID = At(go, "ReplayID").AddComponent<UIInput>();
+		go.SetActive(true);
+		return panel;
 	}
 
 	// A stage's map: the walkable ground with its path finder, the cameras, the loader and the touch input.

@@ -1,8 +1,11 @@
 // The program's start: Unity's part and no more. It starts the loopback stand-ins of the servers and of the SDK's
 // Java side, builds the databases from the shipped SQL, registers in code the scenes and prefabs the game looks up
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
-// Usage: Example <account> [password] [frames]
+// Usage: Example <account> [password] [frames] [kind id]
+// kind: stage, activity, mine, tower, battlefield or test (the battle test panel; id 0 records a battle, any other
+// id replays that recording); once the player is loaded, the tap the absent menu turns into that kind's ask is played.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -15,9 +18,68 @@ public static class Program
 		int frames = args.Length > 2 ? int.Parse(args[2]) : 300;
 		using (Launcher.Start(Path.Combine(Directory.GetCurrentDirectory(), "run"), account, password))
 		{
-			int ran = UnityHost.Run(frames);
+			int ran = 0;
+			if (args.Length > 4)
+			{
+				while (ran < frames && !UnityHost.QuitRequested && !PlayerLoaded())
+					ran += UnityHost.Run(1);
+				if (PlayerLoaded())
+					Tap(args[3], int.Parse(args[4]));
+			}
+			ran += UnityHost.Run(frames - ran);
 			Debug.Log(string.Format("stopped after {0} frames{1}", ran, UnityHost.QuitRequested ? " (Application.Quit)" : ""));
 		}
 		return 0;
+	}
+
+	// Player/init has answered: its roster sync turns the heartbeat on.
+	public static bool PlayerLoaded()
+	{
+		return AppInst.Instance != null && gameServerLinker.Ins.heartPackOpen == 1;
+	}
+
+	// The tap on a stage of the given kind with the player's team, as the menu turns it into the kind's ask.
+	public static void Tap(string kind, int id)
+	{
+		Debug.Log("tap: " + kind + " " + id);
+		gameServerLinker linker = gameServerLinker.Ins;
+		List<int> team = new List<int>();
+		bsTeamInfo current = bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id);
+		foreach (bsRoleRunData role in current == null ? new List<bsRoleRunData>() : current.myTroop)
+			if (role != null)
+				team.Add(role.realId);
+		switch (kind)
+		{
+			case "stage":
+				linker.ask_mission_start(id, team);
+				break;
+			case "activity":
+				int chapter = bsIdBuildingMan.getActMapStageDataByInfo(id).dependenceChapter_od;
+				linker.ask_activity_mission_start(id, team, bsMapInfoMgr.Ins.activityMapList.Find(a => a.id_Chapter == chapter), 0, 0);
+				break;
+			case "mine":
+				int activity = bsDataTempletPool.Inst.mineActStageDataTplList.Find(s => s.id_od == id).dependenceChapter_od;
+				linker.ask_mineActivityMission_start(bsMapInfoMgr.Ins.mineActivityMapList.Find(a => a.id == activity).key, id, team, 0, 0);
+				break;
+			case "ore":
+				linker.ask_ore_mission_start(id, team, 0);
+				break;
+			case "tower":
+				linker.ask_PataBattleStart(id, team, 0, 0);
+				break;
+			case "battlefield":
+				linker.ask_battleStart(id, team);
+				break;
+			case "test":
+				Panel_BattleTest panel = BattleContent.TestPanel();
+				UnityHost.Step(); // the panel's Start fills its partner and enemy fields
+				if (id != 0)
+					panel.ReplayID.value = id.ToString();
+				panel.OnItemClick(id == 0 ? panel.Btn_BattleStart : panel.Btn_Replay);
+				break;
+			default:
+				Debug.LogError("unknown kind " + kind);
+				break;
+		}
 	}
 }

@@ -21,6 +21,12 @@ public class HotPatchMain
 		linker.addACallBackMsg("get_server_list_call_back", new bsRequestCallback(OnServerList));
 		linker.addACallBackMsg("do_me_enter_gameServer", new bsRequestCallback(OnEnterGameServer));
 		linker.addACallBackMsg("net_get_playerInfo", new packItemCallback(OnPlayerInfo));
+		linker.addACallBackMsg("do_mission_start", new packItemCallback(OnStageStart));
+		linker.addACallBackMsg("do_activity_mission_start", new packItemCallback(OnStageStart));
+		linker.addACallBackMsg("do_mineActivityMission_start", new packItemCallback(OnStageStart));
+		linker.addACallBackMsg("do_ore_mission_start", new packItemCallback(OnStageStart));
+		linker.addACallBackMsg("do_PataBattleStart", new packItemCallback(OnStageStart));
+		linker.addACallBackMsg("do_battleMission_start", new packItemCallback(OnStageStart));
 		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
 	}
 
@@ -58,6 +64,55 @@ public class HotPatchMain
 		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
 		LocalDoc.instance.load(player.player_id.ToString()); // the player's local settings file
 		Debuger.Log("HotPatchMain: player " + player.name + ", level " + player.level + (returnCode == 0 ? "" : ", init failed " + returnCode));
+	}
+
+	// A stage's start reply, as the stage screen takes it: the tollgate's kind, stage and team, then the battle's loader scene.
+	// The stage comes from the ask (P), whose first fields are "stage", "key,stage" (activities) or "door" (ore).
+	void OnStageStart(int returnCode, System.Collections.IDictionary d, packItem pack)
+	{
+		if (returnCode != 0)
+			return;
+		string[] p = pack.P.Split(',');
+		int first = int.Parse(p[0]);
+		TollgateAI.sm_iTollgateID = first;
+		bsMapStageData stage = null;
+		if (pack.M == "Chapter")
+		{
+			stage = bsIdBuildingMan.getMapStageDataById(first);
+			TollgateAI.sm_iType = stage.map_type_od == 2 ? (int)TollgateType.Boss : (int)TollgateType.Normal;
+		}
+		else if (pack.M == "Activity" && pack.A == "start")
+		{
+			TollgateAI.sm_iTollgateID = int.Parse(p[1]);
+			stage = bsIdBuildingMan.getActMapStageDataByInfo(TollgateAI.sm_iTollgateID);
+			TollgateAI.sm_iType = stage.map_type_od == 2 ? (int)TollgateType.BossActivity : (int)TollgateType.NormalActivity;
+			TollgateAI.sm_activityData = bsMapInfoMgr.Ins.activityMapList.Find(a => a.key == first);
+		}
+		else if (pack.M == "Activity")
+		{
+			TollgateAI.sm_iType = (int)TollgateType.MiningAreaActivity;
+			TollgateAI.sm_iMineDoorId = first;
+			TollgateAI.sm_iTollgateID = int.Parse(p[1]);
+		}
+		else if (pack.M == "Ore")
+		{
+			TollgateAI.sm_iType = (int)TollgateType.MiningArea;
+			TollgateAI.sm_iMineDoorId = first;
+			int area = bsMapInfoMgr.Ins.enemyInfo.mDoor.ascription_d;
+			TollgateAI.sm_iTollgateID = bsDataTempletPool.Inst.mineToliteDataTplList.Find(a => a.id_d == area).stageId_d;
+		}
+		else if (pack.M == "Tower")
+			TollgateAI.sm_iType = (int)TollgateType.ClimbTower;
+		else
+		{
+			TollgateAI.sm_iType = (int)TollgateType.BattleField;
+			TollgateAI.sm_lRoles = bsMapInfoMgr.Ins.enemyInfo.roleList;
+		}
+		if (stage != null && stage.map_type_od == 2)
+			TollgateAI.sm_iBossRoleID = stage.enemyIdInfo_od[0];
+		TollgateAI.sm_lMyRoles = bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id).myTroop;
+		Debuger.Log("HotPatchMain: stage " + TollgateAI.sm_iTollgateID + " (" + (TollgateType)TollgateAI.sm_iType + ") starts");
+		Application.LoadLevel("BeforeGame");
 	}
 
 	public void NewbieGuide_NextStep(GameObject target)

@@ -78,7 +78,14 @@ namespace UnityEngine
 			return null;
 		}
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object[] FindObjectsOfType(Type type) { return UnityHost.AllLive(type, false).ToArray(); }
+		// Unity's array is of the requested type, so callers may cast it to that type's array.
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> all = UnityHost.AllLive(type, false);
+			Object[] result = (Object[])Array.CreateInstance(type, all.Count);
+			all.CopyTo(result);
+			return result;
+		}
 		public static T[] FindObjectsOfType<T>() where T : Object { return UnityHost.AllLive(typeof(T), false).ConvertAll(o => (T)o).ToArray(); }
 	}
 }
