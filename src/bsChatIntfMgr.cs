@@ -253,7 +253,6 @@ public class bsChatIntfMgr : MonoBehaviour
 
         AddMsg(wcm, true);
         onCallBackMsg(s_Do_leaveRoom, 0, string.Empty);
-        speakSys.Ins.chat_room_id = curInRoom;
         speakSys.Ins.ask_change_union_speak();
     }
 

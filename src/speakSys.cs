@@ -310,15 +310,14 @@ public class speakSys
             msgObject["username"] = gameServerLinker.Ins.curPlayerInfo.world_id;
             msgObject["rid"] = serverListMgr.Ins.getCurServer().id.ToString() + "_" + chat_room_id.ToString();
             msgObject["unionId"] = chat_room_id.ToString();
-            // Enter is sent straight after leave without waiting for its reply, and both use the
-            // same room id.
+            // Enter is sent straight after leave without waiting for its reply: the leave names the
+            // room left, the enter the room chosen (bsChatIntfMgr.curInRoom).
             pomelo.request("connector.entryHandler.leave", msgObject, do_logout_union_speak);
             Debug.LogError("请求退出工会聊天");
 
-
+            chat_room_id = bsChatIntfMgr.Ins.curInRoom;
             //设置request callback
-            pomelo.request("connector.entryHandler.enter", msgObject, OnEnter_union);
-            Debug.LogError("请求加入工会聊天");
+            ask_login_union_speak();
 
         }
     }
