@@ -300,9 +300,14 @@ INSERT INTO mixed_config (id, description, content) VALUES
 INSERT INTO item_resources (id, icon, name, price, quality, type, limit_type, number, describe, is_visible, layer_count, usable,
     canSell, sources) VALUES
     (1, 'coin', 'Coin', 0, 1, 1, 0, 0, 'Gold coins.', 1, 999999, 0, 0, '0');
+-- Hero souls 20000-29999: using_type is the hero's real id.
+INSERT INTO item_resources (id, icon, name, quality, type, is_visible, layer_count, using_type, sources) VALUES
+    (21001, 'soul_1001', 'Knight soul', 1, 1, 1, 9999, 1001, '0'),
+    (21002, 'soul_1002', 'Archer soul', 1, 1, 1, 9999, 1002, '0');
 INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2, limit_type, limit_param, is_visible, describe,
     price, layer_count, reward_id, usable, canSell, sources) VALUES
-    (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0');
+    (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0'),
+    (30002, 'exp_potion', 'Experience potion', 1, 6, 50, '0', 0, 0, 1, 'Gives a hero 50 experience.', 10, 99, 0, 1, 1, '0');
 
 -- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
 -- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000

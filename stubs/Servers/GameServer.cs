@@ -15,6 +15,36 @@ namespace Servers
 			public string Account, Password, Token;
 			public int UserId, PlayerId;
 			public long CreateTime;
+			public string Name, Guide = "";
+			public int AvatarId = 1, Coin, Diamond;
+			// The heroes (rows 1001 and 1002: one in the team, one still a soul), the item rows and item_resources rows by id -> count.
+			public readonly List<Hero> Heroes = new List<Hero> { new Hero { RealId = 1001, IsActivated = true }, new Hero { RealId = 1002, Soul = 10 } };
+			public readonly Dictionary<int, int> Items = new Dictionary<int, int> { [30001] = 5, [30002] = 5 };
+			public readonly Dictionary<int, int> Resources = new Dictionary<int, int>();
+			public Hero HeroOf(int realId) { return Heroes.Find(h => h.RealId == realId); }
+		}
+
+		// A hero as the "troop" sync item carries it (bsRoleRunData.create_role_form_net_msg_SB).
+		class Hero
+		{
+			public int RealId, Level = 1, Exp, Star = 1, QLevel, Soul;
+			public bool IsActivated;
+			public Dictionary<string, object> Data()
+			{
+				return new Dictionary<string, object>
+				{
+					["realId"] = RealId, ["id"] = RealId, ["level"] = Level, ["exp"] = Exp, ["star"] = Star, ["qlevel"] = QLevel,
+					["soul"] = Soul, ["isActivated"] = IsActivated, ["rune"] = new object[0], ["artifact"] = new object[0], ["evolve"] = new object[0],
+				};
+			}
+		}
+
+		// Counts as the "item"/"resource" sync items and reward lists carry them: [{id, qtt}].
+		static List<object> Counts(IEnumerable<KeyValuePair<int, int>> counts)
+		{
+			List<object> list = new List<object>();
+			foreach (var c in counts) list.Add(new Dictionary<string, object> { ["id"] = c.Key, ["qtt"] = c.Value });
+			return list;
 		}
 
 		// Purchase actions answer code 2 (not paid): the client closes its loading box and credits nothing.
@@ -68,7 +98,7 @@ namespace Servers
 
 		Player NewPlayer(string account, string password)
 		{
-			Player p = new Player { Account = account, Password = password, UserId = ++nextId, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+			Player p = new Player { Account = account, Name = account, Password = password, UserId = ++nextId, CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 			p.PlayerId = p.UserId + 100000;
 			accounts[account] = p;
 			return p;
@@ -119,9 +149,9 @@ namespace Servers
 		{
 			return new Dictionary<string, object>
 			{
-				["player_id"] = p.PlayerId, ["world_id"] = p.PlayerId, ["create_time"] = p.CreateTime, ["name"] = p.Account,
-				["level"] = options.PlayerLevel, ["exp"] = 0, ["coin"] = 0, ["sta"] = 0, ["diamond"] = 0, ["merit"] = 0, ["repute"] = 0,
-				["food"] = 0, ["avatar_id"] = 1, ["firstRecharge"] = 0, ["firstLogin"] = 0, ["renameNum"] = 0, ["guide"] = "",
+				["player_id"] = p.PlayerId, ["world_id"] = p.PlayerId, ["create_time"] = p.CreateTime, ["name"] = p.Name,
+				["level"] = options.PlayerLevel, ["exp"] = 0, ["coin"] = p.Coin, ["sta"] = 0, ["diamond"] = p.Diamond, ["merit"] = 0, ["repute"] = 0,
+				["food"] = 0, ["avatar_id"] = p.AvatarId, ["firstRecharge"] = 0, ["firstLogin"] = 0, ["renameNum"] = 0, ["guide"] = p.Guide,
 				["sta_update_time"] = "0",
 				["role"] = options.MainRoleId, ["realId"] = options.MainRoleId, ["id"] = options.MainRoleId, ["qlevel"] = 0, ["star"] = 1,
 				["soul"] = 0, ["isActivated"] = true, ["rune"] = new object[0], ["artifact"] = new object[0], ["evolve"] = new object[0],
@@ -149,11 +179,22 @@ namespace Servers
 			return Json(new { r = 0, res = new object[] { new { r = reply.Code, d = reply.D } }, s = reply.Sync });
 		}
 
-		// Player/init: the player's fields and team as sync items.
+		// Player/init: the player's fields, heroes, team (the activated heroes), items and resources as sync items.
 		void Init(Player p, string param, Reply reply)
 		{
 			reply.Add("info", PlayerData(p));
-			reply.Add("troop", new object[0]);
+			List<object> troop = new List<object>(), row = new List<object>();
+			foreach (Hero h in p.Heroes)
+			{
+				troop.Add(h.Data());
+				if (h.IsActivated) row.Add(h.RealId);
+			}
+			while (row.Count < 4) row.Add(0);
+			reply.Add("troop", troop);
+			reply.Add("troopStatus", new Dictionary<string, object> { ["current"] = 1, ["general"] = row[0],
+				["table"] = new object[] { new Dictionary<string, object> { ["id"] = 1, ["captain"] = row[0], ["row"] = row } } });
+			reply.Add("item", Counts(p.Items));
+			reply.Add("resource", Counts(p.Resources));
 		}
 	}
 }
