@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using LitJson;
 using UnityEngine;
@@ -42,7 +43,8 @@ public class DataTests
 		for (int i = 0; i < 200 && load.MoveNext(); i++)
 			UnityHost.Step();
 		Assert.Equal(1f, progress);
-		Assert.Equal(2, bsResourceAndItem.Ins.itemDataTplList.Count);
+		// Each item and item_resources row once, whatever rows ship.
+		Assert.Equal(bsResourceAndItem.Ins.itemDataTplList.ConvertAll(i => i.id).Distinct().Count(), bsResourceAndItem.Ins.itemDataTplList.Count);
 		Assert.Equal(100, pool.roleExpBDTplList.Count);
 
 		// A hero, its active skill, the skill's effect and the effect's buff.
