@@ -425,12 +425,22 @@ INSERT INTO ore_activity (id, type, lvl_limit, team_type, name, boss_icon, frame
 INSERT INTO ore_activityGate (id, ore_actId, limit_lvl, use_sta, gate_script, gate_strong, copy_music, freak_info, time, drop_info) VALUES
     (3101, 1, 1, 6, 1, '100,100', 'bgm_battle', '2001|1|1', 180, '0');
 
+-- The mine: gate 1 holds area 1, an iron mine (ore item 500001) fought on stage 2101.
+INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
+    (1, 1, 1, 1, 1);
+INSERT INTO ore_area (id, team_type, type, name, item, num, duration, chapter_gate_id, pro_level, monster_lvl, monster_name, use_energy, rob_num) VALUES
+    (1, 1, 1, 'Iron mine', '500001', 10, 3600, 2101, 0, 1, 'Goblin', 6, 1);
+INSERT INTO item_resources (id, icon, name, price, quality, type, limit_type, number, describe, is_visible, layer_count, usable,
+    canSell, sources) VALUES
+    (500001, 'ore_iron', 'Iron ore', 0, 1, 1, 0, 0, 'Ore from the mine.', 1, 999999, 0, 0, '0');
+
 -- Battlefield stage 4101 (BattleField tollgate).
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES
     (4101, 1, 1, 'Battlefield 1', 'A battlefield.', 1, 'bgm_battle', 180, 6, 1);
 
 -- Tower 1 and its first floor 5101 (ClimbTower tollgate).
 INSERT INTO tower (id, type, team_type, lvl_limit, max_floor, describe, hero_type, tower_type) VALUES
-    (1, 1, 1, 1, 1, 'The tower.', 0, 1);
+    (1, 1, 1, 1, 2, 'The tower.', 0, 1);
 INSERT INTO tower_gate (id, tower_id, floor, next_floor, use_sta, gate_strong, showRwd_id, gate_script, music, freak_info, time, month, gate_lvl) VALUES
-    (5101, 1, 1, 0, 6, '100,100', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1);
+    (5101, 1, 1, 5102, 6, '100,100', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1),
+    (5102, 1, 2, 0, 6, '150,150', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1);
