@@ -430,9 +430,6 @@ INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
     (1, 1, 1, 1, 1);
 INSERT INTO ore_area (id, team_type, type, name, item, num, duration, chapter_gate_id, pro_level, monster_lvl, monster_name, use_energy, rob_num) VALUES
     (1, 1, 1, 'Iron mine', '500001', 10, 3600, 2101, 0, 1, 'Goblin', 6, 1);
-INSERT INTO item_resources (id, icon, name, price, quality, type, limit_type, number, describe, is_visible, layer_count, usable,
-    canSell, sources) VALUES
-    (500001, 'ore_iron', 'Iron ore', 0, 1, 1, 0, 0, 'Ore from the mine.', 1, 999999, 0, 0, '0');
 
 -- Battlefield stage 4101 (BattleField tollgate).
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES
