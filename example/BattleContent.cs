@@ -12,6 +12,7 @@ public static class BattleContent
 		UnityHost.RegisterScene("TestBeforeGame", () =>
 		{
 			BuildLoaderScene();
+			new GameObject("Loader");
 			new GameObject("TouchControl").AddComponent<TouchControl>();
 		});
 		UnityHost.RegisterPrefab("VirtualRole", () => RoleModel(true));
@@ -19,6 +20,23 @@ public static class BattleContent
 		{
 			UnityHost.RegisterPrefab(model, () => RoleModel(false));
 		}
+		// The tower turns its "TowerBody".
+		UnityHost.RegisterPrefab("tower", () =>
+		{
+			GameObject tower = RoleModel(false);
+			At(tower, "TowerBody");
+			return tower;
+		});
+		// The archer's shot: the skill's art with its ammo and hit effect.
+		UnityHost.RegisterPrefab("SkillCommonShoot", () =>
+		{
+			GameObject art = new GameObject("SkillCommonShoot");
+			SkillCommonShoot shot = art.AddComponent<SkillCommonShoot>();
+			shot.shoot = At(art, "Arrow");
+			shot.hitFx = At(art, "ArrowHit");
+			shot.flySpeed = 20;
+			return art;
+		});
 		foreach (string suffix in new[] { "", "_tower", "_NB", "_SB" })
 		{
 			UnityHost.RegisterPrefab("UI_Overhead" + suffix, () => Overhead(suffix));
@@ -112,13 +130,13 @@ public static class BattleContent
 		return map;
 	}
 
-	// A role's model as RoleCreator and RoleLogic use it: the animated body with its shadow, its
-	// rendered "role" part and the "lbi" child the logic lives on.
+	// A role's model as RoleCreator and RoleLogic use it: the animated body with its shadow, its rendered
+	// "role" part and the "lbi" child the logic lives on, with the collider taps hit.
 	public static GameObject RoleModel(bool withLogic)
 	{
 		GameObject model = new GameObject("model");
 		Animation animation = model.AddComponent<Animation>();
-		foreach (string clip in new[] { "idle", "run", "attack", "skill", "hit", "death" })
+		foreach (string clip in new[] { "idle", "run", "attack", "skill", "hit", "death", "root" })
 		{
 			animation.AddClip(new AnimationClip { length = 0.5f }, clip);
 		}
@@ -129,6 +147,7 @@ public static class BattleContent
 		At(model, "Shadow").AddComponent<MeshRenderer>();
 		At(model, "role").AddComponent<MeshRenderer>();
 		GameObject lbi = At(model, "lbi");
+		lbi.AddComponent<BoxCollider>();
 		if (withLogic)
 		{
 			lbi.AddComponent<RoleLogic>();

@@ -27,6 +27,10 @@ public class HotPatchMain
 		linker.addACallBackMsg("do_ore_mission_start", new packItemCallback(OnStageStart));
 		linker.addACallBackMsg("do_PataBattleStart", new packItemCallback(OnStageStart));
 		linker.addACallBackMsg("do_battleMission_start", new packItemCallback(OnStageStart));
+		linker.addACallBackMsg("do_mission_over", new packItemCallback(OnStageOver));
+		linker.addACallBackMsg("do_ore_mission_over", new packItemCallback(OnStageOver));
+		linker.addACallBackMsg("do_PataBattleOver", new packItemCallback(OnStageOver));
+		linker.addACallBackMsg("do_battle_mission_Over", new packItemCallback(OnStageOver));
 		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
 	}
 
@@ -107,12 +111,19 @@ public class HotPatchMain
 		{
 			TollgateAI.sm_iType = (int)TollgateType.BattleField;
 			TollgateAI.sm_lRoles = bsMapInfoMgr.Ins.enemyInfo.roleList;
+			TollgateAI.sm_iDanLevel = bsMapInfoMgr.Ins.enemyInfo.duanLv;
 		}
 		if (stage != null && stage.map_type_od == 2)
 			TollgateAI.sm_iBossRoleID = stage.enemyIdInfo_od[0];
 		TollgateAI.sm_lMyRoles = bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id).myTroop;
 		Debuger.Log("HotPatchMain: stage " + TollgateAI.sm_iTollgateID + " (" + (TollgateType)TollgateAI.sm_iType + ") starts");
 		Application.LoadLevel("BeforeGame");
+	}
+
+	// The result reply of a stage, handled: the result screen would show it.
+	void OnStageOver(int returnCode, System.Collections.IDictionary d, packItem pack)
+	{
+		Debuger.Log("HotPatchMain: " + pack.M + "/" + pack.A + " " + pack.P + " answered " + returnCode);
 	}
 
 	public void NewbieGuide_NextStep(GameObject target)

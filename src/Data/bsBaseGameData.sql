@@ -309,7 +309,7 @@ INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2
     (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0'),
     (30002, 'exp_potion', 'Experience potion', 1, 6, 50, '0', 0, 0, 1, 'Gives a hero 50 experience.', 10, 99, 0, 1, 1, '0');
 
--- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
+-- Roles (movespeed in hundredths of a unit a second): player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
 -- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000
 -- (TollgateAI.CreateVirtualRole). life/attack/defences are "base,perLevel"; the other stat lists use their first
 -- value; awake_required, cmtStar, liferec and health_recvpre must not be empty; magic_reduce holds 6 values and
@@ -319,17 +319,17 @@ INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life,
     role_attack_type, fbxName, real_id, icon, ai_level, role_type, hero_type, qlt_up_need, hero_career, music_cfg, health_recvpre,
     star, race, awake_required, description, tenacity, maxStar, attack_magic_prop, magic_reduce, attackEx, healthdefensestrike,
     healthdefense, crit_reduce, hurtShield, supperX_Idx, body_size, cmtStar, fbx_size, walk_speed, recommend, run_speed) VALUES
-    (1001, 'Knight', '100,10', '0,0', '20,2', '20,2', '1000,100', '0', '0', '100', '4', '200',
+    (1001, 'Knight', '100,10', '0,0', '20,2', '20,2', '1000,100', '0', '0', '100', '400', '200',
      8, 12, '5', '150', '0', '0', '0', '0', 1, 1,
      1, 'hero_1001,hero_1001', 1001, 'hero_1001,hero_1001', 1, 3, 1, 10, 1, '0', '0',
      1, 1, '0|0', 'A sword hero.', '0', 5, 0, '0,0,0,0,0,0', '0,0,0,0,0,0,0,0,0', 0,
      0, 0, 0, '0', 1, '0', 100, 4, '0', 6),
-    (1002, 'Archer', '120,12', '0,0', '10,1', '10,1', '800,80', '0', '0', '100', '4', '800',
+    (1002, 'Archer', '120,12', '0,0', '10,1', '10,1', '800,80', '0', '0', '100', '400', '800',
      10, 12, '5', '150', '0', '0', '0', '0', 1, 1,
      2, 'hero_1002,hero_1002', 1002, 'hero_1002,hero_1002', 1, 3, 1, 10, 2, '0', '0',
      1, 1, '0|0', 'A bow hero.', '0', 5, 0, '0,0,0,0,0,0', '0,0,0,0,0,0,0,0,0', 0,
      0, 0, 0, '0', 1, '0', 100, 4, '0', 6),
-    (2001, 'Goblin', '50,5', '0,0', '10,1', '10,1', '500,50', '0', '0', '100', '3', '200',
+    (2001, 'Goblin', '50,5', '0,0', '10,1', '10,1', '500,50', '0', '0', '100', '300', '200',
      8, 10, '0', '150', '0', '0', '0', '0', 1, 1,
      1, 'monster_2001', 2001, 'monster_2001', 1, 1, 1, 0, 1, '0', '0',
      1, 1, '0|0', 'A plain monster.', '0', 1, 0, '0,0,0,0,0,0', '0,0,0,0,0,0,0,0,0', 0,
@@ -343,17 +343,18 @@ INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life,
 -- Copies of the rows above under the other ids the code asks for: the tutorial's (Guide tollgate) roles
 -- 3071 warrior, 3072 mage, 3073 archer and monsters 3075-3079 (GuideManager), and the PVP towers 2000001
 -- and 2000002 (PVPTollgate), whose life list needs a third value, the growth per team level in percent; the battle
--- test panel's default partners 1064 and 1059 and the test tollgate's respawned enemy 3033.
+-- test panel's default partners 1064 and 1059, the test tollgate's respawned enemy 3033, the waves' monster 2011
+-- and the default tower 2000000 (MineTollgate).
 CREATE TEMP TABLE role_ids (id INTEGER, src INTEGER);
 INSERT INTO role_ids VALUES (3071, 1001), (3072, 1002), (3073, 1002), (3075, 2001), (3076, 2001), (3077, 2001), (3078, 2001),
-    (3079, 2001), (2000001, 2001), (2000002, 2001), (1064, 1001), (1059, 1002), (3033, 1001);
+    (3079, 2001), (2000001, 2001), (2000002, 2001), (1064, 1001), (1059, 1002), (3033, 1001), (2011, 2001), (2000000, 2001);
 CREATE TEMP TABLE role_copy AS SELECT g.id AS new_id, r.* FROM role_ids g JOIN role r ON r.id = g.src;
 UPDATE role_copy SET id = new_id, real_id = new_id;
 ALTER TABLE role_copy DROP COLUMN new_id;
 INSERT INTO role SELECT * FROM role_copy;
 DROP TABLE role_copy;
 UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
-    WHERE id IN (2000001, 2000002);
+    WHERE id IN (2000000, 2000001, 2000002);
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
 INSERT INTO buff (id, name, effectno, contorltype, dotspacetime, proptype1, propparamtype1, propchangevalue1, buff_type,
@@ -365,9 +366,11 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     impact_type, effId_Ex, param, goodorbad) VALUES
     (1001011, 'Hit', 1, 1, 2, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 2),
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
-    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2);
+    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
+    (6000311, 'Potion', 2, 1, 3, 0, 0, 1, '200,0,0', 0, '0', '0', 0, '0', 1);
 
--- Skills: each hero has a normal attack (skill1) and an active skill (skill2). spellrange holds one range
+-- Skills: each hero has a normal attack (skill1) and an active skill (skill2); the boss 2001 has the three skills its
+-- behaviour tree (BT_KKJS) casts; 600031 is the potion a battle item drops. spellrange holds one range
 -- type per effect and rangeparam one "params,step" group per effect ('|' between groups).
 INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, spelllength, spellrange, rangeparam, effectbeginid,
     effectendid, classname, autoSpell, custom_param, buffclear, describe, ai_param, area_buff_id, music_cfg, skill_icon,
@@ -379,7 +382,15 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
     (100201, 'Shot', 'skill_100201', 1, 0, 2, 1, 8, '1', '2,0', '1001011', '0', 'SkillCommonShoot', 1, '0', '0',
      'A plain shot.', '0', '0', '0', '0', 0, 0, 0, 'A plain shot.', '0', 1),
     (200101, 'Claw', 'skill_200101', 1, 0, 2, 1.5, 2, '1', '2,0', '2001011', '0', 'SkillBase', 1, '0', '0',
-     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1);
+     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1),
+    (200103, 'Smash', 'skill_200103', 2, 0, 2, 8, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+     'A heavy blow.', '0', '0', '0', '0', 0, 0, 0, 'A heavy blow.', '0', 1),
+    (200104, 'Follow-up', 'skill_200104', 2, 0, 2, 8, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+     'Follows the blow.', '0', '0', '0', '0', 0, 0, 0, 'Follows the blow.', '0', 1),
+    (200105, 'Rage', 'skill_200105', 2, 0, 2, 30, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+     'Strikes at low health.', '0', '0', '0', '0', 0, 0, 0, 'Strikes at low health.', '0', 1),
+    (600031, 'Potion', 'skill_600031', 2, 0, 2, 0, 1, '1', '1,0', '6000311', '0', 'SkillBase', 0, '0', '0',
+     'The picked-up potion heals.', '0', '0', '0', '0', 0, 0, 0, 'The picked-up potion heals.', '0', 1);
 
 -- Experience for levels 1..100.
 INSERT INTO role_exp (lvl, exp, player_exp)
@@ -393,17 +404,28 @@ INSERT INTO role_skill (role_id, skill1, skill2, skill7) VALUES
 INSERT INTO role_skill (role_id, skill1, skill2, skill7)
     SELECT g.id, s.skill1, s.skill2, s.skill7 FROM role_ids g JOIN role_skill s ON s.role_id = g.src;
 DROP TABLE role_ids;
+-- Role 2001, copied above as a plain monster, is the boss: its type and the skills of its tree.
+UPDATE role SET name = 'Goblin King', role_type = 2 WHERE id = 2001;
+UPDATE role_skill SET skill2 = 200103, skill3 = 200104, skill4 = 200105 WHERE role_id = 2001;
 
--- Level script of every tollgate below: one stage on Map_1_1 with one wave of two monsters 2001.
+-- Level scripts: 1, of every tollgate below but the boss stage, one stage on Map_1_1 with one wave of two monsters 2011
+-- that fight (AttackId 1); 2, of the boss stage, the boss 2001 alone.
 INSERT INTO chapter_script (id, content) VALUES
     (1, '{"MapInfo":{"MapType":1,"StageTime":"0","PotionDrop":0,"StageSeq":"1","TimeLimit":180,"SkillId":"0"},' ||
-        '"WaveList":[{"WaveId":1,"WaveType":1,"CampId":1,"CampState":1,"TipId":0,"AttackId":0,"RoleList":[' ||
-        '{"RealId":2001,"Level":1,"Star":1,"Intensity":"100,100","Type":0,"Amount":2,"Interval":0.0,"IsCaptain":0,' ||
+        '"WaveList":[{"WaveId":1,"WaveType":1,"CampId":1,"CampState":1,"TipId":0,"AttackId":1,"RoleList":[' ||
+        '{"RealId":2011,"Level":1,"Star":1,"Intensity":"100,100","Type":0,"Amount":2,"Interval":0.0,"IsCaptain":0,' ||
+        '"AStr":"","SkillId":"0","CreatePos":"2001","CreateMode":"1","DropType":0}]}],' ||
+        '"StageList":[{"StageType":1,"SceneName":"Map_1_1","StageInfo":{"InitInfo":[{"WaveId":1,"CreateType":1,' ||
+        '"CreateParam":"0"}],"StartStory":"0","BattleInfo":[],"EndStory":"0"}}]}'),
+    (2, '{"MapInfo":{"MapType":1,"StageTime":"0","PotionDrop":0,"StageSeq":"1","TimeLimit":180,"SkillId":"0"},' ||
+        '"WaveList":[{"WaveId":1,"WaveType":1,"CampId":1,"CampState":1,"TipId":0,"AttackId":1,"RoleList":[' ||
+        '{"RealId":2001,"Level":1,"Star":1,"Intensity":"100,100","Type":0,"Amount":1,"Interval":0.0,"IsCaptain":1,' ||
         '"AStr":"","SkillId":"0","CreatePos":"2001","CreateMode":"1","DropType":0}]}],' ||
         '"StageList":[{"StageType":1,"SceneName":"Map_1_1","StageInfo":{"InitInfo":[{"WaveId":1,"CreateType":1,' ||
         '"CreateParam":"0"}],"StartStory":"0","BattleInfo":[],"EndStory":"0"}}]}');
 
--- Chapter 1 with its stages (normal stage 1101, boss stage 1102; 1111 is the stage PVP takes its script from).
+-- Chapter 1 with its stages (normal stage 1101, boss stage 1102 whose boss is the first of its freak_info, stage 1103
+-- whose monsters are ten times as strong; 1111 is the stage PVP takes its script from).
 -- gate_strong is "life,attack" in percent; freak_info lists "monsterId|level|star".
 INSERT INTO chapter_item (id, type, team_type, cap_id, diff, level_limit, drop_info, description, boss_icon, name, background,
     fbxName, starbox1, starbox2, starbox3, Camera_Model_P, Camera_Model_R, size) VALUES
@@ -411,9 +433,10 @@ INSERT INTO chapter_item (id, type, team_type, cap_id, diff, level_limit, drop_i
      '0,0,0', '0,0,0', '1');
 INSERT INTO chapter_gate (id, type, diff, cap_id, gate_num, team_exp, real_exp, use_energy, reward_money, gate_strong, gate_script,
     copy_music, freak_info, time, drop_info, partner, capbox, gate_type) VALUES
-    (1101, 1, 1, 1, 1, 10, 10, 6, 100, '100,100', 1, 'bgm_battle', '2001|1|1', 180, '0', '0', 0, 1),
-    (1102, 2, 1, 1, 2, 10, 10, 6, 100, '150,150', 1, 'bgm_battle', '2001|1|1', 180, '0', '0', 0, 2),
-    (1111, 1, 1, 1, 3, 0, 0, 0, 0, '100,100', 1, 'bgm_battle', '2001|1|1', 180, '0', '0', 0, 1);
+    (1101, 1, 1, 1, 1, 10, 10, 6, 100, '100,100', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1),
+    (1102, 2, 1, 1, 2, 10, 10, 6, 100, '100,100', 2, 'bgm_battle', '2001|1|1', 180, '0', '0', 0, 2),
+    (1103, 1, 1, 1, 3, 10, 10, 6, 100, '1000,1000', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1),
+    (1111, 1, 1, 1, 3, 0, 0, 0, 0, '100,100', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1);
 INSERT INTO map_item (id, type, cap_id, name) VALUES
     (1, 1, 1, 'Chapter 1');
 
@@ -423,13 +446,13 @@ INSERT INTO chapter_activityItem (id, type, team_type, name, cap, drop_info, des
     (1, 1, 1, 'Activity 1', '2101', '0', 'An activity chapter.', 'monster_2001', '0', 'monster_2001', '0,0,0', '0,0,0', 2001);
 INSERT INTO chapter_activityGate (id, type, cap_item_id, diff, open_type, open_param, team_exp, real_exp, use_energy, reward_money,
     gate_strong, gate_script, copy_music, freak_info, time, drop_info) VALUES
-    (2101, 1, 1, 1, 0, '0', 10, 10, 6, 100, '100,100', 1, 'bgm_battle', '2001|1|1', 180, '0');
+    (2101, 1, 1, 1, 0, '0', 10, 10, 6, 100, '100,100', 1, 'bgm_battle', '2011|1|1', 180, '0');
 
 -- Ore activity 1 and its stage 3101 (MiningAreaActivity tollgate).
 INSERT INTO ore_activity (id, type, lvl_limit, team_type, name, boss_icon, frame_icon, drop_info, fbxName, Camera_Model_P, Camera_Model_R) VALUES
     (1, 1, 1, 1, 'Ore activity 1', 'monster_2001', '0', '0', 'monster_2001', '0,0,0', '0,0,0');
 INSERT INTO ore_activityGate (id, ore_actId, limit_lvl, use_sta, gate_script, gate_strong, copy_music, freak_info, time, drop_info) VALUES
-    (3101, 1, 1, 6, 1, '100,100', 'bgm_battle', '2001|1|1', 180, '0');
+    (3101, 1, 1, 6, 1, '100,100', 'bgm_battle', '2011|1|1', 180, '0');
 
 -- The mine: gate 1 holds area 1, an iron mine (ore item 500001) fought on stage 2101.
 INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
@@ -437,7 +460,9 @@ INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
 INSERT INTO ore_area (id, team_type, type, name, item, num, duration, chapter_gate_id, pro_level, monster_lvl, monster_name, use_energy, rob_num) VALUES
     (1, 1, 1, 'Iron mine', '500001', 10, 3600, 2101, 0, 1, 'Goblin', 6, 1);
 
--- Battlefield stage 4101 (BattleField tollgate).
+-- Battlefield stage 4101 (BattleField tollgate) and the opponent's rank 1, by which its heroes' life grows.
+INSERT INTO battle (rank, rank_type, star, star_type, type, win_streak, life_add, percent_add, icon, level) VALUES
+    (1, 1, 0, 0, 0, 0, 0, 0, 'rank_1', 1);
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES
     (4101, 1, 1, 'Battlefield 1', 'A battlefield.', 1, 'bgm_battle', 180, 6, 1);
 
@@ -445,5 +470,5 @@ INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, ba
 INSERT INTO tower (id, type, team_type, lvl_limit, max_floor, describe, hero_type, tower_type) VALUES
     (1, 1, 1, 1, 2, 'The tower.', 0, 1);
 INSERT INTO tower_gate (id, tower_id, floor, next_floor, use_sta, gate_strong, showRwd_id, gate_script, music, freak_info, time, month, gate_lvl) VALUES
-    (5101, 1, 1, 5102, 6, '100,100', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1),
-    (5102, 1, 2, 0, 6, '150,150', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1);
+    (5101, 1, 1, 5102, 6, '100,100', 0, 1, 'bgm_battle', '2011|1|1', 180, 0, 1),
+    (5102, 1, 2, 0, 6, '150,150', 0, 1, 'bgm_battle', '2011|1|1', 180, 0, 1);

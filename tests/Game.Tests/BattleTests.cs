@@ -54,41 +54,106 @@ public class BattleTests
 		return states;
 	}
 
-	[Fact]
-	public void NormalStageSpawnsItsWaveAndTheTeamBeatsItToTheEnd()
+	// Signs in through the start, plays the tap of the kind on the stage and runs frames until the stage's result
+	// reply is handled, for a few seconds at most. The fight runs unpaced (the battle's clock is the frames'); the
+	// rest is paced, as the scenes' TimerHeap timers run on real time. Returns the stage's states and the log.
+	static (List<FSMScene.StateEnum> states, string log) PlayToResult(string kind, int id)
 	{
-		List<string> hits = new List<string>();
-		HashSet<RoleLogic> hurt = new HashSet<RoleLogic>();
-		Action<RoleLogic, RoleLogic, DamageInfo, SkillBase> onHit = (attacker, victim, damage, skill) =>
+		List<FSMScene.StateEnum> states = new List<FSMScene.StateEnum>();
+		GameWorld.Instance.Destroy(); // the battle world of an earlier test, which never left its battle
+		using (StartTests.SignIn("battle-" + kind + id))
 		{
-			hits.Add(attacker.m_iRoleID + ">" + victim.m_iRoleID + ":" + skill.mSkillRunData.id_od + (damage.mValue > 0 ? "" : " no damage"));
-			hurt.Add(victim);
-		};
-		EventDispatcher.AddEventListener(Events.RoleEvents.RoleHitted, onHit);
-		EnterStage();
-		List<FSMScene.StateEnum> states = StepUntil(FSMScene.StateEnum.Over);
-		EventDispatcher.RemoveEventListener(Events.RoleEvents.RoleHitted, onHit);
-		// The won stage's result goes to the game server on a timer after the end. No server is here:
-		// the request is dropped afterwards so that no later test sends it.
-		DateTime deadline = DateTime.UtcNow.AddSeconds(3);
-		while (DateTime.UtcNow < deadline && !packMgr.Ins.checkExistPackItem("Chapter", "over"))
-		{
-			UnityHost.Step();
+			TextWriter console = Console.Out;
+			StringWriter log = new StringWriter();
+			Console.SetOut(log);
+			try
+			{
+				Program.Tap(kind, id);
+				DateTime deadline = DateTime.UtcNow.AddSeconds(20);
+				for (int frame = 0; DateTime.UtcNow < deadline && (frame % 30 != 0 || !log.ToString().Contains(" answered ")); frame++)
+				{
+					if (states.Count > 0 && states[states.Count - 1] == FSMScene.StateEnum.FIGHT)
+					{
+						UnityHost.Step();
+					}
+					else
+					{
+						UnityHost.Run(1);
+					}
+					if (TollgateAI.Instance != null && TollgateAI.Instance.mCurrentSceneAI != null)
+					{
+						FSMScene.StateEnum state = (FSMScene.StateEnum)TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID();
+						if (states.Count == 0 || states[states.Count - 1] != state)
+						{
+							states.Add(state);
+						}
+					}
+				}
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			return (states, log.ToString());
 		}
-		bool sent = packMgr.Ins.checkExistPackItem("Chapter", "over");
-		packMgr.Ins.clearAll();
+	}
 
-		Assert.Equal("Map_1_1", Application.loadedLevelName);
-		Assert.Equal(new[] { FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER, FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over }, states);
-		// The wave's two monsters 2001 came, took the hero's normal attack and died, and the stage was won.
-		Assert.Equal(2, hurt.Count);
-		Assert.All(hurt, monster => Assert.True(monster.IsRoleDead()));
-		Assert.Contains("1001>2001:100101", hits);
-		Assert.All(hits, hit => Assert.StartsWith("1001>2001:", hit));
-		Assert.Equal(2, TollgateAI.Instance.mCurrentSceneAI.m_iTotalMonsterNum);
+	// The loader scene's, then the stage's states.
+	static readonly FSMScene.StateEnum[] ToTheEnd = { FSMScene.StateEnum.NULL, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER, FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over };
+
+	[Fact]
+	public void ChapterStageIsWonThroughTheStartAndItsResultAnswered()
+	{
+		var (states, log) = PlayToResult("stage", 1101);
+		Assert.Contains("HotPatchMain: stage 1101 (Normal) starts", log);
+		Assert.Equal(ToTheEnd, states);
 		Assert.Equal(2, TollgateAI.Instance.mTollgateHandle.GetDeadEnemyNum());
-		Assert.False(TollgateAI.Instance.pubFailed);
-		Assert.True(sent);
+		Assert.Contains("HotPatchMain: Chapter/over 1,1101,1001|1,", log);
+		Assert.Contains(" answered 0", log);
+		Assert.DoesNotContain("Exception", log);
+	}
+
+	[Fact]
+	public void ChapterStageTooStrongIsLostAndItsResultAnswered()
+	{
+		var (states, log) = PlayToResult("stage", 1103);
+		Assert.Equal(ToTheEnd, states);
+		Assert.All(GameWorld.Instance.Partners.Values, hero => Assert.True(hero.IsRoleDead()));
+		Assert.Contains("HotPatchMain: Chapter/over 0,1103,1001|0,", log);
+		Assert.Contains(" answered 0", log);
+	}
+
+	[Fact]
+	public void BossStageEndsWithTheBossDeath()
+	{
+		var (states, log) = PlayToResult("stage", 1102);
+		Assert.Contains("HotPatchMain: stage 1102 (Boss) starts", log);
+		Assert.Equal(2001, TollgateAI.sm_iBossRoleID);
+		Assert.Equal(ToTheEnd, states);
+		Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
+		Assert.DoesNotContain("Exception", log);
+	}
+
+	[Fact]
+	public void TowerFloorIsFoughtThroughTheStartAndItsResultAnswered()
+	{
+		var (states, log) = PlayToResult("tower", 5101);
+		Assert.Contains("HotPatchMain: stage 5101 (ClimbTower) starts", log);
+		Assert.Equal(ToTheEnd, states);
+		Assert.Contains("HotPatchMain: Tower/over 1,5101,1001|1,", log);
+		Assert.Contains(" answered 0", log);
+		Assert.DoesNotContain("Exception", log);
+	}
+
+	[Fact]
+	public void OreGateIsFoughtAgainstItsTowerThroughTheStart()
+	{
+		var (states, log) = PlayToResult("ore", 1);
+		Assert.Contains("HotPatchMain: stage 2101 (MiningArea) starts", log);
+		Assert.Equal(ToTheEnd, states);
+		Assert.Contains("HotPatchMain: Ore/oreOver ", log);
+		Assert.Contains(" answered 0", log);
+		Assert.DoesNotContain("Exception", log);
 	}
 
 	[Fact]

@@ -59,9 +59,9 @@ public class DataTests
 		// A stage of chapter 1 with its monsters and the script holding its wave.
 		bsMapStageData stage = bsIdBuildingMan.getMapStageDataById(1101);
 		Assert.Equal(1, stage.dependenceChapter_od);
-		Assert.Equal(new[] { 2001 }, stage.enemyIdInfo_od);
+		Assert.Equal(new[] { 2011 }, stage.enemyIdInfo_od);
 		JsonData waves = JsonMapper.ToObject(bsIdBuildingMan.inst.getChapterScriptTplList(stage.stageScriptId_od).content)["WaveList"];
-		Assert.Equal(2001, (int)waves[0]["RoleList"][0]["RealId"]);
+		Assert.Equal(2011, (int)waves[0]["RoleList"][0]["RealId"]);
 
 		// A config parsed on its way into the registry.
 		buyAndCommonCfg stamina = (buyAndCommonCfg)bsConfigDB.Ins.getConfig(7);
