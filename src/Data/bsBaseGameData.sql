@@ -436,11 +436,19 @@ INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
 INSERT INTO ore_area (id, team_type, type, name, item, num, duration, chapter_gate_id, pro_level, monster_lvl, monster_name, use_energy, rob_num) VALUES
     (1, 1, 1, 'Iron mine', '500001', 10, 3600, 2101, 0, 1, 'Goblin', 6, 1);
 
+-- Dispatch quest 1 (an hour, one hero) and the workshop's recipes, potions of experience potions: 1 is known, 2 to be studied.
+INSERT INTO quest (id, name, food, type, level, lvl_limit, rarity, race_required, reward_id, dispatch_time, last_time, troopNum,
+    successBase, team_exp, troop_exp, task_required, description) VALUES
+    (1, 'Scout the road', 0, 1, 1, 1, 1, 0, 0, 3600, 86400, 1, 100, 0, 0, '0', 'Scout the road.');
+INSERT INTO workShop (id, itemId, name, icon, type, unlock_lvl, param1, param2, param3, param4, curNum, curType, itemNum, weight2) VALUES
+    (1, 30001, 'Potion', 'potion', 1, 1, '30002,1', '0', '0', '0', 0, 0, 1, 0),
+    (2, 30001, 'Potion', 'potion', 1, 1, '30002,2', '0', '0', '0', 0, 0, 1, 0);
+
 -- Battlefield stage 4101 (BattleField tollgate).
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES
     (4101, 1, 1, 'Battlefield 1', 'A battlefield.', 1, 'bgm_battle', 180, 6, 1);
 
--- Tower 1 and its first floor 5101 (ClimbTower tollgate).
+-- Tower 1 and its floors 5101 and 5102 (ClimbTower tollgate).
 INSERT INTO tower (id, type, team_type, lvl_limit, max_floor, describe, hero_type, tower_type) VALUES
     (1, 1, 1, 1, 2, 'The tower.', 0, 1);
 INSERT INTO tower_gate (id, tower_id, floor, next_floor, use_sta, gate_strong, showRwd_id, gate_script, music, freak_info, time, month, gate_lvl) VALUES
