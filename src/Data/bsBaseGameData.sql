@@ -292,7 +292,8 @@ INSERT INTO mixed_config (id, description, content) VALUES
         '{"star":4,"activate":0,"upgrade":80,"merge":0},{"star":5,"activate":0,"upgrade":160,"merge":0}],' ||
         '"growth":[{"per":0},{"per":10},{"per":20},{"per":30},{"per":40}],"exchange":[]}'),
     (19, 'guildCfg', '{}'),
-    (25, 'fuwenCfg', '{"rune":[]}'),
+    (25, 'fuwenCfg', '{"rune":[{"qlt":1,"price":10,"exp":10,"maxLevel":3,"tran":50,"levelUp":[{"levelExp":100,"levelCoin":100},' ||
+        '{"levelExp":200,"levelCoin":400},{"levelExp":300,"levelCoin":900}]}]}'),
     (26, 'shengqiCfg', '{"artifact":[],"smelt":[],"refine":[]}'),
     (27, 'PVPMapCfg', 'Map_1_1');
 
@@ -443,6 +444,21 @@ INSERT INTO quest (id, name, food, type, level, lvl_limit, rarity, race_required
 INSERT INTO workShop (id, itemId, name, icon, type, unlock_lvl, param1, param2, param3, param4, curNum, curType, itemNum, weight2) VALUES
     (1, 30001, 'Potion', 'potion', 1, 1, '30002,1', '0', '0', '0', 0, 0, 1, 0),
     (2, 30001, 'Potion', 'potion', 1, 1, '30002,2', '0', '0', '0', 0, 0, 1, 0);
+
+-- Rune 1 and artifact 1 (slot 1, made up of ten fragments 40001), enchant 1 (from stone 30003). attribute is
+-- "prop,type,base,perLevel".
+INSERT INTO rune_item (id, type, name, quality, st_id, position, attribute, icon, description) VALUES
+    (1, 1, 'Rune of might', 1, 0, 1, '1,0,10,1', 'rune_1', 'Adds attack.');
+INSERT INTO artifact_item (id, type, name, position, quality, level_limit, job_limit, race_limit, attribute, attribute2, attribute3,
+    attribute4, icon, description, sell_price, is_visible, subclass, sources, patch_id) VALUES
+    (1, 1, 'Old sword', 1, 1, 1, 0, 0, '1,0,20,2', '0', '0', '0', 'artifact_1', 'An old sword.', 0, 1, 0, '0', 40001);
+INSERT INTO artifact_enchant (id, quality, attribute, skill_id) VALUES
+    (1, 1, '1,0,5,0', 0);
+INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2, limit_type, limit_param, is_visible, describe,
+    price, layer_count, reward_id, usable, canSell, sources) VALUES
+    (30003, 'stone', 'Enchant stone', 1, 0, 0, '0', 0, 0, 1, 'Enchants an artifact.', 10, 99, 0, 0, 1, '0');
+INSERT INTO item_resources (id, icon, name, quality, type, is_visible, layer_count, sources) VALUES
+    (40001, 'fragment_1', 'Sword fragment', 1, 1, 1, 9999, '0');
 
 -- Battlefield stage 4101 (BattleField tollgate).
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES

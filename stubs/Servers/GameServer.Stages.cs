@@ -11,6 +11,8 @@ namespace Servers
 		{
 			// The battlefield record the battle_gate reply carries.
 			public int BattleWin, BattleLose;
+			// When the player last fought for a gate (Ore/battleReport).
+			public long OreBattleTime;
 			// Tower id -> the floor reached: the one tower of the shipped rows.
 			public readonly Dictionary<int, int> Towers = new Dictionary<int, int> { [1] = 0 };
 			// The mine's gates by id (the shipped ore_gate rows): their area, its ore item and amount, and who holds the gate.
@@ -21,6 +23,40 @@ namespace Servers
 			public readonly Dictionary<int, Quest> Quests = new Dictionary<int, Quest> { [1] = new Quest { Key = 1, Id = 1, Duration = 3600 } };
 			public int Dispatches;
 			public readonly List<int> Recipes = new List<int> { 1 }, Studies = new List<int> { 2 };
+			// Runes (rune_item 1) and artifacts (artifact_item 1) in the bag (Owner 0) or worn by a hero (its real id).
+			public readonly List<Gear> Runes = new List<Gear> { new Gear { Uuid = "r1", Id = 1 }, new Gear { Uuid = "r2", Id = 1 }, new Gear { Uuid = "r3", Id = 1 } };
+			public readonly List<Gear> Artifacts = new List<Gear> { new Gear { Uuid = "a1", Id = 1 }, new Gear { Uuid = "a2", Id = 1 } };
+			public int NextUuid;
+		}
+
+		// A rune or an artifact: Pos is the artifact's slot on its hero.
+		class Gear
+		{
+			public string Uuid;
+			public int Id, Level, Exp, Pre, Lock, Ent, Owner, Pos;
+			public Dictionary<string, object> Rune()
+			{
+				return new Dictionary<string, object> { ["uuid"] = Uuid, ["id"] = Id, ["level"] = Level, ["exp"] = Exp, ["pre"] = Pre, ["lock"] = Lock, ["mail"] = 0 };
+			}
+			public Dictionary<string, object> Artifact()
+			{
+				return new Dictionary<string, object> { ["uuid"] = Uuid, ["id"] = Id, ["ent"] = Ent, ["pos"] = Pos, ["level"] = Level, ["lock"] = Lock, ["mail"] = 0 };
+			}
+		}
+
+		// The rune rows' positions (rune_item.position), the enchant a stone gives (artifact_enchant), the artifact a
+		// fragment makes up (artifact_item.patch_id) and how many fragments that takes.
+		static readonly Dictionary<int, int> RunePositions = new Dictionary<int, int> { [1] = 1 };
+		static readonly Dictionary<int, int> EnchantStones = new Dictionary<int, int> { [30003] = 1 };
+		static readonly Dictionary<int, int[]> Fragments = new Dictionary<int, int[]> { [40001] = new[] { 1, 10 } };
+
+		static Gear Find(List<Gear> list, string uuid) { return list.Find(g => g.Uuid == uuid); }
+
+		static List<object> Bag(List<Gear> list, bool rune)
+		{
+			List<object> bag = new List<object>();
+			foreach (Gear g in list) if (g.Owner == 0) bag.Add(rune ? g.Rune() : g.Artifact());
+			return bag;
 		}
 
 		class Quest
@@ -141,7 +177,7 @@ namespace Servers
 
 		partial void RegisterStageActions()
 		{
-			// Player/init also syncs the towers, the dispatch quests and the workshop.
+			// Player/init also syncs the towers, the dispatch quests, the workshop and the bag's runes and artifacts.
 			Action<Player, string, Reply> init = actions["Player/init"];
 			actions["Player/init"] = (p, P, reply) =>
 			{
@@ -154,6 +190,8 @@ namespace Servers
 				foreach (int id in p.Recipes) used.Add(new Dictionary<string, object> { ["id"] = id });
 				foreach (int id in p.Studies) study.Add(new Dictionary<string, object> { ["id"] = id, ["status"] = 1 });
 				reply.Add("workShop", new Dictionary<string, object> { ["used"] = used, ["study"] = study });
+				reply.Add("rune_items", Bag(p.Runes, true));
+				reply.Add("artifact_items", Bag(p.Artifacts, false));
 			};
 
 			// Chapter/over "win,stage,id|alive;...,friend,aux,item,time": code 0 names the stage (cptid).
@@ -221,9 +259,41 @@ namespace Servers
 					g.Level = options.PlayerLevel;
 					g.CollectTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				}
+				p.OreBattleTime = Now();
 				Rewards(p, reply, Ids(a[2]));
 				reply.D["ore"] = g.Data();
 				reply.D["ore_gateId"] = g.Id;
+			};
+
+			// The mine (bsMapInfoMgr): init and refresh sync the gates; oreClick "gate" shows who holds it; getOre "type,gate"
+			// collects a held gate's ore; battleReport gives the last ore battle's time; resetTime "gate,type"; proTroop and back.
+			actions["Ore/init"] = (p, P, reply) => { reply.Add("ore_gate", GateList(p)); };
+			actions["Ore/refresh"] = actions["Ore/init"];
+			actions["Ore/oreClick"] = (p, P, reply) =>
+			{
+				Gate g = p.Gates[int.Parse(P)];
+				Player o = null;
+				foreach (Player a in accounts.Values) if (a.PlayerId == g.Owner) o = a;
+				reply.D["enemy"] = o == null ? new Dictionary<string, object> { ["rank"] = 0, ["name"] = "", ["scoreRank"] = 0, ["level"] = 0,
+					["troop"] = new object[0] } : Enemy(o);
+			};
+			actions["Ore/getOre"] = (p, P, reply) =>
+			{
+				Gate g = p.Gates[int.Parse(P.Split(',')[1])];
+				List<object> ore = new List<object>();
+				if (g.Owner == p.PlayerId)
+				{
+					p.Resources[g.Item] = (p.Resources.TryGetValue(g.Item, out int n) ? n : 0) + g.Num;
+					g.CollectTime = Now();
+					ore.Add(new Dictionary<string, object> { ["id"] = g.Item, ["qtt"] = g.Num });
+				}
+				reply.D["resouce"] = ore;
+			};
+			actions["Ore/battleReport"] = (p, P, reply) => { reply.D["time"] = p.OreBattleTime; };
+			actions["Ore/resetTime"] = (p, P, reply) =>
+			{
+				Gate g = p.Gates[int.Parse(P.Split(',')[0])];
+				reply.D["ore"] = g.Data();
 			};
 
 			// Battle/battleStart "stage,ids": the opponent. Battle/battleOver "win,stage,id|alive;...,time": the record counted.
@@ -334,6 +404,146 @@ namespace Servers
 			};
 			actions["Workshop/smelt"] = smelt;
 			actions["Workshop/smash"] = smelt;
+
+			// Runes (bsPlayerPag): putOn and takeOff "uuid,realId", sell "uuid,realId", lock "uuid,realId,lock",
+			// levelUp "uuid,realId,uuid;uuid" (one level for the materials, which are gone). Nothing is paid or credited.
+			actions["Rune/putOn"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Gear r = Find(p.Runes, a[0]);
+				int hero = int.Parse(a[1]), pos = RunePositions.TryGetValue(r.Id, out int rp) ? rp : 0;
+				Gear old = p.Runes.Find(g => g.Owner == hero && (RunePositions.TryGetValue(g.Id, out int gp) ? gp : 0) == pos);
+				if (old != null) old.Owner = 0;
+				r.Owner = hero;
+				reply.D["realid"] = hero;
+				reply.D["uuid"] = r.Uuid;
+				reply.D["reuuid"] = old == null ? "" : old.Uuid;
+			};
+			actions["Rune/takeOff"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Find(p.Runes, a[0]).Owner = 0;
+				reply.D["realid"] = int.Parse(a[1]);
+				reply.D["uuid"] = a[0];
+			};
+			actions["Rune/sell"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				p.Runes.Remove(Find(p.Runes, a[0]));
+				reply.D["realid"] = int.Parse(a[1]);
+				reply.D["uuid"] = a[0];
+				reply.D["coin"] = p.Coin;
+			};
+			actions["Rune/lock"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Find(p.Runes, a[0]).Lock = int.Parse(a[2]);
+				reply.D["realid"] = int.Parse(a[1]);
+				reply.D["uuid"] = a[0];
+				reply.D["lock"] = int.Parse(a[2]);
+			};
+			actions["Rune/levelUp"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Gear r = Find(p.Runes, a[0]);
+				foreach (string m in a[2].Split(';')) p.Runes.RemoveAll(g => g.Uuid == m);
+				r.Level++;
+				r.Exp = 0;
+				reply.D["realid"] = int.Parse(a[1]);
+				reply.D["uuid"] = r.Uuid;
+				reply.D["param"] = a[2];
+				reply.D["coin"] = p.Coin;
+				reply.D["rune"] = r.Rune();
+			};
+
+			// Artifacts (bsPlayerPag): refine "uuid,realId" (a level up), lock "uuid,realId,lock", putOn "uuid,realId,slot",
+			// oneKeyPutOn "realId,uuid|uuid", takeOff and sell "uuid,realId", oneKeyTakeOff "realId", enchant "uuid,realId,stone",
+			// makeUp "fragment,count,account".
+			actions["Equip/refine"] = (p, P, reply) =>
+			{
+				Gear e = Find(p.Artifacts, P.Split(',')[0]);
+				e.Level++;
+				reply.D["artifact"] = e.Artifact();
+			};
+			actions["Equip/lock"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Gear e = Find(p.Artifacts, a[0]);
+				e.Lock = int.Parse(a[2]);
+				reply.D["artifact"] = e.Artifact();
+			};
+			actions["Equip/putOn"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Gear e = Find(p.Artifacts, a[0]);
+				int hero = int.Parse(a[1]), pos = int.Parse(a[2]);
+				Gear old = p.Artifacts.Find(g => g.Owner == hero && g.Pos == pos);
+				if (old != null) old.Owner = old.Pos = 0;
+				e.Owner = hero;
+				e.Pos = pos;
+				reply.D["realid"] = hero;
+				reply.D["pos"] = pos;
+				reply.D["uuid"] = e.Uuid;
+				reply.D["reuuid"] = old == null ? "" : old.Uuid;
+			};
+			actions["Equip/oneKeyPutOn"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				if (a.Length > 1)
+					foreach (string u in a[1].Split('|')) Find(p.Artifacts, u).Owner = int.Parse(a[0]);
+			};
+			actions["Equip/takeOff"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Gear e = Find(p.Artifacts, a[0]);
+				e.Owner = e.Pos = 0;
+				reply.D["realid"] = int.Parse(a[1]);
+				reply.D["uuid"] = a[0];
+			};
+			actions["Equip/oneKeyTakeOff"] = (p, P, reply) =>
+			{
+				int hero = int.Parse(P);
+				List<object> off = new List<object>();
+				foreach (Gear e in p.Artifacts.FindAll(g => g.Owner == hero))
+				{
+					e.Owner = e.Pos = 0;
+					off.Add(new Dictionary<string, object> { ["uuid"] = e.Uuid });
+				}
+				reply.D["realid"] = hero;
+				reply.D["artifact"] = off;
+			};
+			actions["Equip/sell"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				p.Artifacts.Remove(Find(p.Artifacts, a[0]));
+				reply.D["realid"] = int.Parse(a[1]);
+				reply.D["uuid"] = a[0];
+				reply.D["coin"] = p.Coin;
+			};
+			actions["Equip/enchant"] = (p, P, reply) =>
+			{
+				string[] a = P.Split(',');
+				Gear e = Find(p.Artifacts, a[0]);
+				int stone = int.Parse(a[2]);
+				e.Ent = EnchantStones[stone];
+				p.Items[stone]--;
+				SyncItems(p, reply, new[] { stone });
+				reply.D["realid"] = int.Parse(a[1]);
+				reply.D["uuid"] = e.Uuid;
+				reply.D["param"] = a[2];
+				reply.D["artifact"] = new Dictionary<string, object> { ["ent"] = e.Ent, ["uuid"] = e.Uuid };
+			};
+			actions["Equip/makeUp"] = (p, P, reply) =>
+			{
+				int fragment = int.Parse(P.Split(',')[0]);
+				int[] f = Fragments[fragment];
+				Gear e = new Gear { Uuid = "m" + ++p.NextUuid, Id = f[0] };
+				p.Artifacts.Add(e);
+				p.Resources[fragment] -= f[1];
+				reply.D["id"] = fragment;
+				reply.D["qtt"] = p.Resources[fragment];
+				reply.D["artifact"] = e.Artifact();
+			};
 		}
 	}
 }

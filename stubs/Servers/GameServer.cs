@@ -19,8 +19,8 @@ namespace Servers
 			public int AvatarId = 1, Coin, Diamond;
 			// The heroes (rows 1001 and 1002: one in the team, one still a soul), the item rows and item_resources rows by id -> count.
 			public readonly List<Hero> Heroes = new List<Hero> { new Hero { RealId = 1001, IsActivated = true }, new Hero { RealId = 1002, Soul = 10 } };
-			public readonly Dictionary<int, int> Items = new Dictionary<int, int> { [30001] = 5, [30002] = 5 };
-			public readonly Dictionary<int, int> Resources = new Dictionary<int, int>();
+			public readonly Dictionary<int, int> Items = new Dictionary<int, int> { [30001] = 5, [30002] = 5, [30003] = 2 };
+			public readonly Dictionary<int, int> Resources = new Dictionary<int, int> { [40001] = 10 };
 			public Hero HeroOf(int realId) { return Heroes.Find(h => h.RealId == realId); }
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 // The stage actions after sign-in, asked as the UI asks them, answered by the game-server stand-in and handled by the
@@ -125,6 +126,93 @@ public class StageActionTests
 			Run(study);
 			Assert.Contains(Gs.curPlayerInfo.haveForgeList, f => f.tplData.id_d == 2);
 			Assert.Equal((int)GUITypeId.study_done, Gs.curPlayerInfo.needStudyForgeList.Find(f => f.tplData.id_d == 2).useStudyStatus);
+		}
+	}
+
+	[Fact]
+	public void RunesAndArtifactsAreWornLevelledEnchantedAndSold()
+	{
+		using (StartTests.SignIn("gear"))
+		{
+			bsPlayerPag bag = Gs.curPlayerInfo.myPag;
+			bsRoleRunData hero = bsTeamMgr.Ins.get_baby_by_realid_SB(1001);
+			bsFuWenRunData rune = bag.fuWenPagList.Find(r => r.uuid == "r1");
+			Func<int?> put = Await("do_role_loadFuWen");
+			Gs.ask_role_loadFuWen(hero, rune);
+			Run(put);
+			Assert.Same(rune, hero.fuwenList[0]);
+			Func<int?> lockRune = Await("do_lock_FuWen");
+			Gs.ask_lock_FuWen(1001, rune, 1);
+			Run(lockRune);
+			Assert.True(rune.isByFoodLock);
+			Func<int?> level = Await("do_levelup_FuWen");
+			Assert.True(Gs.ask_levelup_FuWen(1001, rune, new List<bsFuWenRunData> { bag.fuWenPagList.Find(r => r.uuid == "r2") }));
+			Run(level);
+			Assert.Equal(1, rune.level);
+			Func<int?> off = Await("do_role_unloadFuWen");
+			Gs.ask_role_unloadFuWen(hero, rune);
+			Run(off);
+			Func<int?> sell = Await("do_sale_FuWen");
+			Gs.ask_sale_FuWen(0, bag.fuWenPagList.Find(r => r.uuid == "r3"));
+			Run(sell);
+			Assert.Equal(new[] { "r1" }, bag.fuWenPagList.ConvertAll(r => r.uuid));
+
+			bsRoleEquitmentRunData sword = bag.equitmentPagList.Find(e => e.uuid_d == "a1");
+			Func<int?> wear = Await("do_role_loadShengqi");
+			Gs.ask_role_loadShengqi(hero, sword, 1);
+			Run(wear);
+			Assert.Same(sword, hero.shengqiList[0]);
+			Func<int?> enchant = Await("do_role_enchantShengqi");
+			Gs.ask_role_enchantShengqi(1001, sword, bsResourceAndItem.Ins.getItemResourceTpl(30003));
+			Run(enchant);
+			Assert.Equal(1, sword.enchantId_d);
+			Assert.Equal(1, Gs.curPlayerInfo.role_item[30003]);
+			Func<int?> refine = Await("do_refine_artifact");
+			Gs.ask_refine_artifact(sword, hero);
+			Run(refine);
+			Assert.Equal(1, hero.shengqiList[0].level);
+			Func<int?> allOff = Await("do_role_unload_all");
+			Gs.ask_role_unload_all(1001);
+			Run(allOff);
+			Assert.Null(hero.shengqiList[0]);
+			Func<int?> makeUp = Await("do_role_exchangeShengqi");
+			Gs.ask_role_exchangeShengqi(40001, 10, "gear");
+			Run(makeUp);
+			Assert.Equal(0, Gs.curPlayerInfo.role_item[40001]);
+			Func<int?> sellSword = Await("do_role_sellShengqi");
+			Gs.ask_role_sellShengqi(0, bag.equitmentPagList.Find(e => e.uuid_d == "a2"));
+			Run(sellSword);
+			Assert.Equal(new[] { "a1", "m1" }, bag.equitmentPagList.ConvertAll(e => e.uuid_d).OrderBy(u => u));
+		}
+	}
+
+	[Fact]
+	public void MineGateIsWonAndItsOreCollected()
+	{
+		using (StartTests.SignIn("miner"))
+		{
+			bsMapInfoMgr map = bsMapInfoMgr.Ins;
+			Func<int?> init = Await("do_refershMine");
+			Gs.ask_refershMine();
+			Run(init);
+			bsMineDoorRunData door = map.mineDoorList.Find(d => d.id_d == 1);
+			Assert.Equal(0, door.tolite.player_id);
+			Func<int?> over = Await("do_ore_mission_over");
+			Gs.ask_ore_mission_over(false, 1, new List<int> { 1001 }, new List<bool> { true }, 0, 0, 30f);
+			Run(over);
+			Assert.Equal(Gs.curPlayerInfo.player_id, door.tolite.player_id);
+			Func<int?> click = Await("do_openMineDoor");
+			Gs.ask_openMineDoor(1);
+			Run(click);
+			Assert.Equal("miner", map.enemyInfo.name);
+			Func<int?> collect = Await("do_getMine");
+			Gs.ask_getMine(1, 1);
+			Run(collect);
+			Assert.Equal(10, Gs.curPlayerInfo.role_item[500001]);
+			Func<int?> report = Await("do_battleReport");
+			Gs.ask_battleReport();
+			Run(report);
+			Assert.True(map.mineInvadeTime > 0);
 		}
 	}
 }
