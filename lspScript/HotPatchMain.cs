@@ -21,6 +21,8 @@ public class HotPatchMain
 		linker.addACallBackMsg("get_server_list_call_back", new bsRequestCallback(OnServerList));
 		linker.addACallBackMsg("do_me_enter_gameServer", new bsRequestCallback(OnEnterGameServer));
 		linker.addACallBackMsg("net_get_playerInfo", new packItemCallback(OnPlayerInfo));
+		TcpManager.instance().addACallBackMsg("DoReqReadyPVP", new modifyItemCallback(OnReadyPVP));
+		TcpManager.instance().addACallBackMsg("DoReqPVPOver", new modifyItemCallback(OnPVPOver));
 		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
 	}
 
@@ -58,6 +60,20 @@ public class HotPatchMain
 		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
 		LocalDoc.instance.load(player.player_id.ToString()); // the player's local settings file
 		Debuger.Log("HotPatchMain: player " + player.name + ", level " + player.level + (returnCode == 0 ? "" : ", init failed " + returnCode));
+	}
+
+	// Arena/begin has answered: the match starts in the PVP loader scene, which goes on to the map.
+	void OnReadyPVP(int returnCode, string str)
+	{
+		PVPManager.Instance.InitData();
+		TollgateAI.sm_iType = (int)TollgateType.PVP;
+		Application.LoadLevel("PVPBeforeGame");
+	}
+
+	// Arena/end has answered; PVPManager.PVPOver has shown the result.
+	void OnPVPOver(int returnCode, string str)
+	{
+		Debuger.Log("HotPatchMain: arena over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor);
 	}
 
 	public void NewbieGuide_NextStep(GameObject target)

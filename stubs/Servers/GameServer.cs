@@ -28,6 +28,7 @@ namespace Servers
 		{
 			public int Code;
 			public readonly Dictionary<string, object> D = new Dictionary<string, object>();
+			public readonly Dictionary<string, object> Res = new Dictionary<string, object>(); // keys beside "r" and "d"
 			public readonly List<object> Sync = new List<object>();
 			public void Add(string t, object i) { Sync.Add(new Dictionary<string, object> { ["t"] = t, ["i"] = i }); }
 		}
@@ -146,7 +147,8 @@ namespace Servers
 			Action<Player, string, Reply> action;
 			if (Purchases.Contains(a)) reply.Code = 2;
 			else if (actions.TryGetValue(m + "/" + a, out action)) action(p, form["P"] ?? "", reply);
-			return Json(new { r = 0, res = new object[] { new { r = reply.Code, d = reply.D } }, s = reply.Sync });
+			Dictionary<string, object> res = new Dictionary<string, object>(reply.Res) { ["r"] = reply.Code, ["d"] = reply.D };
+			return Json(new { r = 0, res = new object[] { res }, s = reply.Sync });
 		}
 
 		// Player/init: the player's fields and team as sync items.

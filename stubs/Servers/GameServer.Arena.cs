@@ -1,0 +1,64 @@
+// Stand-in for the game server's arena actions (Arena/begin, Arena/end), answered in the shapes TcpManager.DoReqReadyPVP
+// and DoReqPVPOver read: a match against the last team another player took to the arena, or the player's own team.
+using System;
+using System.Collections.Generic;
+
+namespace Servers
+{
+	internal partial class GameServer
+	{
+		partial class Player
+		{
+			public string ArenaTeam, ArenaRoom;
+		}
+
+		partial void RegisterArenaActions()
+		{
+			actions["Arena/begin"] = ArenaBegin;
+			actions["Arena/end"] = ArenaEnd;
+		}
+
+		// Arena/begin P "type,id;id;...": the room and both worlds ("A,B", A the player's) beside "d", the enemy and both troops.
+		void ArenaBegin(Player p, string param, Reply reply)
+		{
+			p.ArenaTeam = param.Substring(param.IndexOf(',') + 1);
+			Player enemy = p;
+			foreach (Player o in accounts.Values) if (o != p && o.ArenaTeam != null) enemy = o;
+			p.ArenaRoom = p.PlayerId + "-" + DateTime.UtcNow.Ticks;
+			reply.Res["room"] = p.ArenaRoom;
+			reply.Res["world_id"] = p.PlayerId + "," + enemy.PlayerId;
+			reply.D["enemy"] = new Dictionary<string, object> { ["name"] = enemy.Account, ["level"] = options.PlayerLevel, ["avatar_id"] = 1 };
+			reply.D["troop"] = new object[] { Troop(p.ArenaTeam), Troop(enemy.ArenaTeam) };
+		}
+
+		// The heroes named "id;id;..." in the shape bsRoleRunData.create_role_form_net_msg_SB reads.
+		List<object> Troop(string team)
+		{
+			List<object> troop = new List<object>();
+			foreach (string id in team.Split(';', StringSplitOptions.RemoveEmptyEntries))
+				troop.Add(new Dictionary<string, object>
+				{
+					["realId"] = int.Parse(id), ["id"] = int.Parse(id), ["level"] = options.PlayerLevel, ["qlevel"] = 0, ["exp"] = 0,
+					["star"] = 1, ["soul"] = 0, ["isActivated"] = true, ["rune"] = new object[0], ["artifact"] = new object[0], ["evolve"] = new object[0],
+				});
+			return troop;
+		}
+
+		// Arena/end P "type,room,win,team,kills,seconds,itemId|itemNum": the honour ("merit", one a kill), no box, and the
+		// battle items used; a room the player was not given is refused.
+		void ArenaEnd(Player p, string param, Reply reply)
+		{
+			string[] f = param.Split(',');
+			if (f.Length < 7 || f[1] != p.ArenaRoom)
+			{
+				reply.Code = 1;
+				return;
+			}
+			p.ArenaRoom = null;
+			string[] item = f[6].Split('|');
+			reply.D["merit"] = int.Parse(f[4]);
+			reply.D["box"] = new Dictionary<string, object>();
+			reply.D["item_consume"] = item[0] == "0" ? new object[0] : new object[] { new Dictionary<string, object> { ["id"] = int.Parse(item[0]), ["qtt"] = int.Parse(item[1]) } };
+		}
+	}
+}
