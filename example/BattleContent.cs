@@ -7,25 +7,7 @@ public static class BattleContent
 {
 	public static void Register()
 	{
-		UnityHost.RegisterScene("BeforeGame", () =>
-		{
-			GameObject keep = new GameObject("DontDestroyOnLoad");
-			Object.DontDestroyOnLoad(keep);
-			keep.AddComponent<TollgateAI>();
-			keep.AddComponent<MonsterWaveCreator>();
-			keep.AddComponent<GameReplayDataManager>();
-			At(keep, "RoleDataContainer").AddComponent<RoleDataContainer>();
-			GameObject ui = At(keep, "UI Root");
-			At(ui, "GUI");
-			GameObject manager = At(ui, "UIManager");
-			foreach (string panel in new[] { "Loading", "Panel_Skill", "Panel_Progress", "MoviePlaying" })
-			{
-				At(manager, panel);
-			}
-			manager.AddComponent<UIManager>();
-			At(ui, "Panel_CastSkill").AddComponent<Panel_CastSkill>();
-			At(ui, "Panel_Mask").AddComponent<Panel_Mask>().gameObject.AddComponent<TweenAlpha>();
-		});
+		UnityHost.RegisterScene("BeforeGame", BuildLoader);
 		UnityHost.RegisterPrefab("VirtualRole", () => RoleModel(true));
 		UnityHost.RegisterPrefab("hero_1001", () => RoleModel(false));
 		UnityHost.RegisterPrefab("monster_2001", () => RoleModel(false));
@@ -47,6 +29,27 @@ public static class BattleContent
 			UnityHost.RegisterPrefab(mark, () => At(new GameObject(mark), "look", "show").transform.parent.gameObject);
 		}
 		UnityHost.RegisterScene("Map_1_1", BuildStageMap);
+	}
+
+	// The loader scene: the objects kept across the battle (tollgate, monster waves, UI).
+	public static void BuildLoader()
+	{
+		GameObject keep = new GameObject("DontDestroyOnLoad");
+		Object.DontDestroyOnLoad(keep);
+		keep.AddComponent<TollgateAI>();
+		keep.AddComponent<MonsterWaveCreator>();
+		keep.AddComponent<GameReplayDataManager>();
+		At(keep, "RoleDataContainer").AddComponent<RoleDataContainer>();
+		GameObject ui = At(keep, "UI Root");
+		At(ui, "GUI");
+		GameObject manager = At(ui, "UIManager");
+		foreach (string panel in new[] { "Loading", "Panel_Skill", "Panel_Progress", "MoviePlaying" })
+		{
+			At(manager, panel);
+		}
+		manager.AddComponent<UIManager>();
+		At(ui, "Panel_CastSkill").AddComponent<Panel_CastSkill>();
+		At(ui, "Panel_Mask").AddComponent<Panel_Mask>().gameObject.AddComponent<TweenAlpha>();
 	}
 
 	// A stage's map: the walkable ground with its path finder, the cameras, the loader and the touch input.

@@ -39,6 +39,7 @@ public static class Launcher
 		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/SDKMSG", () => Prefab("SDKMSG", typeof(SDKMSG)));
 		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/Public/AppInst", BuildAppInst);
 		BattleContent.Register();
+		PvpContent.Register();
 		UnityHost.LoadScene("Launch");
 		return servers;
 	}

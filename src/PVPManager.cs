@@ -239,6 +239,26 @@ public class PVPManager {
 				huting.doReadyGo();
 			}
         }
+
+        // Once the fight has begun, the match time and the revive countdown run: each time the countdown is out the
+        // dead come back and a new revive round starts; past GAMETIME the match goes into overtime.
+        if (pvp_BeginFight > 0 && m_iCurrentMode > 0)
+        {
+            m_fPVPUsedTime += GameDriver.Instance.deltaTime;
+            m_fRebornTime += GameDriver.Instance.deltaTime;
+            if (m_fRebornTime >= m_fCurrentRebornCDTime)
+            {
+                m_fRebornTime = 0.0f;
+                m_iKilledEnemyNumInOnceRebornTime = 0;
+                m_iKilledMyNumInOnceRebornTime = 0;
+                RebornAllDeadRole();
+                EventDispatcher.TriggerEvent(Events.SceneEvents.PVPAllReborn);
+            }
+            if (m_fPVPUsedTime >= GAMETIME && m_iCurrentMode == 1)
+            {
+                EnterTiredMode();
+            }
+        }
     }
 
     /// <summary>

@@ -277,7 +277,8 @@ INSERT INTO mixed_config (id, description, content) VALUES
         '{"id":2002,"po":"34,0,6"},{"id":2003,"po":"34,0,8"},{"id":2004,"po":"34,0,10"},' ||
         '{"id":2005,"po":"34,0,12"}]}'),
     (4, 'shilianCfg', '{"timeTrigger":[]}'),
-    (5, 'battleRewardCfg', '{"deathpunish":20}'),
+    (5, 'battleRewardCfg', '{"deathpunish":20,"battle":{"price":1,"normal_revive":90,"fatigue_revive":30,"revive_times":3,' ||
+        '"fatigue_Hurt_Role":30}}'),
     (6, 'versionCfg', '{}'),
     (7, 'buyAndCommonCfg', '{"name":{"general":{}},"sta":{"general":{"base":60,"delta":5}}}'),
     (9, 'mineCfg', '{"oreArea":{}}'),
@@ -346,7 +347,7 @@ UPDATE role_copy SET id = new_id, real_id = new_id;
 ALTER TABLE role_copy DROP COLUMN new_id;
 INSERT INTO role SELECT * FROM role_copy;
 DROP TABLE role_copy;
-UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
+UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'pvp_tower', icon = 'tower'
     WHERE id IN (2000001, 2000002);
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
@@ -359,7 +360,8 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     impact_type, effId_Ex, param, goodorbad) VALUES
     (1001011, 'Hit', 1, 1, 2, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 2),
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
-    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2);
+    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
+    (2000001, 'Mend', 1, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
 
 -- Skills: each hero has a normal attack (skill1) and an active skill (skill2). spellrange holds one range
 -- type per effect and rangeparam one "params,step" group per effect ('|' between groups).
@@ -373,7 +375,17 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
     (100201, 'Shot', 'skill_100201', 1, 0, 2, 1, 8, '1', '2,0', '1001011', '0', 'SkillCommonShoot', 1, '0', '0',
      'A plain shot.', '0', '0', '0', '0', 0, 0, 0, 'A plain shot.', '0', 1),
     (200101, 'Claw', 'skill_200101', 1, 0, 2, 1.5, 2, '1', '2,0', '2001011', '0', 'SkillBase', 1, '0', '0',
-     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1);
+     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1),
+    -- The arena's item skills, cast by the virtual roles (PVPTollgate, PVPManager, RoleLogic, Role_PVPTower): the
+    -- overtime sand hitting everyone, and the mends at a revive, at a tower's revive call and at a kill streak.
+    (2000000, 'Sand', 'skill_2000000', 3, 0, 9, 0, 0, '1', '0,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+     'Hits everyone in overtime.', '0', '0', '0', '0', 0, 0, 0, 'Hits everyone in overtime.', '0', 1),
+    (2000003, 'Rally', 'skill_2000003', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the team at a revive.', '0', '0', '0', '0', 0, 0, 0, 'Mends the team at a revive.', '0', 1),
+    (2000005, 'Corpse blood', 'skill_2000005', 3, 0, 1, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the leader after a kill streak.', '0', '0', '0', '0', 0, 0, 0, 'Mends the leader after a kill streak.', '0', 1),
+    (2000006, 'Reborn', 'skill_2000006', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends a revived role.', '0', '0', '0', '0', 0, 0, 0, 'Mends a revived role.', '0', 1);
 
 -- Experience for levels 1..100.
 INSERT INTO role_exp (lvl, exp, player_exp)

@@ -1,0 +1,89 @@
+using System.Reflection;
+using UnityEngine;
+
+// Unity's part of the arena: the PVP loader scene and the prefabs and panels the PVP battle looks up by name, built
+// in code as placeholders on top of the battle's content.
+public static class PvpContent
+{
+	public static void Register()
+	{
+		// The PVP loader: the battle's kept objects with the skill bar and the main battle panel, and the touch input
+		// that ticks TimerHeap, on which it loads the map.
+		UnityHost.RegisterScene("PVPBeforeGame", () =>
+		{
+			BattleContent.BuildLoader();
+			GameObject ui = GameObject.Find("UI Root");
+			Panel_Skill skill = Bound<Panel_Skill>(BattleContent.At(ui, "UIManager/Panel_Skill"));
+			BattleContent.At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/locked");
+			BattleContent.At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/1");
+			BattleContent.At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/2");
+			skill.Bg.AddComponent<UISprite>();
+			Button(skill.Btn_PropSkill);
+			Panel_Main main = Bound<Panel_Main>(BattleContent.At(ui, "Panel_Main"));
+			main.UI_battle_shixue_quanping_A.AddComponent<ParticleSystem>();
+			new GameObject("Loader");
+			new GameObject("TouchControl").AddComponent<TouchControl>();
+		});
+		// A role's button on the skill bar.
+		UnityHost.RegisterPrefab("Btn_Skill", () => Button(new GameObject("Btn_Skill")));
+		// The banner tower: its logic, the collider PVPManager switches, and the "TowerBody" it turns.
+		UnityHost.RegisterPrefab("pvp_tower", () =>
+		{
+			GameObject tower = BattleContent.RoleModel(false);
+			BattleContent.At(tower, "TowerBody");
+			GameObject lbi = BattleContent.At(tower, "lbi");
+			lbi.AddComponent<Role_PVPTower>();
+			lbi.AddComponent<BoxCollider>();
+			return tower;
+		});
+	}
+
+	// A skill button with its role and skill icons and their masks.
+	static GameObject Button(GameObject go)
+	{
+		SkillButton button = Bound<SkillButton>(go);
+		BattleContent.At(button.RoleIcon, "Spr_RoleIcon").AddComponent<UITexture>();
+		BattleContent.At(button.SkillIcon, "Spr_SkillIcon").AddComponent<UITexture>();
+		BattleContent.At(button.RoleIcon, "Spr_ForbidMask");
+		BattleContent.At(button.SkillIcon, "Spr_ForbidMask");
+		button.Spr_Light.gameObject.AddComponent<TweenAlpha>();
+		return go;
+	}
+
+	// The component on go with each of its public object and widget fields bound to a child of that name (buttons
+	// with their click listener and collider).
+	static T Bound<T>(GameObject go) where T : Component
+	{
+		T item = go.AddComponent<T>();
+		foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (field.FieldType == typeof(GameObject))
+			{
+				GameObject child = BattleContent.At(go, field.Name);
+				child.AddComponent<UIEventListener>();
+				child.AddComponent<BoxCollider>();
+				field.SetValue(item, child);
+			}
+			else if (typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract)
+			{
+				field.SetValue(item, BattleContent.At(go, field.Name).AddComponent(field.FieldType));
+			}
+		}
+		go.AddComponent<BoxCollider>();
+		return item;
+	}
+
+	// The player's tap on practice in the arena menu: the team's heroes go to Arena/begin.
+	public static void Practice()
+	{
+		string team = string.Empty;
+		foreach (bsRoleRunData role in bsTeamMgr.Ins.curTeamInfo.myTroop)
+		{
+			if (role != null)
+			{
+				team += (team.Length > 0 ? ";" : "") + role.realId;
+			}
+		}
+		gameServerLinker.Ins.ask_battle_pvp_practice(team);
+	}
+}
