@@ -301,9 +301,14 @@ INSERT INTO mixed_config (id, description, content) VALUES
 INSERT INTO item_resources (id, icon, name, price, quality, type, limit_type, number, describe, is_visible, layer_count, usable,
     canSell, sources) VALUES
     (1, 'coin', 'Coin', 0, 1, 1, 0, 0, 'Gold coins.', 1, 999999, 0, 0, '0');
+-- Hero souls 20000-29999: using_type is the hero's real id.
+INSERT INTO item_resources (id, icon, name, quality, type, is_visible, layer_count, using_type, sources) VALUES
+    (21001, 'soul_1001', 'Knight soul', 1, 1, 1, 9999, 1001, '0'),
+    (21002, 'soul_1002', 'Archer soul', 1, 1, 1, 9999, 1002, '0');
 INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2, limit_type, limit_param, is_visible, describe,
     price, layer_count, reward_id, usable, canSell, sources) VALUES
-    (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0');
+    (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0'),
+    (30002, 'exp_potion', 'Experience potion', 1, 6, 50, '0', 0, 0, 1, 'Gives a hero 50 experience.', 10, 99, 0, 1, 1, '0');
 
 -- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
 -- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000
@@ -437,12 +442,27 @@ INSERT INTO ore_activity (id, type, lvl_limit, team_type, name, boss_icon, frame
 INSERT INTO ore_activityGate (id, ore_actId, limit_lvl, use_sta, gate_script, gate_strong, copy_music, freak_info, time, drop_info) VALUES
     (3101, 1, 1, 6, 1, '100,100', 'bgm_battle', '2001|1|1', 180, '0');
 
+-- The mine: gate 1 holds area 1, an iron mine (ore item 500001) fought on stage 2101.
+INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
+    (1, 1, 1, 1, 1);
+INSERT INTO ore_area (id, team_type, type, name, item, num, duration, chapter_gate_id, pro_level, monster_lvl, monster_name, use_energy, rob_num) VALUES
+    (1, 1, 1, 'Iron mine', '500001', 10, 3600, 2101, 0, 1, 'Goblin', 6, 1);
+
+-- Dispatch quest 1 (an hour, one hero) and the workshop's recipes, potions of experience potions: 1 is known, 2 to be studied.
+INSERT INTO quest (id, name, food, type, level, lvl_limit, rarity, race_required, reward_id, dispatch_time, last_time, troopNum,
+    successBase, team_exp, troop_exp, task_required, description) VALUES
+    (1, 'Scout the road', 0, 1, 1, 1, 1, 0, 0, 3600, 86400, 1, 100, 0, 0, '0', 'Scout the road.');
+INSERT INTO workShop (id, itemId, name, icon, type, unlock_lvl, param1, param2, param3, param4, curNum, curType, itemNum, weight2) VALUES
+    (1, 30001, 'Potion', 'potion', 1, 1, '30002,1', '0', '0', '0', 0, 0, 1, 0),
+    (2, 30001, 'Potion', 'potion', 1, 1, '30002,2', '0', '0', '0', 0, 0, 1, 0);
+
 -- Battlefield stage 4101 (BattleField tollgate).
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES
     (4101, 1, 1, 'Battlefield 1', 'A battlefield.', 1, 'bgm_battle', 180, 6, 1);
 
--- Tower 1 and its first floor 5101 (ClimbTower tollgate).
+-- Tower 1 and its floors 5101 and 5102 (ClimbTower tollgate).
 INSERT INTO tower (id, type, team_type, lvl_limit, max_floor, describe, hero_type, tower_type) VALUES
-    (1, 1, 1, 1, 1, 'The tower.', 0, 1);
+    (1, 1, 1, 1, 2, 'The tower.', 0, 1);
 INSERT INTO tower_gate (id, tower_id, floor, next_floor, use_sta, gate_strong, showRwd_id, gate_script, music, freak_info, time, month, gate_lvl) VALUES
-    (5101, 1, 1, 0, 6, '100,100', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1);
+    (5101, 1, 1, 5102, 6, '100,100', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1),
+    (5102, 1, 2, 0, 6, '150,150', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1);
