@@ -1,0 +1,78 @@
+using System;
+using UnityEngine;
+using Xunit;
+using ZendaVo.Util;
+
+// The arena: a practice match from the start to the result screen, and the revive countdown.
+public class PvpTests
+{
+	[Fact]
+	public void TheDeadComeBackEachTimeTheCountdownRunsOutUntilOvertime()
+	{
+		TollgateAI.sm_iType = (int)TollgateType.Normal;
+		GameObject tollgate = new GameObject("tollgate");
+		tollgate.AddComponent<TollgateAI>();
+		GameDriver.BuildDriver();
+		GameDriver.Instance.StopDriver();
+		PVPManager pvp = PVPManager.Instance;
+		float cd = PVPManager.REBORN_CDTIME_LONG;
+		int limit = PVPManager.REBORN_TIMES_LIMIT;
+		int reborn = 0;
+		Action onReborn = () => reborn++;
+		EventDispatcher.AddEventListener(Events.SceneEvents.PVPAllReborn, onReborn);
+		try
+		{
+			PVPManager.REBORN_CDTIME_LONG = 1f;
+			PVPManager.REBORN_TIMES_LIMIT = 2;
+			pvp.m_fPVPUsedTime = pvp.m_fRebornTime = 0f;
+			pvp.m_iRebornCount = 0;
+			pvp.EnterNormalMode();
+			// Nothing runs before the fight has begun.
+			pvp.DoUpdate();
+			Assert.Equal(0f, pvp.m_fPVPUsedTime);
+
+			pvp.pvp_BeginFight = 1;
+			pvp.m_iKilledEnemyNumInOnceRebornTime = 2;
+			for (int i = 0; i < 45; i++)
+			{
+				pvp.DoUpdate();
+			}
+			Assert.Equal(0, reborn);
+			Assert.Equal(0.9f, pvp.m_fRebornTime, 3);
+			for (int i = 0; i < 10; i++)
+			{
+				pvp.DoUpdate();
+			}
+			// One round: the dead are called back, the streak of the round starts over, the countdown restarts.
+			Assert.Equal(1, reborn);
+			Assert.Equal(1, pvp.m_iRebornCount);
+			Assert.Equal(0, pvp.m_iKilledEnemyNumInOnceRebornTime);
+			Assert.Equal(1, pvp.m_iCurrentMode);
+			Assert.Equal(1.1f, pvp.m_fPVPUsedTime, 3);
+
+			// The last revive of the limit turns the match into overtime, with the short countdown.
+			for (int i = 0; i < 50; i++)
+			{
+				pvp.DoUpdate();
+			}
+			Assert.Equal(2, pvp.m_iRebornCount);
+			Assert.Equal(2, pvp.m_iCurrentMode);
+			Assert.Equal(PVPManager.REBORN_CDTIME_SHORT, pvp.m_fCurrentRebornCDTime);
+
+			// Past the match time a match still in its normal mode goes into overtime as well.
+			pvp.EnterNormalMode();
+			pvp.m_fPVPUsedTime = PVPManager.GAMETIME - 0.01f;
+			pvp.DoUpdate();
+			Assert.Equal(2, pvp.m_iCurrentMode);
+		}
+		finally
+		{
+			EventDispatcher.RemoveEventListener(Events.SceneEvents.PVPAllReborn, onReborn);
+			PVPManager.REBORN_CDTIME_LONG = cd;
+			PVPManager.REBORN_TIMES_LIMIT = limit;
+			pvp.pvp_BeginFight = 0;
+			pvp.m_iCurrentMode = 0;
+			UnityEngine.Object.DestroyImmediate(tollgate);
+		}
+	}
+}
