@@ -309,6 +309,22 @@ INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2
     (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0'),
     (30002, 'exp_potion', 'Experience potion', 1, 6, 50, '0', 0, 0, 1, 'Gives a hero 50 experience.', 10, 99, 0, 1, 1, '0');
 
+-- Player avatars 1 and 2, and 1101 (the friend list's avatar when none is set).
+INSERT INTO avatar (id, icon) VALUES (1, 'avatar_1'), (2, 'avatar_2'), (1101, 'avatar_1101');
+-- Seven welfare days (an experience potion each) and the first-recharge gift (id 100).
+INSERT INTO welfare (id, reward, background, role_id, describe, awake)
+    WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 7)
+    SELECT x, '{"item":[{"id":30002,"qtt":1}]}', 'welfare_bg', 0, 'Day ' || x || ' of welfare.', 0 FROM n;
+INSERT INTO welfare (id, reward, background, role_id, describe, awake) VALUES
+    (100, '{"diamond":60,"item":[{"id":30001,"qtt":5}]}', 'welfare_bg', 1002, 'The first-recharge gift.', 0);
+-- One limited-time offer and one recharge product (purchases always answer unpaid).
+INSERT INTO on_sale (id, name, describe, original_price, price, discount, reward, open_type, open_param) VALUES
+    (1, 'Starter pack', 'Potions for a new player.', 12, 6, 50,
+     '{"diamond":60,"item":[{"id":30002,"qtt":5}],"itemResource":[],"artifact":[]}', 0, '1');
+INSERT INTO recharge (id, type, amount, price, ratio, image_name, description, name, goods_jy_no, first_recharge_bonus,
+    first_recharge_description) VALUES
+    (1, 1, 60, 6, 1, 'diamond_1', '60 diamonds.', 'Diamonds', 'diamond_60', 60, 'Double diamonds on the first recharge.');
+
 -- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
 -- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000
 -- (TollgateAI.CreateVirtualRole). life/attack/defences are "base,perLevel"; the other stat lists use their first
