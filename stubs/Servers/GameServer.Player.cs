@@ -45,8 +45,6 @@ namespace Servers
 		static readonly int[] Offers = { 1 };
 		static readonly int[][] Goods = { new[] { 1, 30001, 1, 10, 5 }, new[] { 2, 30002, 1, 20, 5 } };
 
-		static long Now() { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
-
 		// Experience an experience item gives, as its item row's using_param says.
 		static readonly Dictionary<int, int> ExpItems = new Dictionary<int, int> { [30002] = 50 };
 
