@@ -277,7 +277,8 @@ INSERT INTO mixed_config (id, description, content) VALUES
         '{"id":2002,"po":"34,0,6"},{"id":2003,"po":"34,0,8"},{"id":2004,"po":"34,0,10"},' ||
         '{"id":2005,"po":"34,0,12"}]}'),
     (4, 'shilianCfg', '{"timeTrigger":[]}'),
-    (5, 'battleRewardCfg', '{"deathpunish":20}'),
+    (5, 'battleRewardCfg', '{"deathpunish":20,"battle":{"price":1,"normal_revive":90,"fatigue_revive":30,"revive_times":3,' ||
+        '"fatigue_Hurt_Role":30}}'),
     (6, 'versionCfg', '{}'),
     (7, 'buyAndCommonCfg', '{"name":{"general":{}},"sta":{"general":{"base":60,"delta":5}}}'),
     (9, 'mineCfg', '{"oreArea":{}}'),
@@ -309,6 +310,22 @@ INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2
     price, layer_count, reward_id, usable, canSell, sources) VALUES
     (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0'),
     (30002, 'exp_potion', 'Experience potion', 1, 6, 50, '0', 0, 0, 1, 'Gives a hero 50 experience.', 10, 99, 0, 1, 1, '0');
+
+-- Player avatars 1 and 2, and 1101 (the friend list's avatar when none is set).
+INSERT INTO avatar (id, icon) VALUES (1, 'avatar_1'), (2, 'avatar_2'), (1101, 'avatar_1101');
+-- Seven welfare days (an experience potion each) and the first-recharge gift (id 100).
+INSERT INTO welfare (id, reward, background, role_id, describe, awake)
+    WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 7)
+    SELECT x, '{"item":[{"id":30002,"qtt":1}]}', 'welfare_bg', 0, 'Day ' || x || ' of welfare.', 0 FROM n;
+INSERT INTO welfare (id, reward, background, role_id, describe, awake) VALUES
+    (100, '{"diamond":60,"item":[{"id":30001,"qtt":5}]}', 'welfare_bg', 1002, 'The first-recharge gift.', 0);
+-- One limited-time offer and one recharge product (purchases always answer unpaid).
+INSERT INTO on_sale (id, name, describe, original_price, price, discount, reward, open_type, open_param) VALUES
+    (1, 'Starter pack', 'Potions for a new player.', 12, 6, 50,
+     '{"diamond":60,"item":[{"id":30002,"qtt":5}],"itemResource":[],"artifact":[]}', 0, '1');
+INSERT INTO recharge (id, type, amount, price, ratio, image_name, description, name, goods_jy_no, first_recharge_bonus,
+    first_recharge_description) VALUES
+    (1, 1, 60, 6, 1, 'diamond_1', '60 diamonds.', 'Diamonds', 'diamond_60', 60, 'Double diamonds on the first recharge.');
 
 -- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
 -- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000
@@ -352,7 +369,7 @@ UPDATE role_copy SET id = new_id, real_id = new_id;
 ALTER TABLE role_copy DROP COLUMN new_id;
 INSERT INTO role SELECT * FROM role_copy;
 DROP TABLE role_copy;
-UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
+UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'pvp_tower', icon = 'tower'
     WHERE id IN (2000001, 2000002);
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
@@ -365,7 +382,8 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     impact_type, effId_Ex, param, goodorbad) VALUES
     (1001011, 'Hit', 1, 1, 2, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 2),
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
-    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2);
+    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
+    (2000001, 'Mend', 1, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
 
 -- Skills: each hero has a normal attack (skill1) and an active skill (skill2). spellrange holds one range
 -- type per effect and rangeparam one "params,step" group per effect ('|' between groups).
@@ -379,7 +397,17 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
     (100201, 'Shot', 'skill_100201', 1, 0, 2, 1, 8, '1', '2,0', '1001011', '0', 'SkillCommonShoot', 1, '0', '0',
      'A plain shot.', '0', '0', '0', '0', 0, 0, 0, 'A plain shot.', '0', 1),
     (200101, 'Claw', 'skill_200101', 1, 0, 2, 1.5, 2, '1', '2,0', '2001011', '0', 'SkillBase', 1, '0', '0',
-     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1);
+     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1),
+    -- The arena's item skills, cast by the virtual roles (PVPTollgate, PVPManager, RoleLogic, Role_PVPTower): the
+    -- overtime sand hitting everyone, and the mends at a revive, at a tower's revive call and at a kill streak.
+    (2000000, 'Sand', 'skill_2000000', 3, 0, 9, 0, 0, '1', '0,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+     'Hits everyone in overtime.', '0', '0', '0', '0', 0, 0, 0, 'Hits everyone in overtime.', '0', 1),
+    (2000003, 'Rally', 'skill_2000003', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the team at a revive.', '0', '0', '0', '0', 0, 0, 0, 'Mends the team at a revive.', '0', 1),
+    (2000005, 'Corpse blood', 'skill_2000005', 3, 0, 1, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the leader after a kill streak.', '0', '0', '0', '0', 0, 0, 0, 'Mends the leader after a kill streak.', '0', 1),
+    (2000006, 'Reborn', 'skill_2000006', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends a revived role.', '0', '0', '0', '0', 0, 0, 0, 'Mends a revived role.', '0', 1);
 
 -- Experience for levels 1..100.
 INSERT INTO role_exp (lvl, exp, player_exp)

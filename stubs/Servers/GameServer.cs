@@ -16,7 +16,7 @@ namespace Servers
 			public int UserId, PlayerId;
 			public long CreateTime;
 			public string Name, Guide = "";
-			public int AvatarId = 1, Coin, Diamond;
+			public int AvatarId = 1, Coin = 1000, Diamond;
 			// The heroes (rows 1001 and 1002: one in the team, one still a soul), the item rows and item_resources rows by id -> count.
 			public readonly List<Hero> Heroes = new List<Hero> { new Hero { RealId = 1001, IsActivated = true }, new Hero { RealId = 1002, Soul = 10 } };
 			public readonly Dictionary<int, int> Items = new Dictionary<int, int> { [30001] = 5, [30002] = 5, [30003] = 2 };
@@ -58,6 +58,7 @@ namespace Servers
 		{
 			public int Code;
 			public readonly Dictionary<string, object> D = new Dictionary<string, object>();
+			public readonly Dictionary<string, object> Res = new Dictionary<string, object>(); // keys beside "r" and "d"
 			public readonly List<object> Sync = new List<object>();
 			public void Add(string t, object i) { Sync.Add(new Dictionary<string, object> { ["t"] = t, ["i"] = i }); }
 		}
@@ -176,7 +177,8 @@ namespace Servers
 			Action<Player, string, Reply> action;
 			if (Purchases.Contains(a)) reply.Code = 2;
 			else if (actions.TryGetValue(m + "/" + a, out action)) action(p, form["P"] ?? "", reply);
-			return Json(new { r = 0, res = new object[] { new { r = reply.Code, d = reply.D } }, s = reply.Sync });
+			Dictionary<string, object> res = new Dictionary<string, object>(reply.Res) { ["r"] = reply.Code, ["d"] = reply.D };
+			return Json(new { r = 0, res = new object[] { res }, s = reply.Sync });
 		}
 
 		// Player/init: the player's fields, heroes, team (the activated heroes), items and resources as sync items.
@@ -195,6 +197,7 @@ namespace Servers
 				["table"] = new object[] { new Dictionary<string, object> { ["id"] = 1, ["captain"] = row[0], ["row"] = row } } });
 			reply.Add("item", Counts(p.Items));
 			reply.Add("resource", Counts(p.Resources));
+			InitPart1(p, reply);
 		}
 	}
 }
