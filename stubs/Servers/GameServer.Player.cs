@@ -323,6 +323,11 @@ namespace Servers
 			});
 
 			// Heroes (bsTeamMgr, bsShopMgr.do_soulToRole): P is the hero's real id, or "realId,id_count_id_count" to feed.
+			actions["troop/setGeneral"] = (p, P, reply) =>
+			{
+				Hero h = p.HeroOf(Ints(P)[0]);
+				if (h == null || !h.IsActivated) reply.Code = 3; else p.General = h.RealId;
+			};
 			actions["troop/starUp"] = (p, P, reply) => { Hero h = p.HeroOf(Ints(P)[0]); if (h != null) h.Star++; SyncHero(reply, h); };
 			actions["troop/activate"] = (p, P, reply) =>
 			{
@@ -349,7 +354,7 @@ namespace Servers
 			{
 				string[] parts = P.Split(',');
 				Hero h = p.HeroOf(Ints(parts[0])[0]);
-				int[] food = parts.Length > 1 ? parts[1].Split('_').Select(int.Parse).ToArray() : new int[0];
+				int[] food = parts.Length > 1 ? Ints(parts[1].Replace('_', ',')) : new int[0];
 				if (h == null || food.Length == 0) { reply.Code = 3; return; }
 				for (int i = 0; i + 1 < food.Length; i += 2)
 				{

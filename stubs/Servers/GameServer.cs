@@ -16,7 +16,7 @@ namespace Servers
 			public int UserId, PlayerId;
 			public long CreateTime;
 			public string Name, Guide = "";
-			public int AvatarId = 1, Coin = 1000, Diamond;
+			public int AvatarId = 1, Coin = 1000, Diamond, General;
 			// The heroes (rows 1001 and 1002: one in the team, one still a soul), the item rows and item_resources rows by id -> count.
 			public readonly List<Hero> Heroes = new List<Hero> { new Hero { RealId = 1001, IsActivated = true }, new Hero { RealId = 1002, Soul = 10 } };
 			public readonly Dictionary<int, int> Items = new Dictionary<int, int> { [30001] = 5, [30002] = 5 };
@@ -191,7 +191,7 @@ namespace Servers
 			}
 			while (row.Count < 4) row.Add(0);
 			reply.Add("troop", troop);
-			reply.Add("troopStatus", new Dictionary<string, object> { ["current"] = 1, ["general"] = row[0],
+			reply.Add("troopStatus", new Dictionary<string, object> { ["current"] = 1, ["general"] = p.General != 0 ? p.General : row[0],
 				["table"] = new object[] { new Dictionary<string, object> { ["id"] = 1, ["captain"] = row[0], ["row"] = row } } });
 			reply.Add("item", Counts(p.Items));
 			reply.Add("resource", Counts(p.Resources));

@@ -109,6 +109,8 @@ public class PlayerActionTests
 			Wait(() => knight.star == 2);
 			gameServerLinker.Ins.ask_soulToRole(1002);
 			Wait(() => archer.isActivated);
+			gameServerLinker.Ins.ask_role_main_general(archer);
+			Wait(() => bsTeamMgr.Ins.troopMainGeneral == archer);
 		}
 	}
 
