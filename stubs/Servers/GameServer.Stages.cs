@@ -44,11 +44,16 @@ namespace Servers
 			}
 		}
 
-		// The rune rows' positions (rune_item.position), the enchant a stone gives (artifact_enchant), the artifact a
-		// fragment makes up (artifact_item.patch_id) and how many fragments that takes.
+		// The rune rows' positions (rune_item.position), the enchant a stone gives (artifact_enchant) and the artifact a
+		// fragment makes up (artifact_item.patch_id).
 		static readonly Dictionary<int, int> RunePositions = new Dictionary<int, int> { [1] = 1 };
 		static readonly Dictionary<int, int> EnchantStones = new Dictionary<int, int> { [30003] = 1 };
-		static readonly Dictionary<int, int[]> Fragments = new Dictionary<int, int[]> { [40001] = new[] { 1, 10 } };
+		static readonly Dictionary<int, int> Fragments = new Dictionary<int, int> { [40001] = 1 };
+
+		// The tower_gate rows: stage id -> tower id, floor.
+		static readonly Dictionary<int, int[]> TowerGates = new Dictionary<int, int[]> { [5101] = new[] { 1, 1 }, [5102] = new[] { 1, 2 } };
+
+		static int Floor(Player o, int tower) { return o.Towers.TryGetValue(tower, out int f) ? f : 0; }
 
 		static Gear Find(List<Gear> list, string uuid) { return list.Find(g => g.Uuid == uuid); }
 
@@ -143,7 +148,7 @@ namespace Servers
 		{
 			return new Dictionary<string, object>
 			{
-				["rank"] = 1, ["name"] = o.Account, ["scoreRank"] = 0, ["level"] = options.PlayerLevel, ["troop"] = Team(o),
+				["rank"] = 1, ["name"] = o.Name, ["scoreRank"] = 0, ["level"] = options.PlayerLevel, ["troop"] = Team(o),
 			};
 		}
 
@@ -209,7 +214,7 @@ namespace Servers
 				reply.D["gateid"] = int.Parse(a[2]);
 				Rewards(p, reply, Ids(a[3]));
 			};
-			// Activity/oreOver "win,key,act,id|alive;...,friend,item,time": code 200 (the mine activity's end).
+			// Activity/oreOver "win,key,act,id|alive;...,friend,item,time": code 200 (the mine activity's end) names the act.
 			actions["Activity/oreOver"] = (p, P, reply) =>
 			{
 				string[] a = P.Split(',');
@@ -218,26 +223,25 @@ namespace Servers
 				Rewards(p, reply, Ids(a[3]));
 			};
 
-			// Tower/over "win,stage,id|alive;...,friend,item,time": a won floor raises the tower's floor by one.
+			// Tower/over "win,stage,id|alive;...,friend,item,time": a won floor is the tower's floor reached.
 			actions["Tower/over"] = (p, P, reply) =>
 			{
 				string[] a = P.Split(',');
-				int tower = 0;
-				foreach (int id in p.Towers.Keys) tower = id;
-				if (a[0] == "1") p.Towers[tower]++;
+				int[] gate = TowerGates[int.Parse(a[1])];
+				if (a[0] == "1" && p.Towers[gate[0]] < gate[1]) p.Towers[gate[0]] = gate[1];
 				Rewards(p, reply, Ids(a[2]));
-				reply.D["tower"] = new Dictionary<string, object> { ["id"] = tower, ["floor"] = p.Towers[tower] };
+				reply.D["tower"] = new Dictionary<string, object> { ["id"] = gate[0], ["floor"] = p.Towers[gate[0]] };
 			};
+			// Tower/rank "tower": the players by the floor they reached.
 			actions["Tower/rank"] = (p, P, reply) =>
 			{
+				int tower = int.Parse(P);
+				List<Player> players = new List<Player>(accounts.Values);
+				players.Sort((x, y) => Floor(y, tower).CompareTo(Floor(x, tower)));
 				List<object> rank = new List<object>();
-				foreach (Player o in accounts.Values)
-				{
-					int floor = 0;
-					foreach (int f in o.Towers.Values) floor = f;
-					rank.Add(new Dictionary<string, object> { ["player_id"] = o.PlayerId, ["name"] = o.Account, ["level"] = options.PlayerLevel,
-						["avatar_id"] = o.AvatarId, ["floor"] = floor, ["date"] = 0, ["rank"] = rank.Count + 1, ["troop"] = Team(o) });
-				}
+				foreach (Player o in players)
+					rank.Add(new Dictionary<string, object> { ["player_id"] = o.PlayerId, ["name"] = o.Name, ["level"] = options.PlayerLevel,
+						["avatar_id"] = o.AvatarId, ["floor"] = Floor(o, tower), ["date"] = 0, ["rank"] = rank.Count + 1, ["troop"] = Team(o) });
 				reply.D["rank"] = rank;
 			};
 
@@ -255,9 +259,9 @@ namespace Servers
 				if (a[0] == "1")
 				{
 					g.Owner = p.PlayerId;
-					g.Name = p.Account;
+					g.Name = p.Name;
 					g.Level = options.PlayerLevel;
-					g.CollectTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+					g.CollectTime = Now();
 				}
 				p.OreBattleTime = Now();
 				Rewards(p, reply, Ids(a[2]));
@@ -266,7 +270,8 @@ namespace Servers
 			};
 
 			// The mine (bsMapInfoMgr): init and refresh sync the gates; oreClick "gate" shows who holds it; getOre "type,gate"
-			// collects a held gate's ore; battleReport gives the last ore battle's time; resetTime "gate,type"; proTroop and back.
+			// collects a held gate's ore; battleReport gives the last ore battle's time; resetTime "gate,type". Ore/proTroop and
+			// Ore/back, like the mission starts, are only passed on by their handlers: the plain {} answers them.
 			actions["Ore/init"] = (p, P, reply) => { reply.Add("ore_gate", GateList(p)); };
 			actions["Ore/refresh"] = actions["Ore/init"];
 			actions["Ore/oreClick"] = (p, P, reply) =>
@@ -399,6 +404,7 @@ namespace Servers
 			Action<Player, string, Reply> smelt = (p, P, reply) =>
 			{
 				string[] a = P.Split(',');
+				if (a.Length > 1) foreach (string u in a[1].Split('|')) p.Artifacts.RemoveAll(g => g.Uuid == u);
 				reply.D["param"] = a.Length > 1 ? a[1] : "";
 				reply.D["item"] = new object[0];
 			};
@@ -526,7 +532,7 @@ namespace Servers
 				Gear e = Find(p.Artifacts, a[0]);
 				int stone = int.Parse(a[2]);
 				e.Ent = EnchantStones[stone];
-				p.Items[stone]--;
+				p.Items[stone] = (p.Items.TryGetValue(stone, out int n) ? n : 0) - 1;
 				SyncItems(p, reply, new[] { stone });
 				reply.D["realid"] = int.Parse(a[1]);
 				reply.D["uuid"] = e.Uuid;
@@ -535,11 +541,11 @@ namespace Servers
 			};
 			actions["Equip/makeUp"] = (p, P, reply) =>
 			{
-				int fragment = int.Parse(P.Split(',')[0]);
-				int[] f = Fragments[fragment];
-				Gear e = new Gear { Uuid = "m" + ++p.NextUuid, Id = f[0] };
+				int[] a = Ints(P);
+				int fragment = a[0];
+				Gear e = new Gear { Uuid = "m" + ++p.NextUuid, Id = Fragments[fragment] };
 				p.Artifacts.Add(e);
-				p.Resources[fragment] -= f[1];
+				p.Resources[fragment] = (p.Resources.TryGetValue(fragment, out int n) ? n : 0) - a[1];
 				reply.D["id"] = fragment;
 				reply.D["qtt"] = p.Resources[fragment];
 				reply.D["artifact"] = e.Artifact();

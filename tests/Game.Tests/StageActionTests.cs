@@ -54,6 +54,10 @@ public class StageActionTests
 			Gs.ask_PataBattleOver(1, 5101, new List<int> { 1001 }, new List<bool> { true }, 0, 0, 0, 0, 30);
 			Run(over);
 			Assert.Equal(1, bsPataMgr.Ins.towerList.Find(t => t.pataBlockId == 1).curFloor);
+			Func<int?> rank = Await("do_GoPataRank");
+			Gs.ask_GoPataRank(1);
+			Run(rank);
+			Assert.Equal(1, bsPataMgr.Ins.rangeList.Find(r => r.playerName == "tower").floor);
 		}
 	}
 
