@@ -19,6 +19,9 @@ public static class PvpContent
 			BattleContent.At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/2");
 			skill.Bg.AddComponent<UISprite>();
 			Button(skill.Btn_PropSkill);
+			// The cast panel's cancel button, which a revive round looks at.
+			Panel_CastSkill cast = ui.transform.Find("Panel_CastSkill").GetComponent<Panel_CastSkill>();
+			cast.Btn_CancelCast = BattleContent.At(cast.gameObject, "Btn_CancelCast");
 			Panel_Main main = Bound<Panel_Main>(BattleContent.At(ui, "Panel_Main"));
 			main.UI_battle_shixue_quanping_A.AddComponent<ParticleSystem>();
 			new GameObject("Loader");
@@ -73,11 +76,12 @@ public static class PvpContent
 		return item;
 	}
 
-	// The player's tap on practice in the arena menu: the team's heroes go to Arena/begin.
+	// The player's tap on practice in the arena menu, its auto-battle switch on: the team's heroes go to Arena/begin.
 	public static void Practice()
 	{
+		PVPManager.g_bPVPAutoBattle = true;
 		string team = string.Empty;
-		foreach (bsRoleRunData role in bsTeamMgr.Ins.curTeamInfo.myTroop)
+		foreach (bsRoleRunData role in bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id).myTroop)
 		{
 			if (role != null)
 			{

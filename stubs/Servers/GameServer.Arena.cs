@@ -18,7 +18,7 @@ namespace Servers
 			actions["Arena/end"] = ArenaEnd;
 		}
 
-		// Arena/begin P "type,id;id;...": the room and both worlds ("A,B", A the player's) beside "d", the enemy and both troops.
+		// Arena/begin P "type,id;id;..." (the team's heroes): the room and both worlds ("A,B", A the player's) beside "d", the enemy and both troops.
 		void ArenaBegin(Player p, string param, Reply reply)
 		{
 			p.ArenaTeam = param.Substring(param.IndexOf(',') + 1);
@@ -27,20 +27,19 @@ namespace Servers
 			p.ArenaRoom = p.PlayerId + "-" + DateTime.UtcNow.Ticks;
 			reply.Res["room"] = p.ArenaRoom;
 			reply.Res["world_id"] = p.PlayerId + "," + enemy.PlayerId;
-			reply.D["enemy"] = new Dictionary<string, object> { ["name"] = enemy.Account, ["level"] = options.PlayerLevel, ["avatar_id"] = 1 };
-			reply.D["troop"] = new object[] { Troop(p.ArenaTeam), Troop(enemy.ArenaTeam) };
+			reply.D["enemy"] = new Dictionary<string, object> { ["name"] = enemy.Name, ["level"] = options.PlayerLevel, ["avatar_id"] = enemy.AvatarId };
+			reply.D["troop"] = new object[] { Troop(p), Troop(enemy) };
 		}
 
-		// The heroes named "id;id;..." in the shape bsRoleRunData.create_role_form_net_msg_SB reads.
-		List<object> Troop(string team)
+		// The owner's heroes named "id;id;...", as the "troop" sync item carries them.
+		static List<object> Troop(Player owner)
 		{
 			List<object> troop = new List<object>();
-			foreach (string id in team.Split(';', StringSplitOptions.RemoveEmptyEntries))
-				troop.Add(new Dictionary<string, object>
-				{
-					["realId"] = int.Parse(id), ["id"] = int.Parse(id), ["level"] = options.PlayerLevel, ["qlevel"] = 0, ["exp"] = 0,
-					["star"] = 1, ["soul"] = 0, ["isActivated"] = true, ["rune"] = new object[0], ["artifact"] = new object[0], ["evolve"] = new object[0],
-				});
+			foreach (string id in owner.ArenaTeam.Split(';', StringSplitOptions.RemoveEmptyEntries))
+			{
+				Hero h = owner.HeroOf(int.Parse(id));
+				if (h != null) troop.Add(h.Data());
+			}
 			return troop;
 		}
 
