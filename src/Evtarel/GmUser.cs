@@ -111,13 +111,13 @@ namespace Evtarel
 		/// The list starts null and is only created on first access, so every message that never
 		/// touches its data carries no list allocation.
 		/// </summary>
-		private List<PointDetailData> m_data = null;
+		private List<BelvoDor.PointDetailData> m_data = null;
 		/// <summary>
 		/// This is a repeated field and is not required. An empty list writes nothing, so an empty
 		/// reply and a reply without the field read back the same.
 		/// </summary>
 		[ProtoMember(11, IsRequired = false)]
-		public List<PointDetailData> data
+		public List<BelvoDor.PointDetailData> data
 		{
 			get
 			{
@@ -125,7 +125,7 @@ namespace Evtarel
 				// check. It also means the serializer sees an empty list, not null.
 				if (null == m_data)
 				{
-					m_data = new List<PointDetailData>();
+					m_data = new List<BelvoDor.PointDetailData>();
 				}
 				return m_data;
 			}
@@ -596,18 +596,18 @@ namespace Evtarel
 		}
 
 		/// <summary>
-		/// UserInfo is declared elsewhere in the Evtarel namespace. This is a repeated field, so it is
+		/// The rows are BelvoDor's UserInfo contract. This is a repeated field, so it is
 		/// written only when the list has entries.
 		/// </summary>
-		private List<UserInfo> m_data = null;
+		private List<BelvoDor.UserInfo> m_data = null;
 		[ProtoMember(10, IsRequired = false)]
-		public List<UserInfo> data
+		public List<BelvoDor.UserInfo> data
 		{
 			get
 			{
 				if (null == m_data)
 				{
-					m_data = new List<UserInfo>();
+					m_data = new List<BelvoDor.UserInfo>();
 				}
 				return m_data;
 			}
@@ -1640,15 +1640,15 @@ namespace Evtarel
 		/// attachment is a list of ItemInfo, declared elsewhere. It is optional, so a mail without
 		/// items sends no attachment entries.
 		/// </summary>
-		private List<ItemInfo> m_attachment = null;
+		private List<BelvoDor.ItemInfo> m_attachment = null;
 		[ProtoMember(10, IsRequired = false)]
-		public List<ItemInfo> attachment
+		public List<BelvoDor.ItemInfo> attachment
 		{
 			get
 			{
 				if (null == m_attachment)
 				{
-					m_attachment = new List<ItemInfo>();
+					m_attachment = new List<BelvoDor.ItemInfo>();
 				}
 				return m_attachment;
 			}

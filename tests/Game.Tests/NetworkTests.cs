@@ -244,4 +244,27 @@ public class NetworkTests : IDisposable
 			gate.Stop();
 		}
 	}
+
+	// Every protocol message of the game assembly: an empty one written and read back as its own type.
+	[Fact]
+	public void EveryProtoContractOfTheGameSerialisesAndParses()
+	{
+		List<string> failed = new List<string>();
+		foreach (Type t in typeof(packMgr).Assembly.GetTypes())
+		{
+			if (!t.IsDefined(typeof(ProtoBuf.ProtoContractAttribute), false) || t.IsAbstract || t.IsGenericTypeDefinition) continue;
+			try
+			{
+				MemoryStream ms = new MemoryStream();
+				ProtoBuf.Serializer.NonGeneric.Serialize(ms, Activator.CreateInstance(t));
+				ms.Position = 0;
+				Assert.IsType(t, ProtoBuf.Serializer.NonGeneric.Deserialize(t, ms));
+			}
+			catch (Exception e)
+			{
+				failed.Add(t.FullName + ": " + e.Message);
+			}
+		}
+		Assert.Empty(failed);
+	}
 }
