@@ -149,15 +149,14 @@ public class packMgr
 		}
 		pack.sendTimes--;
 		lastSendTime = Time.realtimeSinceStartup;
-		bsWebRequestManager.GetInstance().SendRequest(gs.cur_gameUrl, f, do_reply);
+		bsWebRequestManager.GetInstance().SendRequest(gs.cur_gameUrl, f, (text, code, error) => do_reply(pack, text, code, error));
 	}
 
-	private void do_reply(string text, int code, string error)
+	private void do_reply(packItem pack, string text, int code, string error)
 	{
-		packItem pack = sending;
-		if (pack == null)
+		if (pack != sending)
 		{
-			return; // cleared while in flight
+			return; // cleared while in flight, or a reply handed again after its pack's handler threw
 		}
 		if (code == net_msg_id_define.NM_TIMEOUT || code == net_msg_id_define.NM_HTTP_ERROR)
 		{

@@ -183,6 +183,24 @@ public class NetworkTests : IDisposable
 		}
 	}
 
+	[Fact]
+	public void AReplyWhoseHandlerThrewIsNotHandedToTheNextPack()
+	{
+		using (PackServer srv = new PackServer())
+		{
+			gameServerLinker.Ins.cur_gameUrl = srv.Url;
+			List<string> replies = new List<string>();
+			packItem search = Pack("Friend", "search", replies);
+			search.setCallBack((code, d, pack) => { replies.Add("search:" + d["n"]); throw new InvalidOperationException("handler fault"); });
+			packMgr.Ins.limitSendPack(search);
+			Assert.True(RunUntil(() => replies.Count == 1));
+			// bsWebRequestManager keeps the request whose callback threw and hands its reply again next frame.
+			packMgr.Ins.limitSendPack(Pack("Mail", "list", replies));
+			Assert.True(RunUntil(() => !packMgr.Ins.checkExistPackItem()));
+			Assert.Equal(new[] { "search:1", "list:0:2" }, replies);
+		}
+	}
+
 	// The gateway's frame of a compressed message: varint length, then the envelope {byCmd, byParam, seq, bitmask 1, zlib data}.
 	static byte[] Frame(uint cmd, uint param, uint seq, object message)
 	{
