@@ -88,12 +88,14 @@ namespace Servers
 			return Json(new { r = "0", d = new { id = p.UserId.ToString(), token = p.Token, lastsrv = "1", logsrv = "0", status = "1" } });
 		}
 
-		// index.php/User/signup/ {email, account, password}
+		// index.php/User/signup/ {email, account, password}: "account" is the first password, "password" its confirmation
+		// (gameServerLinker.ask_sign_new_email); r "2" when they differ.
 		string SignUp(NameValueCollection form)
 		{
 			string account = form["email"];
 			if (string.IsNullOrEmpty(account) || string.IsNullOrEmpty(form["password"]) || accounts.ContainsKey(account))
 				return Json(new { r = "1", d = new { } });
+			if (form["account"] != form["password"]) return Json(new { r = "2", d = new { } });
 			Player p = NewPlayer(account, form["password"]);
 			p.Token = Guid.NewGuid().ToString("N");
 			return Json(new { r = "0", d = new { id = p.UserId.ToString(), token = p.Token } });

@@ -201,6 +201,42 @@ public class NetworkTests : IDisposable
 		}
 	}
 
+	// The shop after sign-in: the stand-in refuses each order unpaid (2), and a refused order ends the purchase.
+	[Fact]
+	public void APurchaseAfterARefusedOneIsSentAndAgainAnsweredUnpaid()
+	{
+		using (StartTests.SignIn("buyer"))
+		{
+			List<int> codes = new List<int>();
+			gameServerLinker.Ins.netPackItemCallBackList["do_android_in_app_purchase"] = (r, d, p) => codes.Add(r);
+			gameServerLinker.Ins.netPackItemCallBackList["do_iosyy_in_app_purchase"] = (r, d, p) => codes.Add(-r);
+			for (int i = 1; i <= 2; i++)
+			{
+				IAPAndroid.Ins.go_android_in_app_purchase(1);
+				IAPIosYy.Ins.go_iosyy_in_app_purchase(1);
+				Assert.True(RunUntil(() => codes.Count == 2 * i));
+			}
+			Assert.Equal(new[] { 2, -2, 2, -2 }, codes);
+			Assert.Equal(0, gameServerLinker.Ins.curPlayerInfo.diamond);
+		}
+	}
+
+	// Sign-up from the running program: a confirmation other than the password is refused and registers nothing.
+	[Fact]
+	public void SignUpWithAMismatchedConfirmationIsRefused()
+	{
+		using (StartTests.SignIn("member"))
+		{
+			List<int> codes = new List<int>();
+			gameServerLinker.Ins.netMsgCallBackList["do_sign_new_email"] = (text, r, error) => codes.Add(r);
+			gameServerLinker.Ins.ask_sign_new_email("newcomer", "secret", "secrets");
+			Assert.True(RunUntil(() => codes.Count == 1));
+			gameServerLinker.Ins.ask_sign_new_email("newcomer", "secret", "secret");
+			Assert.True(RunUntil(() => codes.Count == 2));
+			Assert.Equal(new[] { net_msg_id_define.NM_SUCC_NEWEMAIL_ERR_EXIST, net_msg_id_define.NM_OK }, codes);
+		}
+	}
+
 	// The gateway's frame of a compressed message: varint length, then the envelope {byCmd, byParam, seq, bitmask 1, zlib data}.
 	static byte[] Frame(uint cmd, uint param, uint seq, object message)
 	{
