@@ -1,46 +1,7 @@
+using Evtarel;
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 namespace BelvoDor
 {
-
-  /// <summary>
-  /// One feedback row of FeedbackGmUserEvtarel_CS; the tags follow the field order of Evtarel's plain FeedbackData.
-  /// </summary>
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"FeedbackData")]
-  public class FeedbackData
-  {
-    [global::ProtoBuf.ProtoMember(1, Name = @"gameid")]
-    public uint gameid { get; set; }
-    [global::ProtoBuf.ProtoMember(2, Name = @"zoneid")]
-    public uint zoneid { get; set; }
-    [global::ProtoBuf.ProtoMember(3, Name = @"charid")]
-    public ulong charid { get; set; }
-    [global::ProtoBuf.ProtoMember(4, Name = @"charname")]
-    public string charname { get; set; }
-    [global::ProtoBuf.ProtoMember(5, Name = @"userlevel")]
-    public uint userlevel { get; set; }
-    [global::ProtoBuf.ProtoMember(6, Name = @"viplevel")]
-    public uint viplevel { get; set; }
-    [global::ProtoBuf.ProtoMember(7, Name = @"feedbackid")]
-    public uint feedbackid { get; set; }
-    [global::ProtoBuf.ProtoMember(8, Name = @"subject")]
-    public string subject { get; set; }
-    [global::ProtoBuf.ProtoMember(9, Name = @"content")]
-    public string content { get; set; }
-    [global::ProtoBuf.ProtoMember(10, Name = @"star")]
-    public uint star { get; set; }
-    [global::ProtoBuf.ProtoMember(11, Name = @"recordtime")]
-    public ulong recordtime { get; set; }
-    [global::ProtoBuf.ProtoMember(12, Name = @"recordid")]
-    public ulong recordid { get; set; }
-    [global::ProtoBuf.ProtoMember(13, Name = @"state")]
-    public uint state { get; set; }
-    [global::ProtoBuf.ProtoMember(14, Name = @"reply")]
-    public string reply { get; set; }
-    [global::ProtoBuf.ProtoMember(15, Name = @"phonenum")]
-    public string phonenum { get; set; }
-    [global::ProtoBuf.ProtoMember(16, Name = @"platid")]
-    public uint platid { get; set; }
-  }
 
   /// <summary>
   /// Tag numbers, not names or field order, identify each field on the wire, so a tag must never be
