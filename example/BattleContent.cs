@@ -7,11 +7,11 @@ public static class BattleContent
 {
 	public static void Register()
 	{
-		UnityHost.RegisterScene("BeforeGame", BuildLoaderScene);
+		UnityHost.RegisterScene("BeforeGame", BuildLoader);
 		// The test loader schedules its map's load on TimerHeap, which TouchControl ticks.
 		UnityHost.RegisterScene("TestBeforeGame", () =>
 		{
-			BuildLoaderScene();
+			BuildLoader();
 			new GameObject("Loader");
 			new GameObject("TouchControl").AddComponent<TouchControl>();
 		});
@@ -60,8 +60,8 @@ public static class BattleContent
 		}
 	}
 
-	// The battle's loader scene with the objects kept across the battle: tollgate, monster waves, replay, UI.
-	static void BuildLoaderScene()
+	// The loader scene: the objects kept across the battle (tollgate, monster waves, replay, UI).
+	public static void BuildLoader()
 	{
 		GameObject keep = new GameObject("DontDestroyOnLoad");
 		Object.DontDestroyOnLoad(keep);

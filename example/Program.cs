@@ -2,8 +2,9 @@
 // Java side, builds the databases from the shipped SQL, registers in code the scenes and prefabs the game looks up
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
 // Usage: Example <account> [password] [frames] [kind id]
-// kind: stage, activity, mine, tower, battlefield or test (the battle test panel; id 0 records a battle, any other
-// id replays that recording); once the player is loaded, the tap the absent menu turns into that kind's ask is played.
+// kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel; id 0 records a battle, any other
+// id replays that recording) or arena; once the player is loaded, the tap the absent menu turns into that kind's ask
+// is played.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,12 +20,13 @@ public static class Program
 		using (Launcher.Start(Path.Combine(Directory.GetCurrentDirectory(), "run"), account, password))
 		{
 			int ran = 0;
-			if (args.Length > 4)
+			// A job's tap, played once the player is loaded.
+			if (args.Length > 3)
 			{
 				while (ran < frames && !UnityHost.QuitRequested && !PlayerLoaded())
 					ran += UnityHost.Run(1);
 				if (PlayerLoaded())
-					Tap(args[3], int.Parse(args[4]));
+					Tap(args[3], args.Length > 4 ? int.Parse(args[4]) : 0);
 			}
 			ran += UnityHost.Run(frames - ran);
 			Debug.Log(string.Format("stopped after {0} frames{1}", ran, UnityHost.QuitRequested ? " (Application.Quit)" : ""));
@@ -76,6 +78,9 @@ public static class Program
 				if (id != 0)
 					panel.ReplayID.value = id.ToString();
 				panel.OnItemClick(id == 0 ? panel.Btn_BattleStart : panel.Btn_Replay);
+				break;
+			case "arena":
+				PvpContent.Practice();
 				break;
 			default:
 				Debug.LogError("unknown kind " + kind);

@@ -31,6 +31,8 @@ public class HotPatchMain
 		linker.addACallBackMsg("do_ore_mission_over", new packItemCallback(OnStageOver));
 		linker.addACallBackMsg("do_PataBattleOver", new packItemCallback(OnStageOver));
 		linker.addACallBackMsg("do_battle_mission_Over", new packItemCallback(OnStageOver));
+		TcpManager.instance().addACallBackMsg("DoReqReadyPVP", new modifyItemCallback(OnReadyPVP));
+		TcpManager.instance().addACallBackMsg("DoReqPVPOver", new modifyItemCallback(OnPVPOver));
 		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
 	}
 
@@ -124,6 +126,20 @@ public class HotPatchMain
 	void OnStageOver(int returnCode, System.Collections.IDictionary d, packItem pack)
 	{
 		Debuger.Log("HotPatchMain: " + pack.M + "/" + pack.A + " " + pack.P + " answered " + returnCode);
+	}
+
+	// Arena/begin has answered: the match starts in the PVP loader scene, which goes on to the map.
+	void OnReadyPVP(int returnCode, string str)
+	{
+		PVPManager.Instance.InitData();
+		TollgateAI.sm_iType = (int)TollgateType.PVP;
+		Application.LoadLevel("PVPBeforeGame");
+	}
+
+	// Arena/end has answered; PVPManager.PVPOver has shown the result.
+	void OnPVPOver(int returnCode, string str)
+	{
+		Debuger.Log("HotPatchMain: arena over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor);
 	}
 
 	public void NewbieGuide_NextStep(GameObject target)

@@ -277,7 +277,8 @@ INSERT INTO mixed_config (id, description, content) VALUES
         '{"id":2002,"po":"34,0,6"},{"id":2003,"po":"34,0,8"},{"id":2004,"po":"34,0,10"},' ||
         '{"id":2005,"po":"34,0,12"}]}'),
     (4, 'shilianCfg', '{"timeTrigger":[]}'),
-    (5, 'battleRewardCfg', '{"deathpunish":20}'),
+    (5, 'battleRewardCfg', '{"deathpunish":20,"battle":{"price":1,"normal_revive":90,"fatigue_revive":30,"revive_times":3,' ||
+        '"fatigue_Hurt_Role":30}}'),
     (6, 'versionCfg', '{}'),
     (7, 'buyAndCommonCfg', '{"name":{"general":{}},"sta":{"general":{"base":60,"delta":5}}}'),
     (9, 'mineCfg', '{"oreArea":{}}'),
@@ -292,7 +293,8 @@ INSERT INTO mixed_config (id, description, content) VALUES
         '{"star":4,"activate":0,"upgrade":80,"merge":0},{"star":5,"activate":0,"upgrade":160,"merge":0}],' ||
         '"growth":[{"per":0},{"per":10},{"per":20},{"per":30},{"per":40}],"exchange":[]}'),
     (19, 'guildCfg', '{}'),
-    (25, 'fuwenCfg', '{"rune":[]}'),
+    (25, 'fuwenCfg', '{"rune":[{"qlt":1,"price":10,"exp":10,"maxLevel":3,"tran":50,"levelUp":[{"levelExp":100,"levelCoin":100},' ||
+        '{"levelExp":200,"levelCoin":400},{"levelExp":300,"levelCoin":900}]}]}'),
     (26, 'shengqiCfg', '{"artifact":[],"smelt":[],"refine":[]}'),
     (27, 'PVPMapCfg', 'Map_1_1');
 
@@ -309,8 +311,25 @@ INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2
     (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0'),
     (30002, 'exp_potion', 'Experience potion', 1, 6, 50, '0', 0, 0, 1, 'Gives a hero 50 experience.', 10, 99, 0, 1, 1, '0');
 
--- Roles (movespeed in hundredths of a unit a second): player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
--- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000
+-- Player avatars 1 and 2, and 1101 (the friend list's avatar when none is set).
+INSERT INTO avatar (id, icon) VALUES (1, 'avatar_1'), (2, 'avatar_2'), (1101, 'avatar_1101');
+-- Seven welfare days (an experience potion each) and the first-recharge gift (id 100).
+INSERT INTO welfare (id, reward, background, role_id, describe, awake)
+    WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 7)
+    SELECT x, '{"item":[{"id":30002,"qtt":1}]}', 'welfare_bg', 0, 'Day ' || x || ' of welfare.', 0 FROM n;
+INSERT INTO welfare (id, reward, background, role_id, describe, awake) VALUES
+    (100, '{"diamond":60,"item":[{"id":30001,"qtt":5}]}', 'welfare_bg', 1002, 'The first-recharge gift.', 0);
+-- One limited-time offer and one recharge product (purchases always answer unpaid).
+INSERT INTO on_sale (id, name, describe, original_price, price, discount, reward, open_type, open_param) VALUES
+    (1, 'Starter pack', 'Potions for a new player.', 12, 6, 50,
+     '{"diamond":60,"item":[{"id":30002,"qtt":5}],"itemResource":[],"artifact":[]}', 0, '1');
+INSERT INTO recharge (id, type, amount, price, ratio, image_name, description, name, goods_jy_no, first_recharge_bonus,
+    first_recharge_description) VALUES
+    (1, 1, 60, 6, 1, 'diamond_1', '60 diamonds.', 'Diamonds', 'diamond_60', 60, 'Double diamonds on the first recharge.');
+
+-- Roles (movespeed in hundredths of a unit a second): player heroes 1001 and 1002 (also the test heroes
+-- bsIdBuildingMan.inst seeds, 1001 at star 2, so their model and icon lists have a second entry for star 2 and up),
+-- monster 2001 and the player's virtual role 1000000
 -- (TollgateAI.CreateVirtualRole). life/attack/defences are "base,perLevel"; the other stat lists use their first
 -- value; awake_required, cmtStar, liferec and health_recvpre must not be empty; magic_reduce holds 6 values and
 -- attackEx 9.
@@ -353,8 +372,10 @@ UPDATE role_copy SET id = new_id, real_id = new_id;
 ALTER TABLE role_copy DROP COLUMN new_id;
 INSERT INTO role SELECT * FROM role_copy;
 DROP TABLE role_copy;
+UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'pvp_tower', icon = 'tower'
+    WHERE id IN (2000001, 2000002);
 UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
-    WHERE id IN (2000000, 2000001, 2000002);
+    WHERE id = 2000000;
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
 INSERT INTO buff (id, name, effectno, contorltype, dotspacetime, proptype1, propparamtype1, propchangevalue1, buff_type,
@@ -367,7 +388,8 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     (1001011, 'Hit', 1, 1, 2, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 2),
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
     (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
-    (6000311, 'Potion', 2, 1, 3, 0, 0, 1, '200,0,0', 0, '0', '0', 0, '0', 1);
+    (6000311, 'Potion', 2, 1, 3, 0, 0, 1, '200,0,0', 0, '0', '0', 0, '0', 1),
+    (2000001, 'Mend', 1, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
 
 -- Skills: each hero has a normal attack (skill1) and an active skill (skill2); the boss 2001 has the three skills its
 -- behaviour tree (BT_KKJS) casts; 600031 is the potion a battle item drops. spellrange holds one range
@@ -390,7 +412,17 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
     (200105, 'Rage', 'skill_200105', 2, 0, 2, 30, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
      'Strikes at low health.', '0', '0', '0', '0', 0, 0, 0, 'Strikes at low health.', '0', 1),
     (600031, 'Potion', 'skill_600031', 2, 0, 2, 0, 1, '1', '1,0', '6000311', '0', 'SkillBase', 0, '0', '0',
-     'The picked-up potion heals.', '0', '0', '0', '0', 0, 0, 0, 'The picked-up potion heals.', '0', 1);
+     'The picked-up potion heals.', '0', '0', '0', '0', 0, 0, 0, 'The picked-up potion heals.', '0', 1),
+    -- The arena's item skills, cast by the virtual roles (PVPTollgate, PVPManager, RoleLogic, Role_PVPTower): the
+    -- overtime sand hitting everyone, and the mends at a revive, at a tower's revive call and at a kill streak.
+    (2000000, 'Sand', 'skill_2000000', 3, 0, 9, 0, 0, '1', '0,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+     'Hits everyone in overtime.', '0', '0', '0', '0', 0, 0, 0, 'Hits everyone in overtime.', '0', 1),
+    (2000003, 'Rally', 'skill_2000003', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the team at a revive.', '0', '0', '0', '0', 0, 0, 0, 'Mends the team at a revive.', '0', 1),
+    (2000005, 'Corpse blood', 'skill_2000005', 3, 0, 1, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the leader after a kill streak.', '0', '0', '0', '0', 0, 0, 0, 'Mends the leader after a kill streak.', '0', 1),
+    (2000006, 'Reborn', 'skill_2000006', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends a revived role.', '0', '0', '0', '0', 0, 0, 0, 'Mends a revived role.', '0', 1);
 
 -- Experience for levels 1..100.
 INSERT INTO role_exp (lvl, exp, player_exp)
@@ -460,13 +492,36 @@ INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
 INSERT INTO ore_area (id, team_type, type, name, item, num, duration, chapter_gate_id, pro_level, monster_lvl, monster_name, use_energy, rob_num) VALUES
     (1, 1, 1, 'Iron mine', '500001', 10, 3600, 2101, 0, 1, 'Goblin', 6, 1);
 
+-- Dispatch quest 1 (an hour, one hero) and the workshop's recipes, potions of experience potions: 1 is known, 2 to be studied.
+INSERT INTO quest (id, name, food, type, level, lvl_limit, rarity, race_required, reward_id, dispatch_time, last_time, troopNum,
+    successBase, team_exp, troop_exp, task_required, description) VALUES
+    (1, 'Scout the road', 0, 1, 1, 1, 1, 0, 0, 3600, 86400, 1, 100, 0, 0, '0', 'Scout the road.');
+INSERT INTO workShop (id, itemId, name, icon, type, unlock_lvl, param1, param2, param3, param4, curNum, curType, itemNum, weight2) VALUES
+    (1, 30001, 'Potion', 'potion', 1, 1, '30002,1', '0', '0', '0', 0, 0, 1, 0),
+    (2, 30001, 'Potion', 'potion', 1, 1, '30002,2', '0', '0', '0', 0, 0, 1, 0);
+
+-- Rune 1 and artifact 1 (slot 1, made up of ten fragments 40001), enchant 1 (from stone 30003). attribute is
+-- "prop,type,base,perLevel".
+INSERT INTO rune_item (id, type, name, quality, st_id, position, attribute, icon, description) VALUES
+    (1, 1, 'Rune of might', 1, 0, 1, '1,0,10,1', 'rune_1', 'Adds attack.');
+INSERT INTO artifact_item (id, type, name, position, quality, level_limit, job_limit, race_limit, attribute, attribute2, attribute3,
+    attribute4, icon, description, sell_price, is_visible, subclass, sources, patch_id) VALUES
+    (1, 1, 'Old sword', 1, 1, 1, 0, 0, '1,0,20,2', '0', '0', '0', 'artifact_1', 'An old sword.', 0, 1, 0, '0', 40001);
+INSERT INTO artifact_enchant (id, quality, attribute, skill_id) VALUES
+    (1, 1, '1,0,5,0', 0);
+INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2, limit_type, limit_param, is_visible, describe,
+    price, layer_count, reward_id, usable, canSell, sources) VALUES
+    (30003, 'stone', 'Enchant stone', 1, 0, 0, '0', 0, 0, 1, 'Enchants an artifact.', 10, 99, 0, 0, 1, '0');
+INSERT INTO item_resources (id, icon, name, quality, type, is_visible, layer_count, sources) VALUES
+    (40001, 'fragment_1', 'Sword fragment', 1, 1, 1, 9999, '0');
+
 -- Battlefield stage 4101 (BattleField tollgate) and the opponent's rank 1, by which its heroes' life grows.
 INSERT INTO battle (rank, rank_type, star, star_type, type, win_streak, life_add, percent_add, icon, level) VALUES
     (1, 1, 0, 0, 0, 0, 0, 0, 'rank_1', 1);
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES
     (4101, 1, 1, 'Battlefield 1', 'A battlefield.', 1, 'bgm_battle', 180, 6, 1);
 
--- Tower 1 and its first floor 5101 (ClimbTower tollgate).
+-- Tower 1 and its floors 5101 and 5102 (ClimbTower tollgate).
 INSERT INTO tower (id, type, team_type, lvl_limit, max_floor, describe, hero_type, tower_type) VALUES
     (1, 1, 1, 1, 2, 'The tower.', 0, 1);
 INSERT INTO tower_gate (id, tower_id, floor, next_floor, use_sta, gate_strong, showRwd_id, gate_script, music, freak_info, time, month, gate_lvl) VALUES
