@@ -28,11 +28,13 @@ public class StageActionTests
 	{
 		using (StartTests.SignIn("chapters"))
 		{
+			bsMapInfoMgr.Ins.mapProcess.Clear(); // a new player's progress (the manager outlives an earlier test's player)
 			Func<int?> over = Await("do_mission_over");
-			Gs.ask_mission_over(1, 1101, new List<int> { 1001 }, new List<bool> { true }, 0, 0, 0, 0, 0, 0, 30);
+			Gs.ask_mission_over(1, 1102, new List<int> { 1001 }, new List<bool> { true }, 0, 0, 0, 0, 0, 0, 30);
 			Run(over);
 			Assert.Equal(0, over());
-			Assert.Contains(bsMapInfoMgr.Ins.mapProcess, m => m.chapterNumber == 1 && m.mapGameLevel1_proc >= 1);
+			bsMapProcessRunData progress = Assert.Single(bsMapInfoMgr.Ins.mapProcess);
+			Assert.Equal(new[] { 1, 2 }, new[] { progress.chapterNumber, progress.mapGameLevel1_proc });
 
 			Func<int?> start = Await("do_battleMission_start");
 			Gs.ask_battleStart(4101, new List<int> { 1001 });
