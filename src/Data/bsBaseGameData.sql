@@ -383,7 +383,8 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     (1001011, 'Hit', 1, 1, 2, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 2),
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
     (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
-    (2000001, 'Mend', 1, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
+    (2000000, 'Sand', 3, 1, 2, 0, 0, 1, '500,0,0', 0, '0', '0', 0, '0', 2),
+    (2000001, 'Mend', 2, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
 
 -- Skills: each hero has a normal attack (skill1) and an active skill (skill2). spellrange holds one range
 -- type per effect and rangeparam one "params,step" group per effect ('|' between groups).
@@ -400,7 +401,7 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
      'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1),
     -- The arena's item skills, cast by the virtual roles (PVPTollgate, PVPManager, RoleLogic, Role_PVPTower): the
     -- overtime sand hitting everyone, and the mends at a revive, at a tower's revive call and at a kill streak.
-    (2000000, 'Sand', 'skill_2000000', 3, 0, 9, 0, 0, '1', '0,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+    (2000000, 'Sand', 'skill_2000000', 3, 0, 9, 0, 0, '1', '0,0', '2000000', '0', 'SkillBase', 0, '0', '0',
      'Hits everyone in overtime.', '0', '0', '0', '0', 0, 0, 0, 'Hits everyone in overtime.', '0', 1),
     (2000003, 'Rally', 'skill_2000003', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
      'Mends the team at a revive.', '0', '0', '0', '0', 0, 0, 0, 'Mends the team at a revive.', '0', 1),

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 using ZendaVo.Util;
@@ -7,8 +8,53 @@ using ZendaVo.Util;
 public class PvpTests
 {
 	[Fact]
+	public void PracticeMatchIsFoughtToTheResultWithKillsAndHonour()
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		using (StartTests.SignIn("arena"))
+		{
+			Console.SetOut(log);
+			try
+			{
+				PvpContent.Practice();
+				// The fight runs on the game's clock, stepped unpaced; requests to the stand-in and the result's
+				// real-time timer get paced frames.
+				DateTime end = DateTime.UtcNow.AddSeconds(60);
+				while (DateTime.UtcNow < end && !log.ToString().Contains("HotPatchMain: arena over"))
+				{
+					SceneAI scene = TollgateAI.Instance == null ? null : TollgateAI.Instance.mCurrentSceneAI;
+					if (packMgr.Ins.checkExistPackItem() || (scene != null && scene.GetCurrentStateID() == (int)FSMScene.StateEnum.Over))
+					{
+						UnityHost.Run(1);
+					}
+					else
+					{
+						UnityHost.Step();
+					}
+				}
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+		}
+		string text = log.ToString();
+		int kills = PVPManager.Instance.m_iKilledEnemyNum;
+		// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
+		// screen shows the kills of the fight, and the honour the stand-in gave for them.
+		Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
+		Assert.Contains("ExternSceneManager.gotoMainGamePVPPractice", text);
+		Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
+		Assert.True(kills > 0, text);
+		Assert.Equal(kills, PVPManager.Instance.m_iHonor);
+		Assert.Equal(2, PVPManager.Instance.m_iCurrentMode);
+	}
+
+	[Fact]
 	public void TheDeadComeBackEachTimeTheCountdownRunsOutUntilOvertime()
 	{
+		UnityHost.Reset(); // no match of an earlier test listens
 		TollgateAI.sm_iType = (int)TollgateType.Normal;
 		GameObject tollgate = new GameObject("tollgate");
 		tollgate.AddComponent<TollgateAI>();
@@ -26,6 +72,7 @@ public class PvpTests
 			PVPManager.REBORN_TIMES_LIMIT = 2;
 			pvp.m_fPVPUsedTime = pvp.m_fRebornTime = 0f;
 			pvp.m_iRebornCount = 0;
+			pvp.pvp_BeginFight = 0;
 			pvp.EnterNormalMode();
 			// Nothing runs before the fight has begun.
 			pvp.DoUpdate();
