@@ -15,9 +15,10 @@ public static class BattleContent
 		{
 			UnityHost.RegisterPrefab("UI_Overhead" + suffix, () => Overhead(suffix));
 		}
+		// The marks; the walk marks play as particles (Scene3DUI.SetWalkMark).
 		foreach (string mark in new[] { "Par/Bat_Move_A", "Par/Bat_Move_B", "Other/UI_Select_Green", "FX/UI/UI_quan_xuxian_A" })
 		{
-			UnityHost.RegisterPrefab(mark, () => new GameObject("mark"));
+			UnityHost.RegisterPrefab(mark, () => new GameObject("mark").AddComponent<ParticleSystem>().gameObject);
 		}
 		foreach (string digit in new[] { "Other/UI_Num_Style_A_Red_0", "Other/UI_Num_Style_Big_Board" })
 		{
