@@ -2,9 +2,9 @@
 // Java side, builds the databases from the shipped SQL, registers in code the scenes and prefabs the game looks up
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
 // Usage: Example <account> [password] [frames] [kind id]
-// kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel; id 0 records a battle, any other
-// id replays that recording) or arena; once the player is loaded, the tap the absent menu turns into that kind's ask
-// is played.
+// kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel's fight, recorded), replay (the
+// panel's replay of recording id) or arena; once the player is loaded, the tap the absent menu turns into that kind's
+// ask is played.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,6 +30,7 @@ public static class Program
 			}
 			ran += UnityHost.Run(frames - ran);
 			Debug.Log(string.Format("stopped after {0} frames{1}", ran, UnityHost.QuitRequested ? " (Application.Quit)" : ""));
+			UnityHost.Reset(); // Unity destroys every object as the program ends: the battle test's recording is written
 		}
 		return 0;
 	}
@@ -73,11 +74,11 @@ public static class Program
 				linker.ask_battleStart(id, team);
 				break;
 			case "test":
+			case "replay":
 				Panel_BattleTest panel = BattleContent.TestPanel();
 				UnityHost.Step(); // the panel's Start fills its partner and enemy fields
-				if (id != 0)
-					panel.ReplayID.value = id.ToString();
-				panel.OnItemClick(id == 0 ? panel.Btn_BattleStart : panel.Btn_Replay);
+				panel.ReplayID.value = id.ToString();
+				panel.OnItemClick(kind == "test" ? panel.Btn_BattleStart : panel.Btn_Replay);
 				break;
 			case "arena":
 				PvpContent.Practice();
