@@ -38,6 +38,7 @@ public static class Launcher
 		UnityHost.RegisterScene("UILogin", BuildLoginScene);
 		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/SDKMSG", () => Prefab("SDKMSG", typeof(SDKMSG)));
 		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/Public/AppInst", BuildAppInst);
+		GuideContent.Register();
 		UnityHost.LoadScene("Launch");
 		return servers;
 	}
@@ -70,12 +71,12 @@ public static class Launcher
 		main.ca_An = Child(login, "ca_An");
 	}
 
-	// AppInst with its fading "mask" and the "NewbieGuideBlocker".
+	// AppInst with its fading "mask" and the "NewbieGuideBlocker" with the guide's pointing hand.
 	static GameObject BuildAppInst()
 	{
 		GameObject app = Prefab("AppInst", typeof(AppInst));
 		Child(app, "mask").AddComponent<TweenAlpha>();
-		Child(app, "NewbieGuideBlocker");
+		Child(Child(app, "NewbieGuideBlocker"), "hand");
 		return app;
 	}
 

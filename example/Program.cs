@@ -1,7 +1,7 @@
 // The program's start: Unity's part and no more. It starts the loopback stand-ins of the servers and of the SDK's
 // Java side, builds the databases from the shipped SQL, registers in code the scenes and prefabs the game looks up
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
-// Usage: Example <account> [password] [frames]
+// Usage: Example <account> [password] [frames] [kind]; kind "guide" plays the newbie guide for the loaded player.
 using System;
 using System.IO;
 using UnityEngine;
@@ -15,7 +15,7 @@ public static class Program
 		int frames = args.Length > 2 ? int.Parse(args[2]) : 300;
 		using (Launcher.Start(Path.Combine(Directory.GetCurrentDirectory(), "run"), account, password))
 		{
-			int ran = UnityHost.Run(frames);
+			int ran = args.Length > 3 && args[3] == "guide" ? GuideContent.Run(frames) : UnityHost.Run(frames);
 			Debug.Log(string.Format("stopped after {0} frames{1}", ran, UnityHost.QuitRequested ? " (Application.Quit)" : ""));
 		}
 		return 0;

@@ -60,23 +60,70 @@ public class HotPatchMain
 		Debuger.Log("HotPatchMain: player " + player.name + ", level " + player.level + (returnCode == 0 ? "" : ", init failed " + returnCode));
 	}
 
+	// The guide's hint: the target it points at and the taps made on hinted targets so far. A tap leads to the step
+	// of its turn; GuideManager goes on by itself from Step8, Step11, Step13 and Step16, and Step2's hints ask for
+	// the warrior to be dragged onto the items, not for a tap.
+	GameObject guideTarget;
+	int guideTaps;
+	static readonly GuideStep[] GuideTapSteps = { GuideStep.Step2, GuideStep.Step3, GuideStep.Step4, GuideStep.Step5,
+		GuideStep.Step6, GuideStep.Step7, GuideStep.Step8, GuideStep.Step10, GuideStep.Step11, GuideStep.Step13,
+		GuideStep.Step15, GuideStep.Step16 };
+
+	// Points the hint at the target (a hero, a skill button, a monster) and waits for the player's tap on it.
 	public void NewbieGuide_NextStep(GameObject target)
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_NextStep " + target);
+		PointGuideAt(target, OnGuideTap);
 	}
 
+	void OnGuideTap(GameObject target)
+	{
+		EndGuideHint();
+		GuideManager.Instance.GotoStep(GuideTapSteps[guideTaps++]);
+	}
+
+	// The 1-1 fight's hint at the monster; the tap gives the fight back that EnterFightScene_1_1 paused.
 	public void NewbieGuide_NextStep_1_1(GameObject target)
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_NextStep_1_1 " + target);
+		PointGuideAt(target, OnGuideTap_1_1);
+	}
+
+	void OnGuideTap_1_1(GameObject target)
+	{
+		EndGuideHint();
+		ZendaVo.Util.Utils.GamePause(false);
+		TouchControl.Instance.OpenTouch();
 	}
 
 	public void NewbieGuide_showhand(bool show)
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_showhand " + show);
+		AppInst.Instance.NewbieGuideBlocker.transform.Find("hand").gameObject.SetActive(show);
 	}
 
+	// The guide's last call: the hint goes and the guide is over.
 	public void NewbieGuide_OpenningTrailer()
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_OpenningTrailer");
+		EndGuideHint();
+		guideTaps = 0;
+		Debuger.Log("HotPatchMain: the guide is over");
+	}
+
+	void PointGuideAt(GameObject target, UIEventListener.VoidDelegate onTap)
+	{
+		EndGuideHint();
+		guideTarget = target;
+		UIEventListener.Get(target).onClick += onTap;
+		AppInst.Instance.NewbieGuideBlocker.SetActive(true);
+		Debuger.Log("HotPatchMain: guide hint on " + target.name);
+	}
+
+	void EndGuideHint()
+	{
+		if (guideTarget != null)
+		{
+			UIEventListener.Get(guideTarget).onClick -= OnGuideTap;
+			UIEventListener.Get(guideTarget).onClick -= OnGuideTap_1_1;
+		}
+		guideTarget = null;
+		AppInst.Instance.NewbieGuideBlocker.SetActive(false);
 	}
 }

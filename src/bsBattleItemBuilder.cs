@@ -240,9 +240,9 @@ public class bsBattleItemBuilder : MonoBehaviour
 		ammo.fixDir = true ;
 		ammo.isTimer = true ;
 		ammo.isTimerCheckColl = true ;
-		ammo.overTimerAge = 0 ;
-		// Items placed directly keep overTimerAge 0 and a very negative collision age, so they are
-		// not timed out like dropped ones.
+		ammo.overTimerAge = -20000f ;
+		// Items placed directly get an overtime below -10000, which freezes their timer, and a very
+		// negative collision age, so they are not timed out like dropped ones.
 		ammo.overCollTimerAge = -20000f ;
 		ammo.axisDirOpen = false ;
 		ammo.funcHandleCheckHit = eatOff ;
