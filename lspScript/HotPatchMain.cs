@@ -21,6 +21,8 @@ public class HotPatchMain
 		linker.addACallBackMsg("get_server_list_call_back", new bsRequestCallback(OnServerList));
 		linker.addACallBackMsg("do_me_enter_gameServer", new bsRequestCallback(OnEnterGameServer));
 		linker.addACallBackMsg("net_get_playerInfo", new packItemCallback(OnPlayerInfo));
+		TcpManager.instance().addACallBackMsg("DoReqReadyPVP", new modifyItemCallback(OnReadyPVP));
+		TcpManager.instance().addACallBackMsg("DoReqPVPOver", new modifyItemCallback(OnPVPOver));
 		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
 	}
 
@@ -60,10 +62,23 @@ public class HotPatchMain
 		Debuger.Log("HotPatchMain: player " + player.name + ", level " + player.level + (returnCode == 0 ? "" : ", init failed " + returnCode));
 	}
 
-	// The guide's hint: the target it points at and the taps made on hinted targets so far. A tap leads to the step
-	// of its turn; GuideManager goes on by itself from Step8, Step11, Step13 and Step16, and Step2's hints ask for
-	// the warrior to be dragged onto the items, not for a tap.
-	GameObject guideTarget;
+	// Arena/begin has answered: the match starts in the PVP loader scene, which goes on to the map.
+	void OnReadyPVP(int returnCode, string str)
+	{
+		PVPManager.Instance.InitData();
+		TollgateAI.sm_iType = (int)TollgateType.PVP;
+		Application.LoadLevel("PVPBeforeGame");
+	}
+
+	// Arena/end has answered; PVPManager.PVPOver has shown the result.
+	void OnPVPOver(int returnCode, string str)
+	{
+		Debuger.Log("HotPatchMain: arena over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor);
+	}
+
+	// The guide's hint: the blocker over the screen, with the hand, pointed at the target; a tap on the hint leads to
+	// the step of its turn. GuideManager goes on by itself from Step8, Step11, Step13 and Step16, and by the pickups
+	// of the items Step2's hints ask the warrior to be dragged onto.
 	int guideTaps;
 	static readonly GuideStep[] GuideTapSteps = { GuideStep.Step2, GuideStep.Step3, GuideStep.Step4, GuideStep.Step5,
 		GuideStep.Step6, GuideStep.Step7, GuideStep.Step8, GuideStep.Step10, GuideStep.Step11, GuideStep.Step13,
@@ -94,9 +109,12 @@ public class HotPatchMain
 		TouchControl.Instance.OpenTouch();
 	}
 
+	// Shows or hides the hand. A hint the hand goes with asks for a drag, which the blocker lets through, not a tap.
 	public void NewbieGuide_showhand(bool show)
 	{
-		AppInst.Instance.NewbieGuideBlocker.transform.Find("hand").gameObject.SetActive(show);
+		GameObject blocker = AppInst.Instance.NewbieGuideBlocker;
+		blocker.transform.Find("hand").gameObject.SetActive(show);
+		UIEventListener.Get(blocker).onClick = null;
 	}
 
 	// The guide's last call: the hint goes and the guide is over.
@@ -109,21 +127,15 @@ public class HotPatchMain
 
 	void PointGuideAt(GameObject target, UIEventListener.VoidDelegate onTap)
 	{
-		EndGuideHint();
-		guideTarget = target;
-		UIEventListener.Get(target).onClick += onTap;
-		AppInst.Instance.NewbieGuideBlocker.SetActive(true);
+		GameObject blocker = AppInst.Instance.NewbieGuideBlocker;
+		blocker.transform.position = target.transform.position;
+		UIEventListener.Get(blocker).onClick = onTap;
+		blocker.SetActive(true);
 		Debuger.Log("HotPatchMain: guide hint on " + target.name);
 	}
 
 	void EndGuideHint()
 	{
-		if (guideTarget != null)
-		{
-			UIEventListener.Get(guideTarget).onClick -= OnGuideTap;
-			UIEventListener.Get(guideTarget).onClick -= OnGuideTap_1_1;
-		}
-		guideTarget = null;
 		AppInst.Instance.NewbieGuideBlocker.SetActive(false);
 	}
 }

@@ -363,7 +363,7 @@ public class TollgateAI : MonoBehaviour
     {
         _processIsEnding = 0;
         // The guide flow forces test mode and then loads Map_0_0, which builds the virtual role
-        // and goes on with the guide.
+        // and goes on with the guide; Map_0_0 is not entered again as a stage's map below.
         if (Application.loadedLevelName == "GuideBeforeScene")
         {
             LinkObject.SRFC(RFCGroup.UIHide);
@@ -390,7 +390,7 @@ public class TollgateAI : MonoBehaviour
             ContinueGuideScene();
         }
 
-		if (Application.loadedLevelName == "TestBeforeGame")
+		else if (Application.loadedLevelName == "TestBeforeGame")
         {
             DbReaderMgr.Inst.ToString();
             bsDataTempletPool.Inst.ToString();

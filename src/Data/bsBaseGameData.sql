@@ -277,7 +277,8 @@ INSERT INTO mixed_config (id, description, content) VALUES
         '{"id":2002,"po":"34,0,6"},{"id":2003,"po":"34,0,8"},{"id":2004,"po":"34,0,10"},' ||
         '{"id":2005,"po":"34,0,12"}]}'),
     (4, 'shilianCfg', '{"timeTrigger":[]}'),
-    (5, 'battleRewardCfg', '{"deathpunish":20}'),
+    (5, 'battleRewardCfg', '{"deathpunish":20,"battle":{"price":1,"normal_revive":90,"fatigue_revive":30,"revive_times":3,' ||
+        '"fatigue_Hurt_Role":30}}'),
     (6, 'versionCfg', '{}'),
     (7, 'buyAndCommonCfg', '{"name":{"general":{}},"sta":{"general":{"base":60,"delta":5}}}'),
     (9, 'mineCfg', '{"oreArea":{}}'),
@@ -300,9 +301,30 @@ INSERT INTO mixed_config (id, description, content) VALUES
 INSERT INTO item_resources (id, icon, name, price, quality, type, limit_type, number, describe, is_visible, layer_count, usable,
     canSell, sources) VALUES
     (1, 'coin', 'Coin', 0, 1, 1, 0, 0, 'Gold coins.', 1, 999999, 0, 0, '0');
+-- Hero souls 20000-29999: using_type is the hero's real id.
+INSERT INTO item_resources (id, icon, name, quality, type, is_visible, layer_count, using_type, sources) VALUES
+    (21001, 'soul_1001', 'Knight soul', 1, 1, 1, 9999, 1001, '0'),
+    (21002, 'soul_1002', 'Archer soul', 1, 1, 1, 9999, 1002, '0');
 INSERT INTO item (id, icon, name, quality, using_type, using_param, using_param2, limit_type, limit_param, is_visible, describe,
     price, layer_count, reward_id, usable, canSell, sources) VALUES
-    (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0');
+    (30001, 'potion', 'Potion', 1, 0, 0, '0', 0, 0, 1, 'Restores health.', 10, 99, 0, 1, 1, '0'),
+    (30002, 'exp_potion', 'Experience potion', 1, 6, 50, '0', 0, 0, 1, 'Gives a hero 50 experience.', 10, 99, 0, 1, 1, '0');
+
+-- Player avatars 1 and 2, and 1101 (the friend list's avatar when none is set).
+INSERT INTO avatar (id, icon) VALUES (1, 'avatar_1'), (2, 'avatar_2'), (1101, 'avatar_1101');
+-- Seven welfare days (an experience potion each) and the first-recharge gift (id 100).
+INSERT INTO welfare (id, reward, background, role_id, describe, awake)
+    WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 7)
+    SELECT x, '{"item":[{"id":30002,"qtt":1}]}', 'welfare_bg', 0, 'Day ' || x || ' of welfare.', 0 FROM n;
+INSERT INTO welfare (id, reward, background, role_id, describe, awake) VALUES
+    (100, '{"diamond":60,"item":[{"id":30001,"qtt":5}]}', 'welfare_bg', 1002, 'The first-recharge gift.', 0);
+-- One limited-time offer and one recharge product (purchases always answer unpaid).
+INSERT INTO on_sale (id, name, describe, original_price, price, discount, reward, open_type, open_param) VALUES
+    (1, 'Starter pack', 'Potions for a new player.', 12, 6, 50,
+     '{"diamond":60,"item":[{"id":30002,"qtt":5}],"itemResource":[],"artifact":[]}', 0, '1');
+INSERT INTO recharge (id, type, amount, price, ratio, image_name, description, name, goods_jy_no, first_recharge_bonus,
+    first_recharge_description) VALUES
+    (1, 1, 60, 6, 1, 'diamond_1', '60 diamonds.', 'Diamonds', 'diamond_60', 60, 'Double diamonds on the first recharge.');
 
 -- Roles: player heroes 1001 and 1002 (also the test heroes bsIdBuildingMan.inst seeds, 1001 at star 2, so their
 -- model and icon lists have a second entry for star 2 and up), monster 2001 and the player's virtual role 1000000
@@ -339,15 +361,16 @@ INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life,
 -- 3071 warrior, 3072 mage, 3073 archer and monsters 3075-3079 (GuideManager), and the PVP towers 2000001
 -- and 2000002 (PVPTollgate), whose life list needs a third value, the growth per team level in percent.
 CREATE TEMP TABLE role_ids (id INTEGER, src INTEGER);
-INSERT INTO role_ids VALUES (3071, 1001), (3072, 1002), (3073, 1002), (3075, 2001), (3076, 2001), (3077, 2001), (3078, 2001),
+INSERT INTO role_ids VALUES (3071, 1001), (3072, 1001), (3073, 1001), (3075, 2001), (3076, 2001), (3077, 2001), (3078, 2001),
     (3079, 2001), (2000001, 2001), (2000002, 2001);
 CREATE TEMP TABLE role_copy AS SELECT g.id AS new_id, r.* FROM role_ids g JOIN role r ON r.id = g.src;
 UPDATE role_copy SET id = new_id, real_id = new_id;
 ALTER TABLE role_copy DROP COLUMN new_id;
 INSERT INTO role SELECT * FROM role_copy;
 DROP TABLE role_copy;
-UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
+UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'pvp_tower', icon = 'tower'
     WHERE id IN (2000001, 2000002);
+UPDATE role SET fbxName = 'guide_role,guide_role' WHERE id BETWEEN 3071 AND 3079;
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
 INSERT INTO buff (id, name, effectno, contorltype, dotspacetime, proptype1, propparamtype1, propchangevalue1, buff_type,
@@ -359,7 +382,9 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     impact_type, effId_Ex, param, goodorbad) VALUES
     (1001011, 'Hit', 1, 1, 2, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 2),
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
-    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2);
+    (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
+    (2000001, 'Mend', 1, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1),
+    (6000311, 'Potion', 2, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
 
 -- Skills: each hero has a normal attack (skill1) and an active skill (skill2). spellrange holds one range
 -- type per effect and rangeparam one "params,step" group per effect ('|' between groups).
@@ -373,7 +398,24 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
     (100201, 'Shot', 'skill_100201', 1, 0, 2, 1, 8, '1', '2,0', '1001011', '0', 'SkillCommonShoot', 1, '0', '0',
      'A plain shot.', '0', '0', '0', '0', 0, 0, 0, 'A plain shot.', '0', 1),
     (200101, 'Claw', 'skill_200101', 1, 0, 2, 1.5, 2, '1', '2,0', '2001011', '0', 'SkillBase', 1, '0', '0',
-     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1);
+     'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1),
+    -- The arena's item skills, cast by the virtual roles (PVPTollgate, PVPManager, RoleLogic, Role_PVPTower): the
+    -- overtime sand hitting everyone, and the mends at a revive, at a tower's revive call and at a kill streak.
+    (2000000, 'Sand', 'skill_2000000', 3, 0, 9, 0, 0, '1', '0,0', '2001011', '0', 'SkillBase', 0, '0', '0',
+     'Hits everyone in overtime.', '0', '0', '0', '0', 0, 0, 0, 'Hits everyone in overtime.', '0', 1),
+    (2000003, 'Rally', 'skill_2000003', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the team at a revive.', '0', '0', '0', '0', 0, 0, 0, 'Mends the team at a revive.', '0', 1),
+    (2000005, 'Corpse blood', 'skill_2000005', 3, 0, 1, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the leader after a kill streak.', '0', '0', '0', '0', 0, 0, 0, 'Mends the leader after a kill streak.', '0', 1),
+    (2000006, 'Reborn', 'skill_2000006', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends a revived role.', '0', '0', '0', '0', 0, 0, 0, 'Mends a revived role.', '0', 1),
+    -- The potion a health item on the ground casts on the hero who picks it up (bsBattleItemBuilder).
+    (600031, 'Potion', 'skill_600031', 3, 0, 1, 0, 0, '1', '0,0', '6000311', '0', 'SkillBase', 0, '0', '0',
+     'Mends the hero who picks it up.', '0', '0', '0', '0', 0, 0, 0, 'Mends the hero who picks it up.', '0', 1),
+    -- The guide heroes' active skill, cast at the press of its button (GuideManager Step5, Step8): a hit on every enemy
+    -- around the hero.
+    (300001, 'Whirl', 'skill_300001', 2, 1, 8, 10, 15, '3', '15,0', '1001011', '0', 'SkillBase', 0, '0', '0',
+     'Hits every enemy around.', '0', '0', '0', '0', 0, 0, 0, 'Hits every enemy around.', '0', 1);
 
 -- Experience for levels 1..100.
 INSERT INTO role_exp (lvl, exp, player_exp)
@@ -386,6 +428,7 @@ INSERT INTO role_skill (role_id, skill1, skill2, skill7) VALUES
     (2001, 200101, 0, '0');
 INSERT INTO role_skill (role_id, skill1, skill2, skill7)
     SELECT g.id, s.skill1, s.skill2, s.skill7 FROM role_ids g JOIN role_skill s ON s.role_id = g.src;
+UPDATE role_skill SET skill2 = 300001 WHERE role_id IN (3071, 3072, 3073);
 DROP TABLE role_ids;
 
 -- Level script of every tollgate below: one stage on Map_1_1 with one wave of two monsters 2001.
@@ -425,12 +468,27 @@ INSERT INTO ore_activity (id, type, lvl_limit, team_type, name, boss_icon, frame
 INSERT INTO ore_activityGate (id, ore_actId, limit_lvl, use_sta, gate_script, gate_strong, copy_music, freak_info, time, drop_info) VALUES
     (3101, 1, 1, 6, 1, '100,100', 'bgm_battle', '2001|1|1', 180, '0');
 
+-- The mine: gate 1 holds area 1, an iron mine (ore item 500001) fought on stage 2101.
+INSERT INTO ore_gate (id, type, position, lvl_limit, ore_areaId) VALUES
+    (1, 1, 1, 1, 1);
+INSERT INTO ore_area (id, team_type, type, name, item, num, duration, chapter_gate_id, pro_level, monster_lvl, monster_name, use_energy, rob_num) VALUES
+    (1, 1, 1, 'Iron mine', '500001', 10, 3600, 2101, 0, 1, 'Goblin', 6, 1);
+
+-- Dispatch quest 1 (an hour, one hero) and the workshop's recipes, potions of experience potions: 1 is known, 2 to be studied.
+INSERT INTO quest (id, name, food, type, level, lvl_limit, rarity, race_required, reward_id, dispatch_time, last_time, troopNum,
+    successBase, team_exp, troop_exp, task_required, description) VALUES
+    (1, 'Scout the road', 0, 1, 1, 1, 1, 0, 0, 3600, 86400, 1, 100, 0, 0, '0', 'Scout the road.');
+INSERT INTO workShop (id, itemId, name, icon, type, unlock_lvl, param1, param2, param3, param4, curNum, curType, itemNum, weight2) VALUES
+    (1, 30001, 'Potion', 'potion', 1, 1, '30002,1', '0', '0', '0', 0, 0, 1, 0),
+    (2, 30001, 'Potion', 'potion', 1, 1, '30002,2', '0', '0', '0', 0, 0, 1, 0);
+
 -- Battlefield stage 4101 (BattleField tollgate).
 INSERT INTO battle_gate (id, type, team_type, name, description, gate_script, battle_music, time, use_sta, lvl_limit) VALUES
     (4101, 1, 1, 'Battlefield 1', 'A battlefield.', 1, 'bgm_battle', 180, 6, 1);
 
--- Tower 1 and its first floor 5101 (ClimbTower tollgate).
+-- Tower 1 and its floors 5101 and 5102 (ClimbTower tollgate).
 INSERT INTO tower (id, type, team_type, lvl_limit, max_floor, describe, hero_type, tower_type) VALUES
-    (1, 1, 1, 1, 1, 'The tower.', 0, 1);
+    (1, 1, 1, 1, 2, 'The tower.', 0, 1);
 INSERT INTO tower_gate (id, tower_id, floor, next_floor, use_sta, gate_strong, showRwd_id, gate_script, music, freak_info, time, month, gate_lvl) VALUES
-    (5101, 1, 1, 0, 6, '100,100', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1);
+    (5101, 1, 1, 5102, 6, '100,100', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1),
+    (5102, 1, 2, 0, 6, '150,150', 0, 1, 'bgm_battle', '2001|1|1', 180, 0, 1);
