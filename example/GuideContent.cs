@@ -53,20 +53,14 @@ public static class GuideContent
 		});
 	}
 
-	// Runs the frames as UnityHost.Run does, entering the guide once the player is loaded and playing the player's
-	// taps; returns the number of frames run.
+	// Runs the frames as UnityHost.Run does, playing the player's part in the guide after each; returns the number
+	// of frames run.
 	public static int Run(int frames)
 	{
-		bool entered = false;
 		int n = 0;
 		while (n < frames && !UnityHost.QuitRequested)
 		{
 			n += UnityHost.Run(1);
-			if (!entered && AppInst.Instance != null && gameServerLinker.Ins.heartPackOpen != 0)
-			{
-				entered = true;
-				Enter();
-			}
 			Play();
 		}
 		return n;

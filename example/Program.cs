@@ -1,8 +1,12 @@
 // The program's start: Unity's part and no more. It starts the loopback stand-ins of the servers and of the SDK's
 // Java side, builds the databases from the shipped SQL, registers in code the scenes and prefabs the game looks up
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
-// Usage: Example <account> [password] [frames] [arena|guide]
+// Usage: Example <account> [password] [frames] [kind id]
+// kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel; id 0 records a battle, any other
+// id replays that recording), arena or guide (the newbie guide, whose taps and drags are then played frame by frame);
+// once the player is loaded, the tap the absent menu turns into that kind's ask is played.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -17,14 +21,73 @@ public static class Program
 		{
 			int ran = 0;
 			// A job's tap, played once the player is loaded.
-			if (args.Length > 3 && args[3] == "arena")
+			if (args.Length > 3)
 			{
-				while (ran < frames && (AppInst.Instance == null || gameServerLinker.Ins.heartPackOpen == 0)) ran += UnityHost.Run(1);
-				PvpContent.Practice();
+				while (ran < frames && !UnityHost.QuitRequested && !PlayerLoaded())
+					ran += UnityHost.Run(1);
+				if (PlayerLoaded())
+					Tap(args[3], args.Length > 4 ? int.Parse(args[4]) : 0);
 			}
 			ran += args.Length > 3 && args[3] == "guide" ? GuideContent.Run(frames - ran) : UnityHost.Run(frames - ran);
 			Debug.Log(string.Format("stopped after {0} frames{1}", ran, UnityHost.QuitRequested ? " (Application.Quit)" : ""));
 		}
 		return 0;
+	}
+
+	// Player/init has answered: its roster sync turns the heartbeat on.
+	public static bool PlayerLoaded()
+	{
+		return AppInst.Instance != null && gameServerLinker.Ins.heartPackOpen == 1;
+	}
+
+	// The tap on a stage of the given kind with the player's team, as the menu turns it into the kind's ask.
+	public static void Tap(string kind, int id)
+	{
+		Debug.Log("tap: " + kind + " " + id);
+		gameServerLinker linker = gameServerLinker.Ins;
+		List<int> team = new List<int>();
+		bsTeamInfo current = bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id);
+		foreach (bsRoleRunData role in current == null ? new List<bsRoleRunData>() : current.myTroop)
+			if (role != null)
+				team.Add(role.realId);
+		switch (kind)
+		{
+			case "stage":
+				linker.ask_mission_start(id, team);
+				break;
+			case "activity":
+				int chapter = bsIdBuildingMan.getActMapStageDataByInfo(id).dependenceChapter_od;
+				linker.ask_activity_mission_start(id, team, bsMapInfoMgr.Ins.activityMapList.Find(a => a.id_Chapter == chapter), 0, 0);
+				break;
+			case "mine":
+				int activity = bsDataTempletPool.Inst.mineActStageDataTplList.Find(s => s.id_od == id).dependenceChapter_od;
+				linker.ask_mineActivityMission_start(bsMapInfoMgr.Ins.mineActivityMapList.Find(a => a.id == activity).key, id, team, 0, 0);
+				break;
+			case "ore":
+				linker.ask_ore_mission_start(id, team, 0);
+				break;
+			case "tower":
+				linker.ask_PataBattleStart(id, team, 0, 0);
+				break;
+			case "battlefield":
+				linker.ask_battleStart(id, team);
+				break;
+			case "test":
+				Panel_BattleTest panel = BattleContent.TestPanel();
+				UnityHost.Step(); // the panel's Start fills its partner and enemy fields
+				if (id != 0)
+					panel.ReplayID.value = id.ToString();
+				panel.OnItemClick(id == 0 ? panel.Btn_BattleStart : panel.Btn_Replay);
+				break;
+			case "arena":
+				PvpContent.Practice();
+				break;
+			case "guide":
+				GuideContent.Enter();
+				break;
+			default:
+				Debug.LogError("unknown kind " + kind);
+				break;
+		}
 	}
 }
