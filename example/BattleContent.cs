@@ -51,13 +51,13 @@ public static class BattleContent
 			UnityHost.RegisterPrefab(digit, () => new GameObject("digit").AddComponent<UISprite>().gameObject);
 		}
 		// The touch marks show through their first child's renderer.
-		foreach (string mark in new[] { "tiao_xs_a", "UI_Select_dingwei_lvdian_B" })
+		foreach (string mark in new[] { "tiao_xs_a", "tiao_xs_b", "UI_Select_dingwei_lvdian_B" })
 		{
 			UnityHost.RegisterPrefab(mark, () => At(new GameObject(mark), "look", "show").transform.parent.gameObject);
 		}
 		foreach (string map in new[] { "Map_1_1", "Map_1_4" })
 		{
-			UnityHost.RegisterScene(map, BuildStageMap);
+			UnityHost.RegisterScene(map, () => BuildStageMap(40));
 		}
 	}
 
@@ -103,10 +103,12 @@ public static class BattleContent
 		return panel;
 	}
 
-	// A stage's map: the walkable ground with its path finder, the cameras, the loader and the touch input.
-	static void BuildStageMap()
+	// A stage's map, size units a side: the walkable ground with its path finder, the cameras, the loader and the
+	// touch input; returns the ground.
+	public static GameObject BuildStageMap(float size)
 	{
-		Map(40).AddComponent<AIGridPathFind>();
+		GameObject map = Map(size);
+		map.AddComponent<AIGridPathFind>();
 		GameObject main = new GameObject("Camera_FOV25");
 		main.AddComponent<Camera>();
 		main.tag = "MainCamera";
@@ -116,6 +118,7 @@ public static class BattleContent
 		new GameObject("Loader");
 		new GameObject("TouchControl").AddComponent<TouchControl>();
 		new GameObject("BattleNumberMgr").AddComponent<BattleNumberMgr>();
+		return map;
 	}
 
 	// The ground "mainMap", size units a side, with the four corners of its walkable area.

@@ -42,7 +42,7 @@ public static class PvpContent
 	}
 
 	// A skill button with its role and skill icons and their masks.
-	static GameObject Button(GameObject go)
+	public static GameObject Button(GameObject go)
 	{
 		SkillButton button = Bound<SkillButton>(go);
 		BattleContent.At(button.RoleIcon, "Spr_RoleIcon").AddComponent<UITexture>();
@@ -55,7 +55,7 @@ public static class PvpContent
 
 	// The component on go with each of its public object and widget fields bound to a child of that name (buttons
 	// with their click listener and collider).
-	static T Bound<T>(GameObject go) where T : Component
+	public static T Bound<T>(GameObject go) where T : Component
 	{
 		T item = go.AddComponent<T>();
 		foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))

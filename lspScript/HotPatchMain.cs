@@ -142,23 +142,66 @@ public class HotPatchMain
 		Debuger.Log("HotPatchMain: arena over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor);
 	}
 
+	// The guide's hint: the blocker over the screen, with the hand, pointed at the target; a tap on the hint leads to
+	// the step of its turn. GuideManager goes on by itself from Step8, Step11, Step13 and Step16, and by the pickups
+	// of the items Step2's hints ask the warrior to be dragged onto.
+	int guideTaps;
+	static readonly GuideStep[] GuideTapSteps = { GuideStep.Step2, GuideStep.Step3, GuideStep.Step4, GuideStep.Step5,
+		GuideStep.Step6, GuideStep.Step7, GuideStep.Step8, GuideStep.Step10, GuideStep.Step11, GuideStep.Step13,
+		GuideStep.Step15, GuideStep.Step16 };
+
+	// Points the hint at the target (a hero, a skill button, a monster) and waits for the player's tap on it.
 	public void NewbieGuide_NextStep(GameObject target)
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_NextStep " + target);
+		PointGuideAt(target, OnGuideTap);
 	}
 
+	void OnGuideTap(GameObject target)
+	{
+		EndGuideHint();
+		GuideManager.Instance.GotoStep(GuideTapSteps[guideTaps++]);
+	}
+
+	// The 1-1 fight's hint at the monster; the tap gives the fight back that EnterFightScene_1_1 paused.
 	public void NewbieGuide_NextStep_1_1(GameObject target)
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_NextStep_1_1 " + target);
+		PointGuideAt(target, OnGuideTap_1_1);
 	}
 
+	void OnGuideTap_1_1(GameObject target)
+	{
+		EndGuideHint();
+		ZendaVo.Util.Utils.GamePause(false);
+		TouchControl.Instance.OpenTouch();
+	}
+
+	// Shows or hides the hand. A hint the hand goes with asks for a drag, which the blocker lets through, not a tap.
 	public void NewbieGuide_showhand(bool show)
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_showhand " + show);
+		GameObject blocker = AppInst.Instance.NewbieGuideBlocker;
+		blocker.transform.Find("hand").gameObject.SetActive(show);
+		UIEventListener.Get(blocker).onClick = null;
 	}
 
+	// The guide's last call: the hint goes and the guide is over.
 	public void NewbieGuide_OpenningTrailer()
 	{
-		Debuger.Log("HotPatchMain.NewbieGuide_OpenningTrailer");
+		EndGuideHint();
+		guideTaps = 0;
+		Debuger.Log("HotPatchMain: the guide is over");
+	}
+
+	void PointGuideAt(GameObject target, UIEventListener.VoidDelegate onTap)
+	{
+		GameObject blocker = AppInst.Instance.NewbieGuideBlocker;
+		blocker.transform.position = target.transform.position;
+		UIEventListener.Get(blocker).onClick = onTap;
+		blocker.SetActive(true);
+		Debuger.Log("HotPatchMain: guide hint on " + target.name);
+	}
+
+	void EndGuideHint()
+	{
+		AppInst.Instance.NewbieGuideBlocker.SetActive(false);
 	}
 }

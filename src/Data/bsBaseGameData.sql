@@ -365,7 +365,7 @@ INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life,
 -- test panel's default partners 1064 and 1059, the test tollgate's respawned enemy 3033, the waves' monster 2011
 -- and the default tower 2000000 (MineTollgate).
 CREATE TEMP TABLE role_ids (id INTEGER, src INTEGER);
-INSERT INTO role_ids VALUES (3071, 1001), (3072, 1002), (3073, 1002), (3075, 2001), (3076, 2001), (3077, 2001), (3078, 2001),
+INSERT INTO role_ids VALUES (3071, 1001), (3072, 1001), (3073, 1001), (3075, 2001), (3076, 2001), (3077, 2001), (3078, 2001),
     (3079, 2001), (2000001, 2001), (2000002, 2001), (1064, 1001), (1059, 1002), (3033, 1001), (2011, 2001), (2000000, 2001);
 CREATE TEMP TABLE role_copy AS SELECT g.id AS new_id, r.* FROM role_ids g JOIN role r ON r.id = g.src;
 UPDATE role_copy SET id = new_id, real_id = new_id;
@@ -376,6 +376,7 @@ UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrang
     WHERE id IN (2000001, 2000002);
 UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
     WHERE id = 2000000;
+UPDATE role SET fbxName = 'guide_role,guide_role' WHERE id BETWEEN 3071 AND 3079;
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
 INSERT INTO buff (id, name, effectno, contorltype, dotspacetime, proptype1, propparamtype1, propchangevalue1, buff_type,
@@ -388,12 +389,11 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     (1001011, 'Hit', 1, 1, 2, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 2),
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
     (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
-    (6000311, 'Potion', 2, 1, 3, 0, 0, 1, '200,0,0', 0, '0', '0', 0, '0', 1),
     (2000000, 'Sand', 3, 1, 2, 0, 0, 1, '500,0,0', 0, '0', '0', 0, '0', 2),
     (2000001, 'Mend', 2, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
 
 -- Skills: each hero has a normal attack (skill1) and an active skill (skill2); the boss 2001 has the three skills its
--- behaviour tree (BT_KKJS) casts; 600031 is the potion a battle item drops. spellrange holds one range
+-- behaviour tree (BT_KKJS) casts. spellrange holds one range
 -- type per effect and rangeparam one "params,step" group per effect ('|' between groups).
 INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, spelllength, spellrange, rangeparam, effectbeginid,
     effectendid, classname, autoSpell, custom_param, buffclear, describe, ai_param, area_buff_id, music_cfg, skill_icon,
@@ -412,8 +412,6 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
      'Follows the blow.', '0', '0', '0', '0', 0, 0, 0, 'Follows the blow.', '0', 1),
     (200105, 'Rage', 'skill_200105', 2, 0, 2, 30, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
      'Strikes at low health.', '0', '0', '0', '0', 0, 0, 0, 'Strikes at low health.', '0', 1),
-    (600031, 'Potion', 'skill_600031', 2, 0, 2, 0, 1, '1', '1,0', '6000311', '0', 'SkillBase', 0, '0', '0',
-     'The picked-up potion heals.', '0', '0', '0', '0', 0, 0, 0, 'The picked-up potion heals.', '0', 1),
     -- The arena's item skills, cast by the virtual roles (PVPTollgate, PVPManager, RoleLogic, Role_PVPTower): the
     -- overtime sand hitting everyone, and the mends at a revive, at a tower's revive call and at a kill streak.
     (2000000, 'Sand', 'skill_2000000', 3, 0, 9, 0, 0, '1', '0,0', '2000000', '0', 'SkillBase', 0, '0', '0',
@@ -423,7 +421,14 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
     (2000005, 'Corpse blood', 'skill_2000005', 3, 0, 1, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
      'Mends the leader after a kill streak.', '0', '0', '0', '0', 0, 0, 0, 'Mends the leader after a kill streak.', '0', 1),
     (2000006, 'Reborn', 'skill_2000006', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
-     'Mends a revived role.', '0', '0', '0', '0', 0, 0, 0, 'Mends a revived role.', '0', 1);
+     'Mends a revived role.', '0', '0', '0', '0', 0, 0, 0, 'Mends a revived role.', '0', 1),
+    -- The potion a health item on the ground casts on the hero who picks it up (bsBattleItemBuilder).
+    (600031, 'Potion', 'skill_600031', 3, 0, 1, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
+     'Mends the hero who picks it up.', '0', '0', '0', '0', 0, 0, 0, 'Mends the hero who picks it up.', '0', 1),
+    -- The guide heroes' active skill, cast at the press of its button (GuideManager Step5, Step8): a hit on every enemy
+    -- around the hero.
+    (300001, 'Whirl', 'skill_300001', 2, 1, 8, 10, 15, '3', '15,0', '1001011', '0', 'SkillBase', 0, '0', '0',
+     'Hits every enemy around.', '0', '0', '0', '0', 0, 0, 0, 'Hits every enemy around.', '0', 1);
 
 -- Experience for levels 1..100.
 INSERT INTO role_exp (lvl, exp, player_exp)
@@ -436,6 +441,7 @@ INSERT INTO role_skill (role_id, skill1, skill2, skill7) VALUES
     (2001, 200101, 0, '0');
 INSERT INTO role_skill (role_id, skill1, skill2, skill7)
     SELECT g.id, s.skill1, s.skill2, s.skill7 FROM role_ids g JOIN role_skill s ON s.role_id = g.src;
+UPDATE role_skill SET skill2 = 300001 WHERE role_id IN (3071, 3072, 3073);
 DROP TABLE role_ids;
 -- Role 2001, copied above as a plain monster, is the boss: its type and the skills of its tree.
 UPDATE role SET name = 'Goblin King', role_type = 2 WHERE id = 2001;
