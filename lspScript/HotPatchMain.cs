@@ -118,7 +118,8 @@ public class HotPatchMain
 		if (stage != null && stage.map_type_od == 2)
 			TollgateAI.sm_iBossRoleID = stage.enemyIdInfo_od[0];
 		TollgateAI.sm_lMyRoles = bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id).myTroop;
-		Debuger.Log("HotPatchMain: stage " + TollgateAI.sm_iTollgateID + " (" + (TollgateType)TollgateAI.sm_iType + ") starts");
+		Debuger.Log("HotPatchMain: stage " + TollgateAI.sm_iTollgateID + " (" + (TollgateType)TollgateAI.sm_iType + ")"
+			+ (stage != null && stage.map_type_od == 2 ? ", boss " + TollgateAI.sm_iBossRoleID : "") + " starts");
 		Application.LoadLevel("BeforeGame");
 	}
 

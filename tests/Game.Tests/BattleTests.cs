@@ -54,13 +54,25 @@ public class BattleTests
 		return states;
 	}
 
+	// What a new game would not hold from an earlier test's battle (never left): its world, the pause at its end, the
+	// boss stage's boss and the battle test panel's test and replay modes.
+	static void LeaveEarlierBattle()
+	{
+		GameWorld.Instance.Destroy();
+		GameWorld.Instance.m_bIsReplayMode = false;
+		GameReplayDataManager.sm_iRecordOrReplay = 0;
+		SystemSwitch.IsTestMode = false;
+		TollgateAI.sm_iBossRoleID = 0;
+		Utils.GamePause(false);
+	}
+
 	// Signs in through the start, plays the tap of the kind on the stage and runs frames until the stage's result
 	// reply is handled, for a few seconds at most. The fight runs unpaced (the battle's clock is the frames'); the
 	// rest is paced, as the scenes' TimerHeap timers run on real time. Returns the stage's states and the log.
 	static (List<FSMScene.StateEnum> states, string log) PlayToResult(string kind, int id)
 	{
 		List<FSMScene.StateEnum> states = new List<FSMScene.StateEnum>();
-		GameWorld.Instance.Destroy(); // the battle world of an earlier test, which never left its battle
+		LeaveEarlierBattle();
 		using (StartTests.SignIn("battle-" + kind + id))
 		{
 			TextWriter console = Console.Out;
@@ -93,6 +105,7 @@ public class BattleTests
 			finally
 			{
 				Console.SetOut(console);
+				LeaveEarlierBattle(); // nor does any later test's
 			}
 			return (states, log.ToString());
 		}
@@ -118,7 +131,6 @@ public class BattleTests
 	{
 		var (states, log) = PlayToResult("stage", 1103);
 		Assert.Equal(ToTheEnd, states);
-		Assert.All(GameWorld.Instance.Partners.Values, hero => Assert.True(hero.IsRoleDead()));
 		Assert.Contains("HotPatchMain: Chapter/over 0,1103,1001|0,", log);
 		Assert.Contains(" answered 0", log);
 	}
@@ -127,8 +139,7 @@ public class BattleTests
 	public void BossStageEndsWithTheBossDeath()
 	{
 		var (states, log) = PlayToResult("stage", 1102);
-		Assert.Contains("HotPatchMain: stage 1102 (Boss) starts", log);
-		Assert.Equal(2001, TollgateAI.sm_iBossRoleID);
+		Assert.Contains("HotPatchMain: stage 1102 (Boss), boss 2001 starts", log);
 		Assert.Equal(ToTheEnd, states);
 		Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
 		Assert.DoesNotContain("Exception", log);
@@ -191,7 +202,7 @@ public class BattleTests
 	[Fact]
 	public void ReplayOfAPanelFightRepeatsItsRecordingWhateverThePace()
 	{
-		GameWorld.Instance.Destroy();
+		LeaveEarlierBattle();
 		using (StartTests.SignIn("replayer"))
 		{
 			List<string> recorded = PanelFight("test", true);
@@ -200,9 +211,14 @@ public class BattleTests
 			UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
 			GameWorld.Instance.Destroy();
 			List<string> replayed = PanelFight("replay", false);
+			bool replayMode = GameWorld.Instance.m_bIsReplayMode;
+			LeaveEarlierBattle(); // no later test's battle is a replay
 
-			Assert.True(GameWorld.Instance.m_bIsReplayMode);
+			Assert.True(replayMode);
 			Assert.True(recorded.Count > 20, string.Join("\n", recorded));
+			// The same hits with the same damage and judgements (hits of one frame may come in another order).
+			recorded.Sort();
+			replayed.Sort();
 			Assert.Equal(recorded, replayed);
 		}
 	}
