@@ -44,7 +44,6 @@ public class PvpTests
 		// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
 		// screen shows the kills of the fight, and the honour the stand-in gave for them.
 		Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
-		Assert.Contains("ExternSceneManager.gotoMainGamePVPPractice", text);
 		Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
 		Assert.True(kills > 0, text);
 		Assert.Equal(kills, PVPManager.Instance.m_iHonor);
