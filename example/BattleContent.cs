@@ -8,9 +8,35 @@ public static class BattleContent
 	public static void Register()
 	{
 		UnityHost.RegisterScene("BeforeGame", BuildLoader);
+		// The test loader schedules its map's load on TimerHeap, which TouchControl ticks.
+		UnityHost.RegisterScene("TestBeforeGame", () =>
+		{
+			BuildLoader();
+			new GameObject("Loader");
+			new GameObject("TouchControl").AddComponent<TouchControl>();
+		});
 		UnityHost.RegisterPrefab("VirtualRole", () => RoleModel(true));
-		UnityHost.RegisterPrefab("hero_1001", () => RoleModel(false));
-		UnityHost.RegisterPrefab("monster_2001", () => RoleModel(false));
+		foreach (string model in new[] { "hero_1001", "hero_1002", "monster_2001" })
+		{
+			UnityHost.RegisterPrefab(model, () => RoleModel(false));
+		}
+		// The tower turns its "TowerBody".
+		UnityHost.RegisterPrefab("tower", () =>
+		{
+			GameObject tower = RoleModel(false);
+			At(tower, "TowerBody");
+			return tower;
+		});
+		// The archer's shot: the skill's art with its ammo and hit effect.
+		UnityHost.RegisterPrefab("SkillCommonShoot", () =>
+		{
+			GameObject art = new GameObject("SkillCommonShoot");
+			SkillCommonShoot shot = art.AddComponent<SkillCommonShoot>();
+			shot.shoot = At(art, "Arrow");
+			shot.hitFx = At(art, "ArrowHit");
+			shot.flySpeed = 20;
+			return art;
+		});
 		foreach (string suffix in new[] { "", "_tower", "_NB", "_SB" })
 		{
 			UnityHost.RegisterPrefab("UI_Overhead" + suffix, () => Overhead(suffix));
@@ -29,10 +55,13 @@ public static class BattleContent
 		{
 			UnityHost.RegisterPrefab(mark, () => At(new GameObject(mark), "look", "show").transform.parent.gameObject);
 		}
-		UnityHost.RegisterScene("Map_1_1", BuildStageMap);
+		foreach (string map in new[] { "Map_1_1", "Map_1_4" })
+		{
+			UnityHost.RegisterScene(map, BuildStageMap);
+		}
 	}
 
-	// The loader scene: the objects kept across the battle (tollgate, monster waves, UI).
+	// The loader scene: the objects kept across the battle (tollgate, monster waves, replay, UI).
 	public static void BuildLoader()
 	{
 		GameObject keep = new GameObject("DontDestroyOnLoad");
@@ -51,6 +80,27 @@ public static class BattleContent
 		manager.AddComponent<UIManager>();
 		At(ui, "Panel_CastSkill").AddComponent<Panel_CastSkill>();
 		At(ui, "Panel_Mask").AddComponent<Panel_Mask>().gameObject.AddComponent<TweenAlpha>();
+	}
+
+	// The battle test panel with its buttons, its four partner and enemy fields, the error label and the replay id.
+	public static Panel_BattleTest TestPanel()
+	{
+		GameObject go = new GameObject("Panel_BattleTest");
+		go.SetActive(false);
+		Panel_BattleTest panel = go.AddComponent<Panel_BattleTest>();
+		panel.Btn_BattleStart = At(go, "Btn_BattleStart");
+		panel.Btn_Replay = At(go, "Btn_Replay");
+		panel.Partners = At(go, "Partners");
+		panel.Enemies = At(go, "Enemies");
+		for (int i = 1; i <= 4; i++)
+		{
+			At(panel.Partners, "Partner" + i).AddComponent<UIInput>();
+			At(panel.Enemies, "Enemy" + i).AddComponent<UIInput>();
+		}
+		panel.Lab_ErrorContent = At(go, "Lab_ErrorContent").AddComponent<UILabel>();
+		panel.ReplayID = At(go, "ReplayID").AddComponent<UIInput>();
+		go.SetActive(true);
+		return panel;
 	}
 
 	// A stage's map: the walkable ground with its path finder, the cameras, the loader and the touch input.
@@ -81,13 +131,13 @@ public static class BattleContent
 		return map;
 	}
 
-	// A role's model as RoleCreator and RoleLogic use it: the animated body with its shadow, its
-	// rendered "role" part and the "lbi" child the logic lives on.
+	// A role's model as RoleCreator and RoleLogic use it: the animated body with its shadow, its rendered
+	// "role" part and the "lbi" child the logic lives on, with the collider taps hit.
 	public static GameObject RoleModel(bool withLogic)
 	{
 		GameObject model = new GameObject("model");
 		Animation animation = model.AddComponent<Animation>();
-		foreach (string clip in new[] { "idle", "run", "attack", "skill", "hit", "death" })
+		foreach (string clip in new[] { "idle", "run", "attack", "skill", "hit", "death", "root" })
 		{
 			animation.AddClip(new AnimationClip { length = 0.5f }, clip);
 		}
@@ -98,6 +148,7 @@ public static class BattleContent
 		At(model, "Shadow").AddComponent<MeshRenderer>();
 		At(model, "role").AddComponent<MeshRenderer>();
 		GameObject lbi = At(model, "lbi");
+		lbi.AddComponent<BoxCollider>();
 		if (withLogic)
 		{
 			lbi.AddComponent<RoleLogic>();
