@@ -41,6 +41,7 @@ public static class Launcher
 		UnityHost.RegisterPrefab("UI/Prefab/GeneralUI/Public/AppInst", BuildAppInst);
 		BattleContent.Register();
 		PvpContent.Register();
+		GuideContent.Register();
 		UnityHost.LoadScene("Launch");
 		return servers;
 	}
@@ -73,12 +74,12 @@ public static class Launcher
 		main.ca_An = Child(login, "ca_An");
 	}
 
-	// AppInst with its fading "mask" and the "NewbieGuideBlocker".
+	// AppInst with its fading "mask" and the "NewbieGuideBlocker" with the guide's pointing hand.
 	static GameObject BuildAppInst()
 	{
 		GameObject app = Prefab("AppInst", typeof(AppInst));
 		Child(app, "mask").AddComponent<TweenAlpha>();
-		Child(app, "NewbieGuideBlocker");
+		Child(Child(app, "NewbieGuideBlocker"), "hand");
 		return app;
 	}
 

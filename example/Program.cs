@@ -3,8 +3,8 @@
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
 // Usage: Example <account> [password] [frames] [kind id]
 // kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel; id 0 records a battle, any other
-// id replays that recording) or arena; once the player is loaded, the tap the absent menu turns into that kind's ask
-// is played.
+// id replays that recording), arena or guide (the newbie guide, whose taps and drags are then played frame by frame);
+// once the player is loaded, the tap the absent menu turns into that kind's ask is played.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +28,7 @@ public static class Program
 				if (PlayerLoaded())
 					Tap(args[3], args.Length > 4 ? int.Parse(args[4]) : 0);
 			}
-			ran += UnityHost.Run(frames - ran);
+			ran += args.Length > 3 && args[3] == "guide" ? GuideContent.Run(frames - ran) : UnityHost.Run(frames - ran);
 			Debug.Log(string.Format("stopped after {0} frames{1}", ran, UnityHost.QuitRequested ? " (Application.Quit)" : ""));
 		}
 		return 0;
@@ -81,6 +81,9 @@ public static class Program
 				break;
 			case "arena":
 				PvpContent.Practice();
+				break;
+			case "guide":
+				GuideContent.Enter();
 				break;
 			default:
 				Debug.LogError("unknown kind " + kind);
