@@ -377,6 +377,7 @@ UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrang
 UPDATE role SET name = 'Tower', life = '3000,300,5', movespeed = '0', attackrange = '8', fbxName = 'tower', icon = 'tower'
     WHERE id = 2000000;
 UPDATE role SET fbxName = 'guide_role,guide_role' WHERE id BETWEEN 3071 AND 3079;
+UPDATE role SET life = '4000,400' WHERE id IN (3071, 3072, 3073);
 
 -- One slow buff (move speed, RolePropID 8, less by a percent): value lists are "base,quality,level".
 INSERT INTO buff (id, name, effectno, contorltype, dotspacetime, proptype1, propparamtype1, propchangevalue1, buff_type,
