@@ -12,6 +12,7 @@ public class PvpTests
 	{
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
+		SystemSwitch.IsTestMode = false; // as a program starts; the guide's scenes of an earlier test turn it on
 		using (StartTests.SignIn("arena"))
 		{
 			Console.SetOut(log);
