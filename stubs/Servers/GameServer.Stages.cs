@@ -13,6 +13,9 @@ namespace Servers
 			public int BattleWin, BattleLose;
 			// When the player last fought for a gate (Ore/battleReport).
 			public long OreBattleTime;
+			// The open activity chapter (chapter_activityItem 1) and ore activity (ore_activity 1) under key 1, a week from
+			// sign-up; the ore activity's stages won.
+			public readonly List<int> OreActivityGates = new List<int>();
 			// Tower id -> the floor reached: the one tower of the shipped rows.
 			public readonly Dictionary<int, int> Towers = new Dictionary<int, int> { [1] = 0 };
 			// The mine's gates by id (the shipped ore_gate rows): their area, its ore item and amount, and who holds the gate.
@@ -79,6 +82,14 @@ namespace Servers
 		static readonly Dictionary<int, int[]> Workshop = new Dictionary<int, int[]> { [1] = new[] { 30001, 30002, 1 }, [2] = new[] { 30001, 30002, 2 } };
 
 		static long Now() { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+
+		const long Week = 7 * 24 * 3600;
+
+		static List<object> OreActivity(Player p)
+		{
+			return new List<object> { new Dictionary<string, object> { ["id"] = 1, ["key"] = 1, ["begin"] = p.CreateTime,
+				["end"] = p.CreateTime + Week, ["gate"] = p.OreActivityGates } };
+		}
 
 		Dictionary<string, object> QuestSync(Player p)
 		{
@@ -182,7 +193,7 @@ namespace Servers
 
 		partial void RegisterStageActions()
 		{
-			// Player/init also syncs the towers, the dispatch quests, the workshop and the bag's runes and artifacts.
+			// Player/init also syncs the towers, the activities, the dispatch quests, the workshop and the bag's runes and artifacts.
 			Action<Player, string, Reply> init = actions["Player/init"];
 			actions["Player/init"] = (p, P, reply) =>
 			{
@@ -195,6 +206,9 @@ namespace Servers
 				foreach (int id in p.Recipes) used.Add(new Dictionary<string, object> { ["id"] = id });
 				foreach (int id in p.Studies) study.Add(new Dictionary<string, object> { ["id"] = id, ["status"] = 1 });
 				reply.Add("workShop", new Dictionary<string, object> { ["used"] = used, ["study"] = study });
+				reply.Add("chapter_activity", new object[] { new Dictionary<string, object> { ["id"] = 1, ["key"] = 1, ["map"] = 1, ["type"] = 1,
+					["times"] = 0, ["end"] = p.CreateTime + Week } });
+				reply.Add("ore_activity", OreActivity(p));
 				reply.Add("rune_items", Bag(p.Runes, true));
 				reply.Add("artifact_items", Bag(p.Artifacts, false));
 			};
@@ -214,10 +228,13 @@ namespace Servers
 				reply.D["gateid"] = int.Parse(a[2]);
 				Rewards(p, reply, Ids(a[3]));
 			};
-			// Activity/oreOver "win,key,act,id|alive;...,friend,item,time": code 200 (the mine activity's end) names the act.
+			// Activity/oreOver "win,key,stage,id|alive;...,friend,item,time": code 200 (the mine activity's end) names the stage,
+			// a won one is added to the activity's stages won.
 			actions["Activity/oreOver"] = (p, P, reply) =>
 			{
 				string[] a = P.Split(',');
+				if (a[0] == "1" && !p.OreActivityGates.Contains(int.Parse(a[2]))) p.OreActivityGates.Add(int.Parse(a[2]));
+				reply.Add("ore_activity", OreActivity(p));
 				reply.Code = 200;
 				reply.D["cptid"] = int.Parse(a[2]);
 				Rewards(p, reply, Ids(a[3]));
