@@ -146,9 +146,8 @@ public class SceneAI
 		
 		ChangeState (FSMScene.StateEnum.INIT);
         // The ENTER change runs later from the timer, so the begin event and the wave launch below
-        // happen while still in INIT. The timer runs on the game's time, as the replay counts its
-        // frames from INIT.
-        vp_Timer.In(0.5f, () =>
+        // happen while still in INIT.
+        TimerHeap.AddTimer(500, 0, () =>
         {
             ChangeState (FSMScene.StateEnum.ENTER);
         });
