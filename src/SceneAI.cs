@@ -146,8 +146,9 @@ public class SceneAI
 		
 		ChangeState (FSMScene.StateEnum.INIT);
         // The ENTER change runs later from the timer, so the begin event and the wave launch below
-        // happen while still in INIT.
-        TimerHeap.AddTimer(500, 0, () =>
+        // happen while still in INIT. The timer runs on the game's time, as the replay counts its
+        // frames from INIT.
+        vp_Timer.In(0.5f, () =>
         {
             ChangeState (FSMScene.StateEnum.ENTER);
         });

@@ -187,6 +187,62 @@ public class BattleTests
 		Assert.DoesNotContain("Exception", log);
 	}
 
+	// Plays the battle test panel's tap (test: a recorded fight, replay: recording 0) and runs its fight for 20 s of the
+	// battle's clock; the frames before the fight are paced or not. Returns the hits, each "attacker>victim:skill:
+	// damage:judgement".
+	static List<string> PanelFight(string kind, bool pacedBeforeFight)
+	{
+		List<string> hits = new List<string>();
+		Action<RoleLogic, RoleLogic, DamageInfo, SkillBase> onHit = (attacker, victim, damage, skill) =>
+			hits.Add(attacker.m_iBattleID + ">" + victim.m_iBattleID + ":" + skill.mSkillRunData.id_od + ":" + (int)damage.mValue + ":" + damage.mDmgJudgeType);
+		EventDispatcher.AddEventListener(Events.RoleEvents.RoleHitted, onHit);
+		Program.Tap(kind, 0);
+		int start = -1;
+		DateTime deadline = DateTime.UtcNow.AddSeconds(20);
+		while (DateTime.UtcNow < deadline && (start < 0 || GameDriver.sm_iValidGameFrameCount - start < 1000))
+		{
+			if (start < 0 && TollgateAI.Instance != null && TollgateAI.Instance.mCurrentSceneAI != null
+				&& TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() == (int)FSMScene.StateEnum.FIGHT)
+			{
+				start = GameDriver.sm_iValidGameFrameCount;
+			}
+			if (start < 0 && pacedBeforeFight)
+			{
+				UnityHost.Run(1);
+			}
+			else
+			{
+				UnityHost.Step();
+			}
+		}
+		EventDispatcher.RemoveEventListener(Events.RoleEvents.RoleHitted, onHit);
+		return hits;
+	}
+
+	[Fact]
+	public void ReplayOfAPanelFightRepeatsItsRecordingWhateverThePace()
+	{
+		LeaveEarlierBattle();
+		using (StartTests.SignIn("replayer"))
+		{
+			List<string> recorded = PanelFight("test", true);
+			// The fight ends as the player leaves it: the battle's objects go, and the recording is written to
+			// LocalConfig.db, from which the replay reads it.
+			UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
+			GameWorld.Instance.Destroy();
+			List<string> replayed = PanelFight("replay", false);
+			bool replayMode = GameWorld.Instance.m_bIsReplayMode;
+			LeaveEarlierBattle(); // no later test's battle is a replay
+
+			Assert.True(replayMode);
+			Assert.True(recorded.Count > 20, string.Join("\n", recorded));
+			// The same hits with the same damage and judgements (hits of one frame may come in another order).
+			recorded.Sort();
+			replayed.Sort();
+			Assert.Equal(recorded, replayed);
+		}
+	}
+
 	[Fact]
 	public void SlowLastsUntilTheNextHitAndThenGivesTheSpeedBack()
 	{
