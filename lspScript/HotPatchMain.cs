@@ -115,6 +115,7 @@ public class HotPatchMain
 			TollgateAI.sm_lRoles = bsMapInfoMgr.Ins.enemyInfo.roleList;
 			TollgateAI.sm_iDanLevel = bsMapInfoMgr.Ins.enemyInfo.duanLv;
 		}
+		TollgateAI.sm_iPVP = TollgateAI.sm_iType == (int)TollgateType.BattleField ? 1 : 0;
 		if (stage != null && stage.map_type_od == 2)
 			TollgateAI.sm_iBossRoleID = stage.enemyIdInfo_od[0];
 		TollgateAI.sm_lMyRoles = bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id).myTroop;

@@ -157,6 +157,17 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void BattlefieldIsFoughtAgainstTheOpponentsTeamThroughTheStart()
+	{
+		var (states, log) = PlayToResult("battlefield", 4101);
+		Assert.Contains("HotPatchMain: stage 4101 (BattleField) starts", log);
+		Assert.Equal(ToTheEnd, states);
+		Assert.Contains("HotPatchMain: Battle/battleOver 1,4101,1001|1,", log);
+		Assert.Contains(" answered 0", log);
+		Assert.DoesNotContain("Exception", log);
+	}
+
+	[Fact]
 	public void OreGateIsFoughtAgainstItsTowerThroughTheStart()
 	{
 		var (states, log) = PlayToResult("ore", 1);
