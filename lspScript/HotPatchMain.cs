@@ -135,6 +135,7 @@ public class HotPatchMain
 	{
 		PVPManager.Instance.InitData();
 		TollgateAI.sm_iType = (int)TollgateType.PVP;
+		TollgateAI.sm_iPVP = 0;
 		Application.LoadLevel("PVPBeforeGame");
 	}
 
