@@ -32,8 +32,9 @@ public static class Launcher
 		File.Delete(patch);
 		using (ZipArchive zip = ZipFile.Open(patch, ZipArchiveMode.Create))
 			zip.CreateEntryFromFile(Path.Combine(assets, "bsBaseGameData.db"), "db/bsBaseGameData.db");
-		IDisposable servers = LoopbackServers.Start(int.Parse(server.Substring(server.LastIndexOf(':') + 1)), new ServerOptions { PatchZipPath = patch });
-		servers = ChatServer.Start(server.Substring(0, server.LastIndexOf(':')), servers);
+		LoopbackServers http = LoopbackServers.Start(int.Parse(server.Substring(server.LastIndexOf(':') + 1)), new ServerOptions { PatchZipPath = patch });
+		IDisposable servers = ChatServer.Start(server.Substring(0, server.LastIndexOf(':')), http);
+		servers = GatewayServer.Start(server.Substring(0, server.LastIndexOf(':')), http, servers);
 		SdkJavaSide.Register(account, password);
 		UnityHost.RegisterScene("Launch", BuildFirstScene);
 		UnityHost.RegisterScene("UILogin", BuildLoginScene);

@@ -3,8 +3,9 @@
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
 // Usage: Example <account> [password] [frames] [kind id]
 // kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel's fight, recorded), replay (the
-// panel's replay of recording id), arena or guide (the newbie guide, whose taps and drags are then played frame by
-// frame); once the player is loaded, the tap the absent menu turns into that kind's ask is played.
+// panel's replay of recording id), arena, room (the versus panel's connect to the online room of that number) or guide
+// (the newbie guide, whose taps and drags are then played frame by frame); once the player is loaded, the tap the
+// absent menu turns into that kind's ask is played.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,6 +83,12 @@ public static class Program
 				break;
 			case "arena":
 				PvpContent.Practice();
+				break;
+			case "room":
+				Panel_Login login = PvpContent.RoomPanel();
+				UnityHost.Step(); // the panel's Start fills its partner fields
+				login.RoomID.GetComponent<UIInput>().value = id.ToString();
+				login.OnItemClick(login.Btn_LinkServer);
 				break;
 			case "guide":
 				GuideContent.Enter();

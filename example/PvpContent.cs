@@ -76,6 +76,19 @@ public static class PvpContent
 		return item;
 	}
 
+	// The versus test panel (Panel_Login): the four partner fields ("id,level,star"), the room number, the connect
+	// button and the error label.
+	public static Panel_Login RoomPanel()
+	{
+		Panel_Login panel = Bound<Panel_Login>(new GameObject("Panel_Login"));
+		panel.RoomID.AddComponent<UIInput>();
+		for (int i = 1; i <= 4; i++)
+		{
+			BattleContent.At(panel.Partners, "Partner" + i).AddComponent<UIInput>();
+		}
+		return panel;
+	}
+
 	// The player's tap on practice in the arena menu, its auto-battle switch on: the team's heroes go to Arena/begin.
 	public static void Practice()
 	{

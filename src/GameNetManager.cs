@@ -212,9 +212,15 @@ public class GameNetManager : MonoBehaviour
         RPCPackage p = new RPCPackage();
         p.type = type;
         p.msg = XConvert.ToJson(obj);
-        // The action is applied locally at once through the same handler used for received turn
-        // packages.
-        HandleNetMsg(type, p.msg);
+        // Played without the server, the action is applied locally at once through the same handler
+        // used for received turn packages; online it goes out in this turn's package and is applied
+        // when the server's frame brings it back.
+        if (iDisConnectWork > 0)
+        {
+            HandleNetMsg(type, p.msg);
+            return;
+        }
+        _currentTurnPackage.mRPCPackageList.Add(p);
     }
 
     public void SendNetMsgToAll(byte type, object obj)
@@ -543,24 +549,26 @@ public class GameNetManager : MonoBehaviour
 				// role list; any other notice is read as the opponent's roster.
 				if(playerInfoNotice.m_iUID == Int32.Parse(http.UID))     
 				{
-                    PVPManager.Instance.m_iUID = playerInfoNotice.m_iUID;
+                    PVPManager.Instance.mMyInfo.m_iUID = playerInfoNotice.m_iUID;
                     PVPManager.Instance.m_iRoomID = playerInfoNotice.m_iRoomID;
-                    PVPManager.Instance.IsRoomOwner = playerInfoNotice.m_bIsRoomOwner;              
-                    PVPManager.Instance.mMyRoleDataList.Clear();
-                    PVPManager.Instance.mMyRoleDataList.AddRange(PVPManager.Instance.ParseRoleData(Panel_Login.Instance.mPartnerInfoList));
+                    PVPManager.Instance.mMyInfo.m_bIsRoomOwner = playerInfoNotice.m_bIsRoomOwner;              
+                    PVPManager.Instance.mMyInfo.mRoleDataList.Clear();
+                    PVPManager.Instance.mMyInfo.mRoleDataList.AddRange(PVPManager.Instance.ParseRoleData(Panel_Login.Instance.mPartnerInfoList));
 				}
 				else
 				{
-				    PVPManager.Instance.mOpponentRoleDataList.Clear();
-					PVPManager.Instance.mOpponentRoleDataList.AddRange(PVPManager.Instance.ParseRoleData(playerInfoNotice.mRoleInfoList));
+				    PVPManager.Instance.mOpponentInfo.m_iUID = playerInfoNotice.m_iUID;
+				    PVPManager.Instance.mOpponentInfo.mRoleDataList.Clear();
+					PVPManager.Instance.mOpponentInfo.mRoleDataList.AddRange(PVPManager.Instance.ParseRoleData(playerInfoNotice.mRoleInfoList));
 				}
                 
                 break;
             case MsgTypes.MSG_GAMESTART_NOTICE:
                 GameStartNotice gameStartNotice = XConvert.ToObject<GameStartNotice>(msgContent);
                 // The shared seed is set before the scene loads so both clients draw the same
-                // random sequence.
-                GameWorld.Instance.InitRandom(gameStartNotice.m_iSeed);
+                // random sequence; the match starts from the players' notices, online.
+                PVPManager.Instance.iTcpRandomSeed = gameStartNotice.m_iSeed;
+                PVPManager.Instance.InitData();
                 TollgateAI.sm_iType = 9;
                 Application.LoadLevel("PVPBeforeGame");
                 break;
@@ -1216,7 +1224,8 @@ public class GameNetManager : MonoBehaviour
             Debuger.Log("切换tcpsoket成功 连接登录服成功" + " gameid " + UserData.GameID);
             //b发送登录验证信息
             NetService.Instance.Send(loginMsg);
-
+            TcpManager.instance().bFirstConnect = true;
+            TCPProtocol.Instance.bReconnect = true;
 
             EnterRoomReq m = new EnterRoomReq();
             //向服务器注册，顺便把想进入的房间（如果有）的卡片消息发给服务器

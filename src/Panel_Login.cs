@@ -37,6 +37,7 @@ public class Panel_Login : BaseItem
 	protected override void Start()
 	{
 		base.Start();
+		GameNetManager.Instance.Init();
 		// Each field falls back to a preset setup string when its PlayerPrefs key has never been
 		// saved.
 		Partners.GetChild("Partner1").GetComponent<UIInput>().value = PlayerPrefs.GetString("PVP1", "1035,5,5");

@@ -362,11 +362,12 @@ INSERT INTO role (id, name, attack, magicattack, phydefense, magicdefense, life,
 -- Copies of the rows above under the other ids the code asks for: the tutorial's (Guide tollgate) roles
 -- 3071 warrior, 3072 mage, 3073 archer and monsters 3075-3079 (GuideManager), and the PVP towers 2000001
 -- and 2000002 (PVPTollgate), whose life list needs a third value, the growth per team level in percent; the battle
--- test panel's default partners 1064 and 1059, the test tollgate's respawned enemy 3033, the waves' monster 2011
--- and the default tower 2000000 (MineTollgate).
+-- test panel's default partners 1064 and 1059, the versus login panel's default partners 1035 to 1038, the test
+-- tollgate's respawned enemy 3033, the waves' monster 2011 and the default tower 2000000 (MineTollgate).
 CREATE TEMP TABLE role_ids (id INTEGER, src INTEGER);
 INSERT INTO role_ids VALUES (3071, 1001), (3072, 1001), (3073, 1001), (3075, 2001), (3076, 2001), (3077, 2001), (3078, 2001),
-    (3079, 2001), (2000001, 2001), (2000002, 2001), (1064, 1001), (1059, 1002), (3033, 1001), (2011, 2001), (2000000, 2001);
+    (3079, 2001), (2000001, 2001), (2000002, 2001), (1064, 1001), (1059, 1002), (3033, 1001), (2011, 2001), (2000000, 2001),
+    (1035, 1001), (1036, 1002), (1037, 1001), (1038, 1002);
 CREATE TEMP TABLE role_copy AS SELECT g.id AS new_id, r.* FROM role_ids g JOIN role r ON r.id = g.src;
 UPDATE role_copy SET id = new_id, real_id = new_id;
 ALTER TABLE role_copy DROP COLUMN new_id;

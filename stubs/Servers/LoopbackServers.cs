@@ -32,6 +32,9 @@ namespace Servers
 		readonly GameServer game;
 		readonly string md5Zip = "none", md5Db = "none";
 
+		/// <summary>The platform login ("httplogin"), set by the gateway stand-in: the request's form in, the reply out.</summary>
+		public Func<NameValueCollection, string> PlatformLogin;
+
 		/// <summary>http://127.0.0.1:port/</summary>
 		public string BaseUrl { get; }
 
@@ -102,6 +105,7 @@ namespace Servers
 				if (path.EndsWith("android_2_2.ini")) Write(res, 200, VersionFile(baseUrl));
 				else if (path.EndsWith("android_2_2.zip")) WriteZip(req, res);
 				else if (path.EndsWith("/download")) Write(res, 200, "{\"url\":\"" + baseUrl + "\"}");
+				else if (path.EndsWith("/httplogin") && PlatformLogin != null) Write(res, 200, PlatformLogin(form));
 				else
 				{
 					string json = game.Handle(path, form, baseUrl);

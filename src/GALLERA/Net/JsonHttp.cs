@@ -34,7 +34,7 @@ namespace GALLERA.Net
 
         public void Login(Action<Evtarel.PlatTokenLoginReturn> success, Action<string> error)
         {
-            SendAsync<Evtarel.PlatTokenLoginReturn>(new PlatTokenLogin(), (ret) =>
+            SendAsync<Evtarel.PlatTokenLoginReturn>(new PlatTokenLogin() { platinfo = new PlatInfo() }, (ret) =>
             {
                 UID = ret.uid;
                 PlatKey = ret.unigame_plat_key;
