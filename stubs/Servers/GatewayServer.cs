@@ -155,22 +155,23 @@ namespace Servers
 			JsonObject data = new JsonObject();
 			ulong uid;
 			ulong.TryParse(form["uid"], out uid);
-			switch (form["do"])
+			string type = form["do"] ?? string.Empty;
+			switch (type.Substring(type.LastIndexOf('.') + 1))
 			{
-				case "BelvoDor.PlatTokenLogin":
+				case "PlatTokenLogin":
 					string key = Convert.ToHexString(RandomNumberGenerator.GetBytes(8));
 					lock (rooms) keys[uid = ++lastUid] = key;
 					data = new JsonObject { ["uid"] = uid.ToString(), ["sid"] = "s" + uid, ["unigame_plat_key"] = key,
 						["unigame_plat_login"] = "guest" + uid, ["unigame_plat_login_life"] = 3600, ["timezone_offset"] = 0 };
 					break;
-				case "Evtarel.RequestZoneList":
+				case "RequestZoneList":
 					data["gameid"] = uint.Parse(form["gameid"]);
 					data["zonelist"] = new JsonArray(new JsonObject { ["gameid"] = uint.Parse(form["gameid"]), ["zoneid"] = 302, ["zonename"] = "PVP" });
 					break;
-				case "BelvoDor.RequestSelectZone":
+				case "RequestSelectZone":
 					data = new JsonObject { ["gatewayurl"] = Gateway, ["uid"] = uid };
 					break;
-				case "Evtarel.WebSocketForwardUserEvtarel_C":
+				case "WebSocketForwardUserEvtarel_C":
 					data = new JsonObject { ["accountid"] = uid, ["logintempid"] = 0, ["tokenid"] = 0,
 						["gatewayurl"] = Gateway, ["gatewayurltcp"] = "tcp://" + Gateway };
 					break;

@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using BelvoDor;
+using Cmd;
+using UnityEngine;
+using Xunit;
+using ZendaVo.Util;
+
+// Online PVP rooms over the gateway stand-in: the versus panel's room job, and the lock-step frames carrying a move
+// both ways. The program is one player; the other is a second client in this test (Partner), speaking the gateway's
+// protocol as the program does: the program's managers are single instances over the one static Unity stand-in, so
+// a second program can't run in this process.
+public class RoomTests
+{
+	const int Room = 21;
+
+	// The versus panel: a wrong partner field and an empty room number stop at the panel's messages; with a room
+	// number the program logs in, enters the room, hears of both players and starts the match on the start notice.
+	[Fact]
+	public void PanelEntersTheRoomAndTheStartNoticeBeginsTheMatch()
+	{
+		using (StartTests.SignIn("room"))
+		using (Partner partner = new Partner())
+		{
+			Panel_Login panel = Enter(partner, p =>
+			{
+				p.Partners.GetChild("Partner2").GetComponent<UIInput>().value = "1036,5";
+				p.OnItemClick(p.Btn_LinkServer);
+				Assert.Equal("第2个伙伴的格式错误！", p.Lab_ErrorContent.text);
+				p.Partners.GetChild("Partner2").GetComponent<UIInput>().value = "1036,5,5";
+				p.OnItemClick(p.Btn_LinkServer);
+				Assert.Equal("请输入房间号！", p.Lab_ErrorContent.text);
+			});
+			// Both heard of both; the owner is the first in, the partner's roles are the opponent's.
+			Assert.True(PVPManager.Instance.IsRoomOwner);
+			Assert.Equal(Room, PVPManager.Instance.m_iRoomID);
+			Assert.Equal((int)partner.Uid, PVPManager.Instance.mOpponentInfo.m_iUID);
+			Assert.Equal(2, PVPManager.Instance.mOpponentRoleDataList.Count);
+			Assert.Equal(4, PVPManager.Instance.mMyRoleDataList.Count);
+			Assert.True(SystemSwitch.IsNetWork);
+			Assert.False(GameNetManager.Instance.isOpenDisConnectWork());
+			Assert.Equal((int)TollgateType.PVP, TollgateAI.sm_iType);
+			lock (partner.Messages)
+			{
+				Assert.Equal(2, partner.Messages.FindAll(m => m.Contains("\"type\":4")).Count);
+			}
+		}
+	}
+
+	// In the fight each side's move goes out in its turn package and comes back to both in the relayed frames: the
+	// program's move reaches the partner and is run here when its turn comes back, the partner's move is run on its role.
+	[Fact]
+	public void RelayedFramesCarryAMoveBothWays()
+	{
+		using (StartTests.SignIn("frames"))
+		using (Partner partner = new Partner())
+		{
+			Enter(partner, null);
+			Assert.True(NetworkTests.RunUntil(() => GameDriver.Instance != null && GameDriver.Instance.LockStepTurnID > 10, 60));
+			List<KeyValuePair<RoleLogic, Vector3>> moves = new List<KeyValuePair<RoleLogic, Vector3>>();
+			Action<RoleLogic, Vector3> onMove = (r, v) => moves.Add(new KeyValuePair<RoleLogic, Vector3>(r, v));
+			EventDispatcher.AddEventListener(Events.RoleEvents.MoveTo, onMove);
+			try
+			{
+				RoleLogic mine = null, theirs = null;
+				foreach (RoleLogic r in GameWorld.Instance.Partners.Values) if (mine == null && !r.IsRoleDead() && r.m_iRoleID > 1000 && r.m_iRoleID < 2000) mine = r;
+				foreach (RoleLogic r in GameWorld.Instance.Enemies.Values) if (theirs == null && !r.IsRoleDead() && r.m_iRoleID > 1000 && r.m_iRoleID < 2000) theirs = r;
+				Assert.NotNull(mine);
+				Assert.NotNull(theirs);
+				int sent = GameDriver.Instance.LockStepTurnID;
+				mine.MoveTo(new Vector3(3, 0, 4), true);
+				Assert.Empty(moves); // not run before its turn comes back
+				partner.Turn(new PlayerMoveReq { m_iBattleID = theirs.m_iBattleID, mTargetPosition = new MyVector3(7, 0, 8), userMove = 1 });
+				Assert.True(NetworkTests.RunUntil(() => moves.Count >= 2, 10));
+				Assert.Contains(moves, m => m.Key == mine && m.Value == new Vector3(3, 0, 4));
+				Assert.Contains(moves, m => m.Key == theirs && m.Value == new Vector3(7, 0, 8));
+				Assert.True(GameDriver.Instance.LockStepTurnID > sent);
+				Assert.True(SpinWait.SpinUntil(() => { lock (partner.Frames) return partner.Frames.Exists(f => f.Contains("\"type\":7") && f.Contains("m_iBattleID\\\":" + mine.m_iBattleID)); }, 2000));
+			}
+			finally
+			{
+				EventDispatcher.RemoveEventListener(Events.RoleEvents.MoveTo, onMove);
+			}
+		}
+	}
+
+	// The panel's tap into the room (after what wrong taps the test plays first), the partner's entry once the
+	// program owns the room, until the start notice has loaded the PVP scene.
+	static Panel_Login Enter(Partner partner, Action<Panel_Login> before)
+	{
+		PVPManager.Instance.mMyInfo = new PVPInfo();
+		PVPManager.Instance.mOpponentInfo = new PVPInfo();
+		Panel_Login panel = PvpContent.RoomPanel();
+		UnityHost.Step();
+		if (before != null)
+		{
+			before(panel);
+		}
+		panel.RoomID.GetComponent<UIInput>().value = Room.ToString();
+		panel.OnItemClick(panel.Btn_LinkServer);
+		Assert.True(NetworkTests.RunUntil(() => PVPManager.Instance.mMyInfo.m_bIsRoomOwner, 10));
+		partner.Enter(Room, "1001,5,5", "1002,5,5");
+		Assert.True(NetworkTests.RunUntil(() => GameObject.Find("Loader") != null, 10));
+		return panel;
+	}
+
+	// The other player: logs in on the platform stand-in, enters the room through the gateway, says it is in the
+	// battle on the start notice, keeps what the gateway sends and sends turn packages of its own.
+	sealed class Partner : IDisposable
+	{
+		readonly TcpClient client = new TcpClient();
+		public readonly List<string> Messages = new List<string>();
+		public readonly List<string> Frames = new List<string>();
+		public ulong Uid;
+		uint seq;
+
+		public void Enter(int room, params string[] roles)
+		{
+			GALLERA.Net.JsonHttp http = new GALLERA.Net.JsonHttp(ServerAddress.Map("http://203.0.113.10:7000/httplogin"), 803, 302);
+			Evtarel.WebSocketForwardUserEvtarel_S gateway = null;
+			http.Login(r => http.SendAsync<Evtarel.WebSocketForwardUserEvtarel_S>(new Evtarel.WebSocketForwardUserEvtarel_C { accountid = ulong.Parse(r.uid) }, g => gateway = g), null);
+			Assert.True(NetworkTests.RunUntil(() => gateway != null, 10));
+			Uid = gateway.accountid;
+			string[] address = gateway.gatewayurltcp.Substring(6).Split(':');
+			client.Connect(address[0], int.Parse(address[1]));
+			uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			Send(2, 7, new UserLoginTokenLoginUserEvtarel_C { accountid = Uid, timestamp = now, tokenmd5 = GALLERA.MD5.ComputeHashString(Uid + "0" + now + http.PlatKey) });
+			Rpc(MsgTypes.MSG_ENTERROOM_REQ, new EnterRoomReq { m_iRoomID = room, mRoleInfoList = new List<string>(roles) });
+			new Thread(Read) { IsBackground = true }.Start();
+		}
+
+		public void Turn(PlayerMoveReq move)
+		{
+			TurnPackage turn = new TurnPackage();
+			turn.mRPCPackageList.Add(new RPCPackage { type = MsgTypes.MSG_PLAYERMOVE_REQ, msg = XConvert.ToJson(move) });
+			Send(1, 18, new RequestUpFrameSyncNullUserEvtarel_C { data = Json("Cmd.TurnPackage", turn) });
+		}
+
+		void Rpc(int type, object message)
+		{
+			Send(3, 1, new UserJsMessageForwardUserEvtarel_CS { msg = Json("Cmd.RPCPackage", new RPCPackage { type = (byte)type, msg = XConvert.ToJson(message) }) });
+		}
+
+		static string Json(string type, object data)
+		{
+			return GALLERA.Json.Serialize(new Dictionary<string, object> { { "do", type }, { "data", data } });
+		}
+
+		void Send(uint cmd, uint param, object message)
+		{
+			MemoryStream body = new MemoryStream();
+			ProtoBuf.Serializer.NonGeneric.Serialize(body, message);
+			ForwardNullUserEvtarel_CS package = new ForwardNullUserEvtarel_CS { byCmd = cmd, byParam = param, seq = ++seq, data = body.ToArray() };
+			lock (client)
+			{
+				ProtoBuf.Serializer.SerializeWithLengthPrefix(client.GetStream(), package, ProtoBuf.PrefixStyle.Base128);
+			}
+		}
+
+		void Read()
+		{
+			try
+			{
+				ForwardNullUserEvtarel_CS package;
+				while ((package = ProtoBuf.Serializer.DeserializeWithLengthPrefix<ForwardNullUserEvtarel_CS>(client.GetStream(), ProtoBuf.PrefixStyle.Base128)) != null)
+				{
+					MemoryStream data = new MemoryStream(package.data ?? new byte[0]);
+					if (package.byCmd == 3 && package.byParam == 1)
+					{
+						string msg = ProtoBuf.Serializer.Deserialize<UserJsMessageForwardUserEvtarel_CS>(data).msg;
+						lock (Messages) Messages.Add(msg);
+						if (msg.Contains("\"type\":5"))
+						{
+							Send(3, 1, new UserJsMessageForwardUserEvtarel_CS { msg = Json("TcpMsg.AskPVPBattleGoGoGo", new TcpMsg.AskPVPBattleGoGoGo()) });
+						}
+					}
+					else if (package.byCmd == 1 && package.byParam == 17)
+					{
+						foreach (FrameSyncData d in ProtoBuf.Serializer.Deserialize<BroadListFrameSyncNullUserEvtarel_S>(data).datalist)
+						{
+							lock (Frames) Frames.Add(d.data);
+						}
+					}
+				}
+			}
+			catch (Exception) { }
+		}
+
+		public void Dispose()
+		{
+			client.Close();
+		}
+	}
+}
