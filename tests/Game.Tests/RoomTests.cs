@@ -22,18 +22,16 @@ public class RoomTests
 	[Fact]
 	public void PanelEntersTheRoomAndTheStartNoticeBeginsTheMatch()
 	{
-		using (StartTests.SignIn("room"))
-		using (Partner partner = new Partner())
+		Match("room", p =>
 		{
-			Panel_Login panel = Enter(partner, p =>
-			{
-				p.Partners.GetChild("Partner2").GetComponent<UIInput>().value = "1036,5";
-				p.OnItemClick(p.Btn_LinkServer);
-				Assert.Equal("第2个伙伴的格式错误！", p.Lab_ErrorContent.text);
-				p.Partners.GetChild("Partner2").GetComponent<UIInput>().value = "1036,5,5";
-				p.OnItemClick(p.Btn_LinkServer);
-				Assert.Equal("请输入房间号！", p.Lab_ErrorContent.text);
-			});
+			p.Partners.GetChild("Partner2").GetComponent<UIInput>().value = "1036,5";
+			p.OnItemClick(p.Btn_LinkServer);
+			Assert.Equal("第2个伙伴的格式错误！", p.Lab_ErrorContent.text);
+			p.Partners.GetChild("Partner2").GetComponent<UIInput>().value = "1036,5,5";
+			p.OnItemClick(p.Btn_LinkServer);
+			Assert.Equal("请输入房间号！", p.Lab_ErrorContent.text);
+		}, partner =>
+		{
 			// Both heard of both; the owner is the first in, the partner's roles are the opponent's.
 			Assert.True(PVPManager.Instance.IsRoomOwner);
 			Assert.Equal(Room, PVPManager.Instance.m_iRoomID);
@@ -47,7 +45,7 @@ public class RoomTests
 			{
 				Assert.Equal(2, partner.Messages.FindAll(m => m.Contains("\"type\":4")).Count);
 			}
-		}
+		});
 	}
 
 	// In the fight each side's move goes out in its turn package and comes back to both in the relayed frames: the
@@ -55,10 +53,8 @@ public class RoomTests
 	[Fact]
 	public void RelayedFramesCarryAMoveBothWays()
 	{
-		using (StartTests.SignIn("frames"))
-		using (Partner partner = new Partner())
+		Match("frames", null, partner =>
 		{
-			Enter(partner, null);
 			Assert.True(NetworkTests.RunUntil(() => GameDriver.Instance != null && GameDriver.Instance.LockStepTurnID > 10, 60));
 			List<KeyValuePair<RoleLogic, Vector3>> moves = new List<KeyValuePair<RoleLogic, Vector3>>();
 			Action<RoleLogic, Vector3> onMove = (r, v) => moves.Add(new KeyValuePair<RoleLogic, Vector3>(r, v));
@@ -74,9 +70,8 @@ public class RoomTests
 				mine.MoveTo(new Vector3(3, 0, 4), true);
 				Assert.Empty(moves); // not run before its turn comes back
 				partner.Turn(new PlayerMoveReq { m_iBattleID = theirs.m_iBattleID, mTargetPosition = new MyVector3(7, 0, 8), userMove = 1 });
-				Assert.True(NetworkTests.RunUntil(() => moves.Count >= 2, 10));
-				Assert.Contains(moves, m => m.Key == mine && m.Value == new Vector3(3, 0, 4));
-				Assert.Contains(moves, m => m.Key == theirs && m.Value == new Vector3(7, 0, 8));
+				Assert.True(NetworkTests.RunUntil(() => moves.Exists(m => m.Key == mine && m.Value == new Vector3(3, 0, 4))
+					&& moves.Exists(m => m.Key == theirs && m.Value == new Vector3(7, 0, 8)), 10));
 				Assert.True(GameDriver.Instance.LockStepTurnID > sent);
 				Assert.True(SpinWait.SpinUntil(() => { lock (partner.Frames) return partner.Frames.Exists(f => f.Contains("\"type\":7") && f.Contains("m_iBattleID\\\":" + mine.m_iBattleID)); }, 2000));
 			}
@@ -84,12 +79,29 @@ public class RoomTests
 			{
 				EventDispatcher.RemoveEventListener(Events.RoleEvents.MoveTo, onMove);
 			}
+		});
+	}
+
+	// The program signed in, the panel's tap into the room (after what wrong taps the test plays first), the
+	// partner's entry once the program owns the room, until the start notice has loaded the PVP scene; then play.
+	static void Match(string account, Action<Panel_Login> before, Action<Partner> play)
+	{
+		using (StartTests.SignIn(account))
+		using (Partner partner = new Partner())
+		{
+			try
+			{
+				Enter(partner, before);
+				play(partner);
+			}
+			finally
+			{
+				SystemSwitch.IsNetWork = false; // as the match's end (PVPManager.PVPOver) leaves it for the next battle
+			}
 		}
 	}
 
-	// The panel's tap into the room (after what wrong taps the test plays first), the partner's entry once the
-	// program owns the room, until the start notice has loaded the PVP scene.
-	static Panel_Login Enter(Partner partner, Action<Panel_Login> before)
+	static void Enter(Partner partner, Action<Panel_Login> before)
 	{
 		PVPManager.Instance.mMyInfo = new PVPInfo();
 		PVPManager.Instance.mOpponentInfo = new PVPInfo();
@@ -104,7 +116,6 @@ public class RoomTests
 		Assert.True(NetworkTests.RunUntil(() => PVPManager.Instance.mMyInfo.m_bIsRoomOwner, 10));
 		partner.Enter(Room, "1001,5,5", "1002,5,5");
 		Assert.True(NetworkTests.RunUntil(() => GameObject.Find("Loader") != null, 10));
-		return panel;
 	}
 
 	// The other player: logs in on the platform stand-in, enters the room through the gateway, says it is in the
