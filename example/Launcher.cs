@@ -42,6 +42,7 @@ public static class Launcher
 		BattleContent.Register();
 		PvpContent.Register();
 		GuideContent.Register();
+		LanContent.Register();
 		UnityHost.LoadScene("Launch");
 		return servers;
 	}

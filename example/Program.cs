@@ -3,8 +3,9 @@
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
 // Usage: Example <account> [password] [frames] [kind id]
 // kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel's fight, recorded), replay (the
-// panel's replay of recording id), arena or guide (the newbie guide, whose taps and drags are then played frame by
-// frame); once the player is loaded, the tap the absent menu turns into that kind's ask is played.
+// panel's replay of recording id), arena, guide (the newbie guide, whose taps and drags are then played frame by
+// frame) or lan (id "host", or "join" and the host's address: LAN PVP); once the player is loaded, the tap the absent
+// menu turns into that kind's ask is played.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,10 +26,13 @@ public static class Program
 			{
 				while (ran < frames && !UnityHost.QuitRequested && !PlayerLoaded())
 					ran += UnityHost.Run(1);
-				if (PlayerLoaded())
+				if (PlayerLoaded() && args[3] == "lan")
+					LanContent.Tap(args[4], args.Length > 5 ? args[5] : "");
+				else if (PlayerLoaded())
 					Tap(args[3], args.Length > 4 ? int.Parse(args[4]) : 0);
 			}
-			ran += args.Length > 3 && args[3] == "guide" ? GuideContent.Run(frames - ran) : UnityHost.Run(frames - ran);
+			string kind = args.Length > 3 ? args[3] : "";
+			ran += kind == "guide" ? GuideContent.Run(frames - ran) : kind == "lan" ? LanContent.Run(frames - ran) : UnityHost.Run(frames - ran);
 			Debug.Log(string.Format("stopped after {0} frames{1}", ran, UnityHost.QuitRequested ? " (Application.Quit)" : ""));
 			UnityHost.Reset(); // Unity destroys every object as the program ends: the battle test's recording is written
 		}

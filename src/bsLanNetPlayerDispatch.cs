@@ -45,6 +45,24 @@ public class bsLanNetPlayerDispatch : MonoBehaviour
         GetComponent<NetworkView>().RPC("OnReceiveNetInfo", target, content);
     }
 
+    // A message from the other side, as GameNetManager.SendMsgToClient packs it: queued as the TCP path queues one
+    [RPC]
+    void OnReceiveNetInfo(string content)
+    {
+        GameNetManager.Instance.ReceivePackage(XConvert.ToObject<Cmd.RPCPackage>(content));
+    }
+
+    // A turn, in the form of a frame's data on the TCP path: handed on as the next frame
+    [RPC]
+    void OnReceiveTurnInfo(string content)
+    {
+        Debuger.Log("turn info " + content);
+        BelvoDor.BroadListFrameSyncNullUserEvtarel_S message = new BelvoDor.BroadListFrameSyncNullUserEvtarel_S();
+        message.framenum = (uint)GameNetManager.Instance.ReceivedTurnIDList.Count + 1;
+        message.datalist.Add(new BelvoDor.FrameSyncData { data = content });
+        GameNetManager.Instance.ReceiveFrameMessage(message);
+    }
+
 	// 网络对象初始化回调
     /// <summary>
     /// 网络对象初始化回调

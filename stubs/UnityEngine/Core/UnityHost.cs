@@ -55,6 +55,13 @@ namespace UnityEngine
 			return go;
 		}
 
+		// The Resources path a prefab template was built for (Network.Instantiate names the prefab so to the other peers).
+		internal static string PrefabPath(GameObject prefab)
+		{
+			foreach (KeyValuePair<string, GameObject> p in s_Prefabs) if (p.Value == prefab) return p.Key;
+			return null;
+		}
+
 		public static void LoadScene(string name)
 		{
 			if (!s_Scenes.TryGetValue(name, out Action build)) { Debug.LogError("Scene '" + name + "' couldn't be loaded: no builder registered."); return; }
