@@ -1,0 +1,70 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+// LAN PVP over the legacy networking: this test hosts, the program (a second process) signs in and joins.
+public class LanTests
+{
+	[Fact]
+	public void AGuestJoinsTheHostReachesTheStartAndGetsItsTurn()
+	{
+		UnityHost.Reset();
+		LanContent.Register();
+		LanContent.Tap("host", "");
+		bsLanNetMgr lan = bsLanNetMgr.inst;
+		StringBuilder output = new StringBuilder();
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+		start.WorkingDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lan-" + Guid.NewGuid().ToString("N"))).FullName;
+		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Example.dll"), "guest", "secret", "1500", "lan", "join", "127.0.0.1" })
+			start.ArgumentList.Add(arg);
+		start.Environment[Launcher.Setting] = "127.0.0.1:" + NetworkTests.FreePort();
+		Func<string> log = () => { lock (output) return output.ToString(); };
+		try
+		{
+			Assert.True(NetworkTests.RunUntil(() => Network.peerType == NetworkPeerType.Server));
+			using (Process guest = Process.Start(start))
+			{
+				guest.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+				guest.BeginOutputReadLine();
+				try
+				{
+					// The guest's player arrives once it has signed in and joined.
+					Assert.True(NetworkTests.RunUntil(() => lan.netNotMine != null, 40), log());
+					GameObject joined = lan.netNotMine;
+					Assert.True(lan.startPlayerConnect());
+					// networkStartGame ran on the guest too: the player it made there arrives here.
+					Assert.True(NetworkTests.RunUntil(() => lan.netNotMine != joined), log());
+					string turn = "{\"do\":\"Cmd.TurnPackage\",\"data\":{\"m_iTurnID\":1,\"mRPCPackageList\":[]}}";
+					lan.SendTurnInfoToAll(turn);
+					Assert.True(NetworkTests.RunUntil(() => log().Contains("turn info " + turn)), log());
+				}
+				finally
+				{
+					guest.Kill();
+					guest.WaitForExit();
+				}
+			}
+		}
+		finally
+		{
+			Network.Disconnect();
+		}
+	}
+
+	[Fact]
+	public void StoppingAHostThatIsNotHostingIsIgnored()
+	{
+		UnityHost.Reset();
+		LanContent.Register();
+		bsLanNetMgr.inst.serverBuildRoom(false);
+		// No stop was asked of the frame loop, which would otherwise try the join in its place.
+		for (int frame = 0; frame < 3; frame++)
+		{
+			UnityHost.Step();
+			Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
+		}
+	}
+}
