@@ -43,6 +43,7 @@ public static class Launcher
 		BattleContent.Register();
 		PvpContent.Register();
 		GuideContent.Register();
+		LanContent.Register();
 		UnityHost.LoadScene("Launch");
 		return servers;
 	}
