@@ -51,7 +51,12 @@ public class TcpManager
     {
 
         // Login runs as a chain: platform token, then zone list, then zone login. Each step starts
-        // only from the previous step's success callback, and a failure is only logged.
+        // only from the previous step's success callback, and a failure is only logged. The platform
+        // login and PVP zone come from the version file; replies go to TCPProtocol's dispatcher.
+        http = new GALLERA.Net.JsonHttp(bsVersionInfoMgr.g_PVPGameAddress, 803, 0, TCPProtocol.Instance.Dispatcher);
+        TCPProtocol.Instance.Init(http);
+        http.Dispatcher.Register(this);
+        http.Dispatcher.Register(GameNetManager.Instance);
         http.Login((Evtarel.PlatTokenLoginReturn success) =>
         {
             ConnectGetZoneList(success);
@@ -74,7 +79,11 @@ public class TcpManager
 
     void ConnectLoginZone(Evtarel.ZoneInfoListLoginUserEvtarel_S success)
     {
-
+        http.ZoneID = (uint)bsVersionInfoMgr.g_PVPGameZone;
+        http.SelectZone(SendWebSocketForward, (string error) =>
+        {
+            Debuger.LogError("SelectZone error is " + error);
+        });
     }
     void SendWebSocketForward()
     {
