@@ -1207,6 +1207,7 @@ public class GameNetManager : MonoBehaviour
                 {
                     try
                     {
+                        Soltato.UserData.GatewayServerPort = gatewayServerPort;
                         Soltato.NetService.Instance.Connect(Soltato.UserData.GatewayServerIP, gatewayServerPort, OnServerConnected);
                     }
                     catch (System.Exception ex)
@@ -1225,6 +1226,7 @@ public class GameNetManager : MonoBehaviour
             //b发送登录验证信息
             NetService.Instance.Send(loginMsg);
             TcpManager.instance().bFirstConnect = true;
+            TcpManager.instance().loginMsg = loginMsg;
             TCPProtocol.Instance.bReconnect = true;
 
             EnterRoomReq m = new EnterRoomReq();

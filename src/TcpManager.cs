@@ -40,7 +40,8 @@ public class TcpManager
 
     GALLERA.Net.JsonHttp http;
     Dictionary<string, modifyItemCallback> _modifyItemCallBackList = new Dictionary<string, modifyItemCallback>();
-    BelvoDor.UserLoginTokenLoginUserEvtarel_C loginMsg;
+    /// <summary>The gateway login resent on a reconnect: this class's own, or that of the connect that linked it (GameNetManager's room connect).</summary>
+    public BelvoDor.UserLoginTokenLoginUserEvtarel_C loginMsg;
     public bool bFirstConnect=false;
     long pvp_battle_start_time;
 
@@ -229,8 +230,7 @@ public class TcpManager
             // log in twice.
             if (!TCPProtocol.Instance.bReconnect)
             {
-                // lastseq tells the gateway which messages this client last saw. loginMsg must
-                // already exist, so a reconnect assumes a first login has completed.
+                // lastseq tells the gateway which messages this client last saw.
                 loginMsg.lastseq = NetService.Instance.MsgSeq;
                 NetService.Instance.Send(loginMsg);
             }

@@ -98,6 +98,9 @@ public class TCPProtocol : MonoBehaviour, Engine.Utility.ITimer {
     #region 连接登录服并登录
     public void ConnectPlat()
     {
+        System.Uri plat = new System.Uri(jsonHttp.Url); // the platform login that Init was handed
+        Soltato.UserData.LoginServerIP = plat.Host;
+        Soltato.UserData.LoginServerPort = plat.Port;
         Soltato.NetService.Instance.Connect(Soltato.UserData.LoginServerIP, Soltato.UserData.LoginServerPort, onConnectedLoginServer);
     }
 

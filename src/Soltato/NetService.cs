@@ -12,8 +12,9 @@ namespace Soltato
     using Engine;
 
     /// <summary>
-    /// The TCP client of the gateway. Each message goes out as a ForwardNullUserEvtarel_CS {byCmd = module,
-    /// byParam = the message's number in its module's Param enum, seq, data = the message's protobuf bytes},
+    /// The TCP client of the gateway. Each message goes out as a ForwardNullUserEvtarel_CS {byCmd = module (for a
+    /// GameCmd message its category's GameCmd.ClientCommand value), byParam = the message's number in its module's
+    /// (or category's) Param enum, seq, data = the message's protobuf bytes},
     /// framed by Common.Net.VarlenProtobufPackageSerializer (varint length prefix; body zlib-compressed when over
     /// 32 bytes and smaller, bitmask 1; first packet of a connection bitmask 16). Received packets are read the
     /// same way in Run (called every frame) and handed to the [TcpExecute.Execute] methods that take their type:
@@ -52,18 +53,27 @@ namespace Soltato
         {
             if (ids.Count > 0)
                 return;
-            Assembly game = typeof(NetService).Assembly;
             for (int m = 0; m < Modules.Length; m++)
+                Number((uint)(m + 1), Modules[m], "BelvoDor.");
+            // GameCmd.ClientCommand_X names the category of the messages GameCmd.X.Param lists.
+            foreach (GameCmd.ClientCommand c in Enum.GetValues(typeof(GameCmd.ClientCommand)))
             {
-                foreach (object value in Enum.GetValues(Modules[m]))
-                {
-                    Type t = game.GetType("BelvoDor." + value);
-                    if (t == null)
-                        continue;
-                    uint cmd = (uint)(m + 1), param = Convert.ToUInt32(value);
-                    ids[t] = new uint[] { cmd, param };
-                    types[((ulong)cmd << 32) | param] = t;
-                }
+                Type category = typeof(NetService).Assembly.GetType("GameCmd." + c.ToString().Substring("ClientCommand_".Length) + "+Param");
+                if (category != null)
+                    Number((uint)c, category, "GameCmd.");
+            }
+        }
+
+        void Number(uint cmd, Type module, string space)
+        {
+            foreach (object value in Enum.GetValues(module))
+            {
+                Type t = typeof(NetService).Assembly.GetType(space + value);
+                if (t == null)
+                    continue;
+                uint param = Convert.ToUInt32(value);
+                ids[t] = new uint[] { cmd, param };
+                types[((ulong)cmd << 32) | param] = t;
             }
         }
 
@@ -88,7 +98,7 @@ namespace Soltato
             connectCallback = null;
         }
 
-        /// <summary>Frames and sends one BelvoDor protobuf message; false if it has no number or there is no connection.</summary>
+        /// <summary>Frames and sends one BelvoDor or GameCmd protobuf message; false if it has no number or there is no connection.</summary>
         public bool Send(object message)
         {
             Init();

@@ -291,6 +291,14 @@ public class NetworkTests : IDisposable
 				s.Write(reply, 5, reply.Length - 5);
 				Assert.True(RunUntil(() => Soltato.UserData.ClientIP == ip));
 				Assert.Equal(41u, Soltato.NetService.Instance.MsgSeq);
+
+				// A GameCmd message, numbered by its category (ClientCommand_LogonUserCmd 104) and its Param, reaches its
+				// handler: the gateway's encryption notice is answered with the token login.
+				reply = Frame(104, 1, 42, new GameCmd.stSetEncdecLogonUserCmd { enctype = 3 });
+				s.Write(reply, 0, reply.Length);
+				Assert.True(RunUntil(() => Soltato.NetService.Instance.MsgSeq == 42));
+				var third = ProtoBuf.Serializer.DeserializeWithLengthPrefix<ForwardNullUserEvtarel_CS>(s, ProtoBuf.PrefixStyle.Base128);
+				Assert.Equal(new uint[] { 2, 7 }, new[] { third.byCmd, third.byParam });
 			}
 		}
 		finally

@@ -45,6 +45,10 @@ public class RoomTests
 			{
 				Assert.Equal(2, partner.Messages.FindAll(m => m.Contains("\"type\":4")).Count);
 			}
+			// A lost link: TcpManager's next request reconnects to the gateway and logs in again with the room's login.
+			TCPProtocol.Instance.bReconnect = false;
+			TcpManager.instance().DoAskMatchingPVP(new TcpMsg.AskMatchingPVP());
+			Assert.True(NetworkTests.RunUntil(() => TCPProtocol.Instance.bReconnect, 5));
 		});
 	}
 
@@ -97,6 +101,7 @@ public class RoomTests
 			finally
 			{
 				SystemSwitch.IsNetWork = false; // as the match's end (PVPManager.PVPOver) leaves it for the next battle
+				TcpMsgDaemon.instance().clear(); // no request of this match is resent in a later test
 			}
 		}
 	}
