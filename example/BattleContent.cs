@@ -7,11 +7,11 @@ public static class BattleContent
 {
 	public static void Register()
 	{
-		UnityHost.RegisterScene("BeforeGame", BuildLoader);
+		UnityHost.RegisterScene("BeforeGame", BuildStageLoader);
 		// The test loader schedules its map's load on TimerHeap, which TouchControl ticks.
 		UnityHost.RegisterScene("TestBeforeGame", () =>
 		{
-			BuildLoader();
+			BuildStageLoader();
 			new GameObject("Loader");
 			new GameObject("TouchControl").AddComponent<TouchControl>();
 		});
@@ -55,14 +55,16 @@ public static class BattleContent
 		{
 			UnityHost.RegisterPrefab(mark, () => At(new GameObject(mark), "look", "show").transform.parent.gameObject);
 		}
+		// The camera shake's settings (CameraShakeManager.DoShake), left at their defaults.
+		UnityHost.RegisterAsset("shake", typeof(ThinksquirrelSoftware.Utilities.ShakeData));
 		foreach (string map in new[] { "Map_1_1", "Map_1_4" })
 		{
 			UnityHost.RegisterScene(map, () => BuildStageMap(40));
 		}
 	}
 
-	// The loader scene: the objects kept across the battle (tollgate, monster waves, replay, UI).
-	public static void BuildLoader()
+	// The loader scene: the objects kept across the battle (tollgate, monster waves, replay, UI); returns their root.
+	public static GameObject BuildLoader()
 	{
 		GameObject keep = new GameObject("DontDestroyOnLoad");
 		Object.DontDestroyOnLoad(keep);
@@ -80,6 +82,30 @@ public static class BattleContent
 		manager.AddComponent<UIManager>();
 		At(ui, "Panel_CastSkill").AddComponent<Panel_CastSkill>();
 		At(ui, "Panel_Mask").AddComponent<Panel_Mask>().gameObject.AddComponent<TweenAlpha>();
+		return keep;
+	}
+
+	// A stage's loader: the kept objects with the skill bar, the progress panel, the cast panel's parts and the pause
+	// controller the cast panel pauses the scene through.
+	public static void BuildStageLoader()
+	{
+		GameObject keep = BuildLoader();
+		GameObject ui = At(keep, "UI Root");
+		Panel_Skill skill = PvpContent.Bound<Panel_Skill>(At(ui, "UIManager/Panel_Skill"));
+		foreach (string part in new[] { "locked", "1", "2" })
+		{
+			At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/" + part);
+		}
+		skill.Bg.AddComponent<UISprite>();
+		PvpContent.Button(skill.Btn_PropSkill);
+		PvpContent.Bound<Panel_Progress>(At(ui, "UIManager/Panel_Progress"));
+		Panel_CastSkill cast = ui.transform.Find("Panel_CastSkill").GetComponent<Panel_CastSkill>();
+		cast.Btn_CancelCast = At(cast.gameObject, "Btn_CancelCast");
+		cast.SkillInfo = At(cast.gameObject, "SkillInfo");
+		cast.Tex_SkillIcon = At(cast.gameObject, "Tex_SkillIcon").AddComponent<UITexture>();
+		cast.Lab_SkillName = At(cast.gameObject, "Lab_SkillName").AddComponent<UILabel>();
+		cast.Lab_CastContent = At(cast.gameObject, "Lab_CastContent").AddComponent<UILabel>();
+		At(keep, "PauseController").AddComponent<WelnoVan.PauseController>();
 	}
 
 	// The battle test panel with its buttons, its four partner and enemy fields, the error label and the replay id.

@@ -1,5 +1,6 @@
 // Stand-in for Unity (UnityEngine): Resources, TextAsset and AssetBundle. Files under UnityHost.ResourcesPath load as TextAssets,
-// prefabs come from builders registered with UnityHost.RegisterPrefab, and other asset types load as blank placeholders named after the path.
+// prefabs come from builders registered with UnityHost.RegisterPrefab, assets registered with UnityHost.RegisterAsset load as
+// blank ones of their type, and other asset types load as blank placeholders named after the path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,8 @@ namespace UnityEngine
 		{
 			Type type = systemTypeInstance ?? typeof(Object);
 			path = path.Replace('\\', '/').Trim('/');
+			Type asset = UnityHost.AssetType(path);
+			if (asset != null && type.IsAssignableFrom(asset)) return Placeholder(path, asset);
 			if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject prefab = UnityHost.Prefab(path);

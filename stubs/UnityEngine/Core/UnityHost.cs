@@ -13,6 +13,7 @@ namespace UnityEngine
 		static string s_ResourcesPath;
 		static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<string, Func<GameObject>> s_PrefabBuilders = new Dictionary<string, Func<GameObject>>(StringComparer.OrdinalIgnoreCase);
+		static readonly Dictionary<string, Type> s_AssetTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 		static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
 		static readonly List<GameObject> s_GameObjects = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
@@ -38,6 +39,9 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { s_Scenes[name] = build; }
 		public static void RegisterPrefab(string resourcesPath, Func<GameObject> build) { s_PrefabBuilders[Norm(resourcesPath)] = build; s_Prefabs.Remove(Norm(resourcesPath)); }
+		/// <summary>An asset other than a prefab (a ScriptableObject, ...): Resources.Load of the path gives a blank one of the type.</summary>
+		public static void RegisterAsset(string resourcesPath, Type type) { s_AssetTypes[Norm(resourcesPath)] = type; }
+		internal static Type AssetType(string path) { s_AssetTypes.TryGetValue(Norm(path), out Type type); return type; }
 		internal static IEnumerable<string> PrefabPaths() { return new List<string>(s_PrefabBuilders.Keys); }
 		static string Norm(string p) { return p.Replace('\\', '/').Trim('/'); }
 
