@@ -27,15 +27,18 @@ public static class BattleContent
 			At(tower, "TowerBody");
 			return tower;
 		});
-		// The archer's shot: the skill's art with its ammo and hit effect.
-		UnityHost.RegisterPrefab("SkillCommonShoot", () =>
+		// The shots (the archer's, the boss's poison shot): the skill's art with its ammo and hit effect.
+		UnityHost.RegisterPrefab("SkillCommonShoot", () => Shot<SkillCommonShoot>());
+		UnityHost.RegisterPrefab("SkillJuDuPenTu", () => Shot<SkillJuDuPenTu>());
+		// The boss's intro: the camera's path and the frame with its skip button, label and streamer.
+		UnityHost.RegisterPrefab("BossFeatureCamera", () => new GameObject("BossFeatureCamera").AddComponent<CameraPathAnimator>().gameObject);
+		UnityHost.RegisterPrefab("BossFeatureSkip", () =>
 		{
-			GameObject art = new GameObject("SkillCommonShoot");
-			SkillCommonShoot shot = art.AddComponent<SkillCommonShoot>();
-			shot.shoot = At(art, "Arrow");
-			shot.hitFx = At(art, "ArrowHit");
-			shot.flySpeed = 20;
-			return art;
+			GameObject frame = new GameObject("BossFeatureSkip");
+			At(frame, "btnSkip").AddComponent<UIEventListener>();
+			At(frame, "Label").AddComponent<TweenAlpha>();
+			At(frame, "streamer").AddComponent<UISprite>();
+			return frame;
 		});
 		foreach (string suffix in new[] { "", "_tower", "_NB", "_SB" })
 		{
@@ -207,7 +210,18 @@ public static class BattleContent
 		return root;
 	}
 
-	// A role's overhead health bar (suffix: the prefab's variant) as OverHeadUI takes it apart.
+	// A shot's art: the skill with its ammo and hit effect.
+	static GameObject Shot<T>() where T : SkillCommonShoot
+	{
+		GameObject art = new GameObject(typeof(T).Name);
+		T shot = art.AddComponent<T>();
+		shot.shoot = At(art, "Arrow");
+		shot.hitFx = At(art, "ArrowHit");
+		shot.flySpeed = 20;
+		return art;
+	}
+
+		// A role's overhead health bar (suffix: the prefab's variant) as OverHeadUI takes it apart.
 	static GameObject Overhead(string suffix)
 	{
 		GameObject bar = new GameObject("UI_Overhead" + suffix);

@@ -391,7 +391,14 @@ INSERT INTO effect (id, name, effecttarget, functype, effecttype, speeffect, sus
     (1001021, 'Slowing strike', 1, 2, 2, 0, 3, 1.5, '150,0,15', 10001, '0', '0', 0, '0', 2),
     (2001011, 'Claw', 1, 1, 2, 0, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2),
     (2000000, 'Sand', 3, 1, 2, 0, 0, 1, '500,0,0', 0, '0', '0', 0, '0', 2),
-    (2000001, 'Mend', 2, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1);
+    (2000001, 'Mend', 2, 1, 3, 0, 0, 1, '100,0,10', 0, '0', '0', 0, '0', 1),
+    -- A blow that knocks the hit role back (speeffect 6, MoveEffect.HitBack).
+    (2001031, 'Knockback', 1, 1, 2, 6, 0, 1, '50,0,5', 0, '0', '0', 0, '0', 2);
+
+-- An area buff: a pool of radius 3 (param) on the ground that hits the enemies in it (area_type 1) with effect 2001011
+-- each second (dot_time) for 3 seconds (sustain_time); no art.
+INSERT INTO area_buff (id, name, art_effect, area_type, param, sustain_time, dot_time, str_effect_id, music_born) VALUES
+    (1, 'Poison pool', '', 1, '3', '3', 1, '2001011', '');
 
 -- Skills: each hero has a normal attack (skill1) and an active skill (skill2); the boss 2001 has the three skills its
 -- behaviour tree (BT_KKJS) casts. spellrange holds one range
@@ -407,10 +414,10 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
      'A plain shot.', '0', '0', '0', '0', 0, 0, 0, 'A plain shot.', '0', 1),
     (200101, 'Claw', 'skill_200101', 1, 0, 2, 1.5, 2, '1', '2,0', '2001011', '0', 'SkillBase', 1, '0', '0',
      'A plain attack.', '0', '0', '0', '0', 0, 0, 0, 'A plain attack.', '0', 1),
-    (200103, 'Smash', 'skill_200103', 2, 0, 2, 8, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
-     'A heavy blow.', '0', '0', '0', '0', 0, 0, 0, 'A heavy blow.', '0', 1),
-    (200104, 'Follow-up', 'skill_200104', 2, 0, 2, 8, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
-     'Follows the blow.', '0', '0', '0', '0', 0, 0, 0, 'Follows the blow.', '0', 1),
+    (200103, 'Smash', 'skill_200103', 2, 0, 2, 8, 2, '1', '3,0', '2001031', '0', 'SkillBase', 0, '0', '0',
+     'A heavy blow that knocks back.', '0', '0', '0', '0', 0, 0, 0, 'A heavy blow that knocks back.', '0', 1),
+    (200104, 'Follow-up', 'skill_200104', 2, 0, 2, 8, 8, '1', '3,0', '2001011', '0', 'SkillJuDuPenTu', 0, '0', '0',
+     'A shot that leaves a poison pool.', '0', '1', '0', '0', 0, 0, 0, 'A shot that leaves a poison pool.', '0', 1),
     (200105, 'Rage', 'skill_200105', 2, 0, 2, 30, 2, '1', '3,0', '2001011', '0', 'SkillBase', 0, '0', '0',
      'Strikes at low health.', '0', '0', '0', '0', 0, 0, 0, 'Strikes at low health.', '0', 1),
     -- The arena's item skills, cast by the virtual roles (PVPTollgate, PVPManager, RoleLogic, Role_PVPTower): the
@@ -477,6 +484,10 @@ INSERT INTO chapter_gate (id, type, diff, cap_id, gate_num, team_exp, real_exp, 
     (1102, 2, 1, 1, 2, 10, 10, 6, 100, '100,100', 2, 'bgm_battle', '2001|1|1', 180, '0', '0', 0, 2),
     (1103, 1, 1, 1, 3, 10, 10, 6, 100, '1000,1000', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1),
     (1111, 1, 1, 1, 3, 0, 0, 0, 0, '100,100', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1);
+-- The boss stage's intro (boss_feature, by tollgate id): the boss's banner and the camera's path, played 1 second
+-- before the fight; streamer_pos holds no anchors.
+INSERT INTO boss_feature (chapter_id, boss_prefab, camera_track, sum_time, bg_music, streamer_pos) VALUES
+    (1102, 'BossFeature_2001.prefab', 'BossFeatureCamera.prefab', 1, 'bgm_battle', '0');
 INSERT INTO map_item (id, type, cap_id, name) VALUES
     (1, 1, 1, 'Chapter 1');
 

@@ -140,7 +140,9 @@ public class BattleTests
 	{
 		var (states, log) = PlayToResult("stage", 1102);
 		Assert.Contains("HotPatchMain: stage 1102 (Boss), boss 2001 starts", log);
-		Assert.Equal(ToTheEnd, states);
+		// The boss's intro plays before the stage's states.
+		Assert.Equal(new[] { FSMScene.StateEnum.NULL, FSMScene.StateEnum.BOSSFEATURE, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER,
+			FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over }, states);
 		Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
 		Assert.DoesNotContain("Exception", log);
 	}
