@@ -162,8 +162,8 @@ public class BattleTests
 		var (states, log) = PlayToResult("battlefield", 4101);
 		Assert.Contains("HotPatchMain: stage 4101 (BattleField) starts", log);
 		Assert.Equal(ToTheEnd, states);
-		// The opponent is the player's own team when the player is alone: either side may win.
-		Assert.Matches(@"HotPatchMain: Battle/battleOver [01],4101,1001\|1,", log);
+		// The opponent is the player's own team when the player is alone: either side may win, the hero alive if it won.
+		Assert.Matches(@"HotPatchMain: Battle/battleOver ([01]),4101,1001\|\1,", log);
 		Assert.Contains(" answered 0", log);
 		Assert.DoesNotContain("Exception", log);
 	}

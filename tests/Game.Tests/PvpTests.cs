@@ -7,7 +7,7 @@ using ZendaVo.Util;
 // The arena: a practice match from the start to the result screen, and the revive countdown.
 public class PvpTests
 {
-	[Fact(Skip = "Some runs end the match in a NullReferenceException (StateRoleDead.cs:38, RoleLogic.PlayRoleAnimation from StateSceneOver) and never send Arena/end; open in issue 19")]
+	[Fact]
 	public void PracticeMatchIsFoughtToTheResultWithKillsAndHonour()
 	{
 		TextWriter console = Console.Out;
