@@ -423,6 +423,9 @@ INSERT INTO skill (id, name, icon, skilltype, spelltype, targettype, coldtime, s
      'Mends the leader after a kill streak.', '0', '0', '0', '0', 0, 0, 0, 'Mends the leader after a kill streak.', '0', 1),
     (2000006, 'Reborn', 'skill_2000006', 3, 0, 6, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
      'Mends a revived role.', '0', '0', '0', '0', 0, 0, 0, 'Mends a revived role.', '0', 1),
+    -- The blow a virtual role strikes at the opposing leader whose shield broke (RoleLogic, bound in StateScene).
+    (400001, 'Shatter', 'skill_400001', 3, 0, 2, 0, 0, '1', '2,0', '1001011', '0', 'SkillBase', 0, '0', '0',
+     'Hits the leader whose shield broke.', '0', '0', '0', '0', 0, 0, 0, 'Hits the leader whose shield broke.', '0', 1),
     -- The potion a health item on the ground casts on the hero who picks it up (bsBattleItemBuilder).
     (600031, 'Potion', 'skill_600031', 3, 0, 1, 0, 0, '1', '0,0', '2000001', '0', 'SkillBase', 0, '0', '0',
      'Mends the hero who picks it up.', '0', '0', '0', '0', 0, 0, 0, 'Mends the hero who picks it up.', '0', 1),

@@ -56,7 +56,7 @@ public class BattleTests
 
 	// What a new game would not hold from an earlier test's battle (never left): its world, the pause at its end, the
 	// boss stage's boss and the battle test panel's test and replay modes.
-	static void LeaveEarlierBattle()
+	internal static void LeaveEarlierBattle()
 	{
 		GameWorld.Instance.Destroy();
 		GameWorld.Instance.m_bIsReplayMode = false;

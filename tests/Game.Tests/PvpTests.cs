@@ -12,7 +12,7 @@ public class PvpTests
 	{
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
-		SystemSwitch.IsTestMode = false; // as a program starts; the guide's scenes of an earlier test turn it on
+		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
 		using (StartTests.SignIn("arena"))
 		{
 			Console.SetOut(log);
