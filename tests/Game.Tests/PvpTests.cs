@@ -61,7 +61,7 @@ public class PvpTests
 	[Fact]
 	public void TheDeadComeBackEachTimeTheCountdownRunsOutUntilOvertime()
 	{
-		UnityHost.Reset(); // no match of an earlier test listens
+		DataTests.FreshTables(); // no match of an earlier test listens, and the tables are the shipped ones
 		TollgateAI.sm_iType = (int)TollgateType.Normal;
 		GameObject tollgate = new GameObject("tollgate");
 		tollgate.AddComponent<TollgateAI>();
