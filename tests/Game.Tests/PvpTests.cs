@@ -46,6 +46,7 @@ public class PvpTests
 			finally
 			{
 				Console.SetOut(console);
+				TcpManager.LogOutClear(); // the player signs out: no ask of the match is sent again in a later test
 			}
 		}
 		string text = log.ToString();
