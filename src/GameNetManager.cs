@@ -568,6 +568,7 @@ public class GameNetManager : MonoBehaviour
                 // The shared seed is set before the scene loads so both clients draw the same
                 // random sequence; the match starts from the players' notices, online.
                 PVPManager.Instance.iTcpRandomSeed = gameStartNotice.m_iSeed;
+                PVPManager.Instance.m_iNetBattle = 1;
                 PVPManager.Instance.InitData();
                 TollgateAI.sm_iType = 9;
                 Application.LoadLevel("PVPBeforeGame");
