@@ -56,7 +56,7 @@ public class BattleTests
 
 	// What a new game would not hold from an earlier test's battle (never left): its world, the pause at its end, the
 	// boss stage's boss and the battle test panel's test and replay modes.
-	static void LeaveEarlierBattle()
+	internal static void LeaveEarlierBattle()
 	{
 		GameWorld.Instance.Destroy();
 		GameWorld.Instance.m_bIsReplayMode = false;
@@ -164,8 +164,8 @@ public class BattleTests
 		var (states, log) = PlayToResult("battlefield", 4101);
 		Assert.Contains("HotPatchMain: stage 4101 (BattleField) starts", log);
 		Assert.Equal(ToTheEnd, states);
-		// The opponent is the player's own team when the player is alone: either side may win, the hero alive or not.
-		Assert.Matches(@"HotPatchMain: Battle/battleOver [01],4101,1001\|[01],", log);
+		// The opponent is the player's own team when the player is alone: either side may win, the hero alive if it won.
+		Assert.Matches(@"HotPatchMain: Battle/battleOver ([01]),4101,1001\|\1,", log);
 		Assert.Contains(" answered 0", log);
 		Assert.DoesNotContain("Exception", log);
 	}
