@@ -89,6 +89,18 @@ public static class PvpContent
 		return panel;
 	}
 
+	// The room list panel (RoomPanel): the room name field and four room buttons in its grid, which the room list fills.
+	public static RoomPanel RoomListPanel()
+	{
+		RoomPanel panel = Bound<RoomPanel>(new GameObject("RoomPanel"));
+		panel.btnRoomArray = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			panel.btnRoomArray[i] = BattleContent.At(panel.grid, "Room" + (i + 1));
+		}
+		return panel;
+	}
+
 	// The player's tap on practice in the arena menu, its auto-battle switch on: the team's heroes go to Arena/begin.
 	public static void Practice()
 	{

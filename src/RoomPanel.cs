@@ -28,6 +28,21 @@ public class RoomPanel : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        TCPProtocol.Instance.Dispatcher.Register(this);
+    }
+
+    /// <summary>The room list's answer: each room on a button, in order; buttons beyond the list are hidden.</summary>
+    [GALLERA.Net.Execute]
+    public void OnRoomList(Cmd.UserRoomListRoomCmd_CS cmd)
+    {
+        roomList = cmd.roomList;
+        roomDic.Clear();
+        for (int i = 0; i < btnRoomArray.Length; i++)
+        {
+            btnRoomArray[i].SetActive(i < roomList.Count);
+            if (i < roomList.Count)
+                roomDic[btnRoomArray[i].name] = roomList[i].roomId;
+        }
     }
 
     // Update is called once per frame

@@ -2,12 +2,15 @@ namespace Cmd
 {
 	// The PVP room messages, sent as JSON through the gateway (TCPProtocol.SendJsonObject / SendFrameJsonObject).
 
-	/// <summary>Asks for the list of open rooms.</summary>
+	/// <summary>Asks for the list of open rooms; the answer is the same message with the list filled.</summary>
 	public class UserRoomListRoomCmd_CS
 	{
-		/// <summary>One room of the list (RoomPanel keeps them; no field is read).</summary>
+		public System.Collections.Generic.List<RoomInfo> roomList = new System.Collections.Generic.List<RoomInfo>();
+
+		/// <summary>One room of the list.</summary>
 		public class RoomInfo
 		{
+			public ulong roomId;
 		}
 	}
 

@@ -2,9 +2,9 @@
 // TCP gateway of the online PVP rooms, on loopback. The gateway reads the client's packets (a varint length, then a
 // protobuf ForwardNullUserEvtarel_CS {byCmd: module 1 Null, 2 Login, 3 Forward; byParam: the message's number in it;
 // data, zlib-compressed when bitmask has 1}), checks the login token, answers the heartbeat, keeps the rooms (enter,
-// the notices of both players, the start notice, the start of the fight once both have entered the battle) and, once
-// the room owner starts the frame sync, relays every turn package the room's players sent to all of them at the
-// frame interval. It knows no game rule.
+// the notices of both players, the start notice, the start of the fight once both have entered the battle, the list
+// of the rooms' numbers) and, once the room owner starts the frame sync, relays every turn package the room's players
+// sent to all of them at the frame interval. It knows no game rule.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -275,6 +275,11 @@ namespace Servers
 					break;
 				case "Cmd.UserLeaveRoomCmd_C":
 					Leave(p);
+					break;
+				case "Cmd.UserRoomListRoomCmd_CS":
+					JsonArray list = new JsonArray();
+					lock (rooms) foreach (int id in rooms.Keys) list.Add(new JsonObject { ["roomId"] = id });
+					Js(p, "Cmd.UserRoomListRoomCmd_CS", new JsonObject { ["roomList"] = list });
 					break;
 			}
 		}

@@ -45,6 +45,14 @@ public class RoomTests
 			{
 				Assert.Equal(2, partner.Messages.FindAll(m => m.Contains("\"type\":4")).Count);
 			}
+			// The room list panel shows the gateway's rooms on its buttons; a tap on one asks to enter that room.
+			RoomPanel list = PvpContent.RoomListPanel();
+			UnityHost.Step();
+			list.ReqRoomList();
+			Assert.True(NetworkTests.RunUntil(() => list.roomList.Count > 0, 5));
+			int shown = list.roomList.FindIndex(r => r.roomId == Room);
+			list.RoomBtnClick(list.btnRoomArray[shown]);
+			Assert.Equal((ulong)Room, list.m_uRoomID);
 			// A lost link: TcpManager's next request reconnects to the gateway and logs in again with the room's login.
 			TCPProtocol.Instance.bReconnect = false;
 			TcpManager.instance().DoAskMatchingPVP(new TcpMsg.AskMatchingPVP());
