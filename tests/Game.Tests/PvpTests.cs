@@ -7,12 +7,12 @@ using ZendaVo.Util;
 // The arena: a practice match from the start to the result screen, and the revive countdown.
 public class PvpTests
 {
-	[Fact(Skip = "Some runs end the match in a NullReferenceException (StateRoleDead.cs:38, RoleLogic.PlayRoleAnimation from StateSceneOver) and never send Arena/end; open in issue 19")]
+	[Fact]
 	public void PracticeMatchIsFoughtToTheResultWithKillsAndHonour()
 	{
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
-		SystemSwitch.IsTestMode = false; // as a program starts; the guide's scenes of an earlier test turn it on
+		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
 		using (StartTests.SignIn("arena"))
 		{
 			Console.SetOut(log);
@@ -46,6 +46,7 @@ public class PvpTests
 			finally
 			{
 				Console.SetOut(console);
+				TcpManager.LogOutClear(); // the player signs out: no ask of the match is sent again in a later test
 			}
 		}
 		string text = log.ToString();
@@ -61,7 +62,7 @@ public class PvpTests
 	[Fact]
 	public void TheDeadComeBackEachTimeTheCountdownRunsOutUntilOvertime()
 	{
-		UnityHost.Reset(); // no match of an earlier test listens
+		DataTests.FreshTables(); // no match of an earlier test listens, and the tables are the shipped ones
 		TollgateAI.sm_iType = (int)TollgateType.Normal;
 		GameObject tollgate = new GameObject("tollgate");
 		tollgate.AddComponent<TollgateAI>();
