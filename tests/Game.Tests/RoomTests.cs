@@ -98,6 +98,7 @@ public class RoomTests
 	// partner's entry once the program owns the room, until the start notice has loaded the PVP scene; then play.
 	static void Match(string account, Action<Panel_Login> before, Action<Partner> play)
 	{
+		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
 		using (StartTests.SignIn(account))
 		using (Partner partner = new Partner())
 		{
