@@ -31,8 +31,8 @@ namespace Servers
 			s.gate.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 			s.gate.Start();
 			s.connector.Start();
-			s.Accept(s.gate);
-			s.Accept(s.connector);
+			Accept(s.gate, s.rooms, s.clients, s.Serve);
+			Accept(s.connector, s.rooms, s.clients, s.Serve);
 			return s;
 		}
 
@@ -52,7 +52,9 @@ namespace Servers
 			if (next != null) next.Dispose();
 		}
 
-		void Accept(TcpListener listener)
+		// Serves each connection the listener accepts on a thread of its own, kept in clients (under gate) for the
+		// server's stop, until the listener stops.
+		internal static void Accept(TcpListener listener, object gate, List<TcpClient> clients, Action<TcpClient> serve)
 		{
 			new Thread(() =>
 			{
@@ -61,8 +63,8 @@ namespace Servers
 					while (true)
 					{
 						TcpClient c = listener.AcceptTcpClient();
-						lock (rooms) clients.Add(c);
-						new Thread(() => Serve(c)) { IsBackground = true }.Start();
+						lock (gate) clients.Add(c);
+						new Thread(() => serve(c)) { IsBackground = true }.Start();
 					}
 				}
 				catch (Exception) { }

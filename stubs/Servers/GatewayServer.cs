@@ -125,7 +125,7 @@ namespace Servers
 			GatewayServer s = new GatewayServer(host, next);
 			s.listener.Start();
 			http.PlatformLogin = s.Http;
-			new Thread(s.Accept) { IsBackground = true }.Start();
+			ChatServer.Accept(s.listener, s.rooms, s.clients, s.Serve);
 			return s;
 		}
 
@@ -179,20 +179,6 @@ namespace Servers
 					return new JsonObject { ["do"] = form["do"], ["errno"] = 404, ["data"] = "unknown request" }.ToJsonString();
 			}
 			return new JsonObject { ["do"] = form["do"], ["errno"] = 0, ["data"] = data }.ToJsonString();
-		}
-
-		void Accept()
-		{
-			try
-			{
-				while (true)
-				{
-					TcpClient c = listener.AcceptTcpClient();
-					lock (rooms) clients.Add(c);
-					new Thread(() => Serve(c)) { IsBackground = true }.Start();
-				}
-			}
-			catch (Exception) { }
 		}
 
 		void Serve(TcpClient c)
