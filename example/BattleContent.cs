@@ -94,6 +94,19 @@ public static class BattleContent
 	{
 		GameObject keep = BuildLoader();
 		GameObject ui = At(keep, "UI Root");
+		Panel_CastSkill cast = SkillBar(ui);
+		PvpContent.Bound<Panel_Progress>(At(ui, "UIManager/Panel_Progress"));
+		cast.SkillInfo = At(cast.gameObject, "SkillInfo");
+		cast.Tex_SkillIcon = At(cast.gameObject, "Tex_SkillIcon").AddComponent<UITexture>();
+		cast.Lab_SkillName = At(cast.gameObject, "Lab_SkillName").AddComponent<UILabel>();
+		cast.Lab_CastContent = At(cast.gameObject, "Lab_CastContent").AddComponent<UILabel>();
+		At(keep, "PauseController").AddComponent<WelnoVan.PauseController>();
+	}
+
+	// The skill bar under the loader's UI root, with its auto button's parts, its background and the item skill's
+	// button, and the cast panel's cancel button, which a revive round looks at; returns the cast panel.
+	public static Panel_CastSkill SkillBar(GameObject ui)
+	{
 		Panel_Skill skill = PvpContent.Bound<Panel_Skill>(At(ui, "UIManager/Panel_Skill"));
 		foreach (string part in new[] { "locked", "1", "2" })
 		{
@@ -101,14 +114,9 @@ public static class BattleContent
 		}
 		skill.Bg.AddComponent<UISprite>();
 		PvpContent.Button(skill.Btn_PropSkill);
-		PvpContent.Bound<Panel_Progress>(At(ui, "UIManager/Panel_Progress"));
 		Panel_CastSkill cast = ui.transform.Find("Panel_CastSkill").GetComponent<Panel_CastSkill>();
 		cast.Btn_CancelCast = At(cast.gameObject, "Btn_CancelCast");
-		cast.SkillInfo = At(cast.gameObject, "SkillInfo");
-		cast.Tex_SkillIcon = At(cast.gameObject, "Tex_SkillIcon").AddComponent<UITexture>();
-		cast.Lab_SkillName = At(cast.gameObject, "Lab_SkillName").AddComponent<UILabel>();
-		cast.Lab_CastContent = At(cast.gameObject, "Lab_CastContent").AddComponent<UILabel>();
-		At(keep, "PauseController").AddComponent<WelnoVan.PauseController>();
+		return cast;
 	}
 
 	// The battle test panel with its buttons, its four partner and enemy fields, the error label and the replay id.
@@ -221,7 +229,7 @@ public static class BattleContent
 		return art;
 	}
 
-		// A role's overhead health bar (suffix: the prefab's variant) as OverHeadUI takes it apart.
+	// A role's overhead health bar (suffix: the prefab's variant) as OverHeadUI takes it apart.
 	static GameObject Overhead(string suffix)
 	{
 		GameObject bar = new GameObject("UI_Overhead" + suffix);

@@ -11,17 +11,8 @@ public static class PvpContent
 		// that ticks TimerHeap, on which it loads the map.
 		UnityHost.RegisterScene("PVPBeforeGame", () =>
 		{
-			BattleContent.BuildLoader();
-			GameObject ui = GameObject.Find("UI Root");
-			Panel_Skill skill = Bound<Panel_Skill>(BattleContent.At(ui, "UIManager/Panel_Skill"));
-			BattleContent.At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/locked");
-			BattleContent.At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/1");
-			BattleContent.At(skill.btn_Auto, "Ani_Auto/Ani_BtnScale/2");
-			skill.Bg.AddComponent<UISprite>();
-			Button(skill.Btn_PropSkill);
-			// The cast panel's cancel button, which a revive round looks at.
-			Panel_CastSkill cast = ui.transform.Find("Panel_CastSkill").GetComponent<Panel_CastSkill>();
-			cast.Btn_CancelCast = BattleContent.At(cast.gameObject, "Btn_CancelCast");
+			GameObject ui = BattleContent.At(BattleContent.BuildLoader(), "UI Root");
+			BattleContent.SkillBar(ui);
 			Panel_Main main = Bound<Panel_Main>(BattleContent.At(ui, "Panel_Main"));
 			main.UI_battle_shixue_quanping_A.AddComponent<ParticleSystem>();
 			new GameObject("Loader");
