@@ -303,6 +303,7 @@ public class IAPAndroid : MonoBehaviour {
 				break;
 			}
 
+			state = 0;
 			SpySceneManager.instance.changeUI (SpySceneManager.e_spyCode.e_loadingBoxClose);
 		}
 		

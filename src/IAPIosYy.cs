@@ -203,6 +203,7 @@ public class IAPIosYy : MonoBehaviour {
 			}break;
 			}
 			
+			state = 3;
 			SpySceneManager.instance.changeUI(SpySceneManager.e_spyCode.e_loadingBoxClose);
 		}
 		

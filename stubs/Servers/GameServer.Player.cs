@@ -361,6 +361,9 @@ namespace Servers
 					p.Items[food[i]] = (p.Items.TryGetValue(food[i], out int n) ? n : 0) - food[i + 1];
 					h.Exp += (ExpItems.TryGetValue(food[i], out int e) ? e : 0) * food[i + 1];
 				}
+				// A level takes level * 100 (role_exp); as the client, a hero rises to the player's level at most and stops one short of its next.
+				while (h.Exp >= h.Level * 100 && h.Level < options.PlayerLevel) { h.Exp -= h.Level * 100; h.Level++; }
+				h.Exp = Math.Min(h.Exp, h.Level * 100 - 1);
 				reply.D["lvl"] = h.Level; reply.D["exp"] = h.Exp; reply.D["items"] = parts[1];
 				SyncItems(p, reply, food.Where((id, i) => i % 2 == 0));
 			};

@@ -201,7 +201,7 @@ public class NetworkTests : IDisposable
 		}
 	}
 
-	// The shop after sign-in: the stand-in refuses each order unpaid (2), and a refused order ends the purchase.
+	// The shop after sign-in: the stand-in refuses each order unpaid (2), and a refused order (on-sale too) ends the purchase.
 	[Fact]
 	public void APurchaseAfterARefusedOneIsSentAndAgainAnsweredUnpaid()
 	{
@@ -212,11 +212,13 @@ public class NetworkTests : IDisposable
 			gameServerLinker.Ins.netPackItemCallBackList["do_iosyy_in_app_purchase"] = (r, d, p) => codes.Add(-r);
 			for (int i = 1; i <= 2; i++)
 			{
-				IAPAndroid.Ins.go_android_in_app_purchase(1);
+				IAPManager.Ins.InitOnSale(1, "dev");
+				Assert.True(RunUntil(() => codes.Count == 3 * i - 2));
+				IAPManager.Ins.InitBuyDiamond(1);
 				IAPIosYy.Ins.go_iosyy_in_app_purchase(1);
-				Assert.True(RunUntil(() => codes.Count == 2 * i));
+				Assert.True(RunUntil(() => codes.Count == 3 * i));
 			}
-			Assert.Equal(new[] { 2, -2, 2, -2 }, codes);
+			Assert.Equal(new[] { 2, 2, -2, 2, 2, -2 }, codes);
 			Assert.Equal(0, gameServerLinker.Ins.curPlayerInfo.diamond);
 		}
 	}

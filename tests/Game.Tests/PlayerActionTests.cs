@@ -96,12 +96,13 @@ public class PlayerActionTests
 			Assert.False(archer.isActivated);
 			Assert.Equal(5, Player.role_item[30002]);
 
-			Assert.Equal(1, bsTeamMgr.Ins.eatExpBall(knight, 30002, 1));
+			// Two balls reach the cap of the player's level 1: the reply agrees with the client's 99.
+			Assert.Equal(1, bsTeamMgr.Ins.eatExpBall(knight, 30002, 2));
 			Assert.Equal(0, bsTeamMgr.Ins.ask_role_eat_exp());
 			Wait(() => bsTeamMgr.Ins.curEatFoodRole == null);
 			Assert.Equal(1, knight.level);
-			Assert.Equal(50, knight.exp);
-			Assert.Equal(4, Player.role_item[30002]);
+			Assert.Equal(99, knight.exp);
+			Assert.Equal(3, Player.role_item[30002]);
 
 			gameServerLinker.Ins.ask_RoleEvolve(knight);
 			Wait(() => knight.revlQuality == 1);
