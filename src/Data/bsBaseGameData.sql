@@ -480,14 +480,18 @@ INSERT INTO chapter_script (id, content) VALUES
 -- gate_strong is "life,attack" in percent; freak_info lists "monsterId|level|star".
 INSERT INTO chapter_item (id, type, team_type, cap_id, diff, level_limit, drop_info, description, boss_icon, name, background,
     fbxName, starbox1, starbox2, starbox3, Camera_Model_P, Camera_Model_R, size) VALUES
-    (1, 1, 1, 1, 1, 1, '0', 'The first chapter.', 'monster_2001', 'Chapter 1', 'bg_chapter_1', 'monster_2001', 0, 0, 0,
+    (1, 1, 1, 1, 1, 1, '0', 'The first chapter.', 'monster_2001', 'Chapter 1', 'bg_chapter_1', 'monster_2001', 1, 1, 1,
      '0,0,0', '0,0,0', '1');
 INSERT INTO chapter_gate (id, type, diff, cap_id, gate_num, team_exp, real_exp, use_energy, reward_money, gate_strong, gate_script,
     copy_music, freak_info, time, drop_info, partner, capbox, gate_type) VALUES
     (1101, 1, 1, 1, 1, 10, 10, 6, 100, '100,100', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1),
-    (1102, 2, 1, 1, 2, 10, 10, 6, 100, '100,100', 2, 'bgm_battle', '2001|1|1', 180, '0', '0', 0, 2),
+    (1102, 2, 1, 1, 2, 10, 10, 6, 100, '100,100', 2, 'bgm_battle', '2001|1|1', 180, '0', '0', 2, 2),
     (1103, 1, 1, 1, 3, 10, 10, 6, 100, '1000,1000', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1),
     (1111, 1, 1, 1, 3, 0, 0, 0, 0, '100,100', 1, 'bgm_battle', '2011|1|1', 180, '0', '0', 0, 1);
+-- The chapter's boxes (reward_contents): 1, each of its three star boxes; 2, the chapter box of its boss stage 1102.
+INSERT INTO reward_contents (id, description, data) VALUES
+    (1, 'Star box', '{"item":[{"id":30002,"qtt":1}]}'),
+    (2, 'Chapter box', '{"troop":[{"id":1002}]}');
 -- The boss stage's intro (boss_feature, by tollgate id): the boss's banner and the camera's path, played 1 second
 -- before the fight; streamer_pos holds no anchors.
 INSERT INTO boss_feature (chapter_id, boss_prefab, camera_track, sum_time, bg_music, streamer_pos) VALUES

@@ -30,6 +30,10 @@ namespace Servers
 			public readonly List<Gear> Runes = new List<Gear> { new Gear { Uuid = "r1", Id = 1 }, new Gear { Uuid = "r2", Id = 1 }, new Gear { Uuid = "r3", Id = 1 } };
 			public readonly List<Gear> Artifacts = new List<Gear> { new Gear { Uuid = "a1", Id = 1 }, new Gear { Uuid = "a2", Id = 1 } };
 			public int NextUuid;
+			// Chapter stage id -> the most stars won there; "chapter,diff" -> the star boxes taken; the stages whose chapter box is taken.
+			public readonly Dictionary<int, int> Stars = new Dictionary<int, int>();
+			public readonly Dictionary<string, int> StarBoxes = new Dictionary<string, int>();
+			public readonly List<int> CapBoxes = new List<int>();
 		}
 
 		// A rune or an artifact: Pos is the artifact's slot on its hero.
@@ -52,6 +56,16 @@ namespace Servers
 		static readonly Dictionary<int, int> RunePositions = new Dictionary<int, int> { [1] = 1 };
 		static readonly Dictionary<int, int> EnchantStones = new Dictionary<int, int> { [30003] = 1 };
 		static readonly Dictionary<int, int> Fragments = new Dictionary<int, int> { [40001] = 1 };
+
+		// The chapter stages of the chapter_gate rows: id -> cap_id (the chapter), diff, gate_num, capbox, reward_money.
+		static readonly Dictionary<int, int[]> ChapterGates = new Dictionary<int, int[]>
+		{
+			[1101] = new[] { 1, 1, 1, 0, 100 }, [1102] = new[] { 1, 1, 2, 2, 100 }, [1103] = new[] { 1, 1, 3, 0, 100 },
+		};
+		// The boxes' reward_contents rows: 1, every star box of chapter_item 1 (box k takes 3 * k stars of its chapter and
+		// difficulty); 2, the chapter box of stage 1102, the hero 1002.
+		static readonly Dictionary<int, int> StarBoxItems = new Dictionary<int, int> { [30002] = 1 };
+		const int CapBoxHero = 1002;
 
 		// The tower_gate rows: stage id -> tower id, floor.
 		static readonly Dictionary<int, int[]> TowerGates = new Dictionary<int, int[]> { [5101] = new[] { 1, 1 }, [5102] = new[] { 1, 2 } };
@@ -191,6 +205,41 @@ namespace Servers
 			reply.D["itemResource"] = new object[0];
 		}
 
+		// The player's chapters as the chapter sync items carry them (bsMapInfoMgr.do_update_mapProcess, do_update_starMap,
+		// do_update_starBoxMap, do_update_capBoxMap), by chapter "1".."n": the gate_num reached per difficulty; per difficulty
+		// a JSON text of the stars by gate_num "1".."n" and of the star boxes taken by box "1".."3"; the chapter boxes taken.
+		static void ChapterSync(Player p, Reply reply)
+		{
+			Dictionary<string, object> gate = new Dictionary<string, object>(), star = new Dictionary<string, object>(),
+				starbox = new Dictionary<string, object>(), capbox = new Dictionary<string, object>();
+			int chapters = 0;
+			foreach (int id in p.Stars.Keys) chapters = Math.Max(chapters, ChapterGates[id][0]);
+			for (int c = 1; c <= chapters; c++)
+			{
+				List<object> reached = new List<object>(), stars = new List<object>(), boxes = new List<object>();
+				for (int diff = 1; diff <= 3; diff++)
+				{
+					Dictionary<string, int> byGate = new Dictionary<string, int>(), byBox = new Dictionary<string, int>();
+					int top = 0;
+					foreach (var g in ChapterGates)
+						if (g.Value[0] == c && g.Value[1] == diff)
+						{
+							byGate[g.Value[2].ToString()] = p.Stars.TryGetValue(g.Key, out int won) ? won : 0;
+							if (won > 0) top = Math.Max(top, g.Value[2]);
+						}
+					p.StarBoxes.TryGetValue(c + "," + diff, out int taken);
+					for (int k = 1; k <= 3; k++) byBox[k.ToString()] = k <= taken ? 1 : 0;
+					reached.Add(top); stars.Add(Json(byGate)); boxes.Add(Json(byBox));
+				}
+				gate[c.ToString()] = reached; star[c.ToString()] = stars; starbox[c.ToString()] = boxes;
+				capbox[c.ToString()] = p.CapBoxes.FindAll(id => ChapterGates[id][0] == c);
+			}
+			reply.Add("chapter_gate", gate);
+			reply.Add("chapter_star", star);
+			reply.Add("chapter_starbox", starbox);
+			reply.Add("chapter_capbox", capbox);
+		}
+
 		partial void RegisterStageActions()
 		{
 			// Player/init also syncs the towers, the activities, the dispatch quests, the workshop and the bag's runes and artifacts.
@@ -211,14 +260,53 @@ namespace Servers
 				reply.Add("ore_activity", OreActivity(p));
 				reply.Add("rune_items", Bag(p.Runes, true));
 				reply.Add("artifact_items", Bag(p.Artifacts, false));
+				ChapterSync(p, reply);
 			};
 
-			// Chapter/over "win,stage,id|alive;...,friend,aux,item,time": code 0 names the stage (cptid).
+			// Chapter/over "win,stage,id|alive;...,friend,aux,item,time": code 0 names the stage (cptid); a won chapter stage
+			// earns 3 stars less one for each hero lost, at least 1, and the player's chapters are synced.
 			actions["Chapter/over"] = (p, P, reply) =>
 			{
 				string[] a = P.Split(',');
-				reply.D["cptid"] = int.Parse(a[1]);
+				int stage = int.Parse(a[1]), stars = Math.Max(1, 3 - Array.FindAll(a[2].Split(';'), e => e.EndsWith("|0")).Length);
+				if (a[0] == "1" && ChapterGates.ContainsKey(stage)) p.Stars[stage] = Math.Max(stars, p.Stars.TryGetValue(stage, out int s) ? s : 0);
+				ChapterSync(p, reply);
+				reply.D["cptid"] = stage;
 				Rewards(p, reply, Ids(a[2]));
+			};
+			// Chapter/starbox "chapter,diff": the next star box of the chapter's difficulty, once its stars are won (code 1 before).
+			actions["Chapter/starbox"] = (p, P, reply) =>
+			{
+				int[] a = Ints(P);
+				string key = a[0] + "," + a[1];
+				int taken = p.StarBoxes.TryGetValue(key, out int t) ? t : 0, stars = 0;
+				foreach (var g in ChapterGates) if (g.Value[0] == a[0] && g.Value[1] == a[1] && p.Stars.TryGetValue(g.Key, out int s)) stars += s;
+				if (taken >= 3 || stars < 3 * (taken + 1)) { reply.Code = 1; return; }
+				p.StarBoxes[key] = taken + 1;
+				Put(reply, Grant(p, reply, StarBoxItems));
+				SyncItems(p, reply, StarBoxItems.Keys);
+				ChapterSync(p, reply);
+			};
+			// Chapter/capbox "stage": the stage's chapter box once the stage is won (code 1 before and after), its hero as
+			// do_capbox reads it: a soul hero is activated, an active one gets 10 souls.
+			actions["Chapter/capbox"] = (p, P, reply) =>
+			{
+				int stage = Ints(P)[0];
+				if (!p.Stars.ContainsKey(stage) || ChapterGates[stage][3] == 0 || p.CapBoxes.Contains(stage)) { reply.Code = 1; return; }
+				p.CapBoxes.Add(stage);
+				Hero h = p.HeroOf(CapBoxHero);
+				int soul = h.IsActivated ? 10 : 0;
+				h.Soul += soul;
+				h.IsActivated = true;
+				reply.D["troop"] = new List<object> { new Dictionary<string, object> { ["realId"] = h.RealId, ["star"] = h.Star, ["soul"] = soul, ["isActivated"] = true } };
+				ChapterSync(p, reply);
+			};
+			// Chapter/sweep "stage,id;id": a won stage's reward_money again (code 1 for a stage not won).
+			actions["Chapter/sweep"] = (p, P, reply) =>
+			{
+				int stage = Ints(P)[0];
+				if (!p.Stars.ContainsKey(stage)) { reply.Code = 1; return; }
+				Put(reply, Grant(p, reply, new Dictionary<int, int>(), null, ChapterGates[stage][4]));
 			};
 			// Activity/over "win,key,stage,id|alive;...,friend,item,time": code 100 (an activity's end) names it as gateid.
 			actions["Activity/over"] = (p, P, reply) =>

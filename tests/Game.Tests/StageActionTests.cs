@@ -47,6 +47,55 @@ public class StageActionTests
 		}
 	}
 
+	// A won stage's stars, kept over a new sign-in; its star box, chapter box and sweep, refused before the win and the box
+	// the second time.
+	[Fact]
+	public void ChapterStarsBoxesAndSweepFollowTheWonStage()
+	{
+		using (StartTests.SignIn("stars"))
+		{
+			bsMapInfoMgr map = bsMapInfoMgr.Ins;
+			Func<int?> starbox = Await("do_starbox"), capbox = Await("do_capbox"), sweep = Await("do_sweep");
+			Gs.ask_starbox(1, 1);
+			Gs.ask_capbox(1102);
+			Gs.ask_sweep(1102, new List<int> { 1001 });
+			Run(() => starbox() + capbox() + sweep());
+			Assert.Equal(new int?[] { 1, 1, 1 }, new[] { starbox(), capbox(), sweep() });
+
+			Func<int?> over = Await("do_mission_over");
+			Gs.ask_mission_over(1, 1102, new List<int> { 1001 }, new List<bool> { true }, 0, 0, 0, 0, 0, 0, 30);
+			Run(over);
+			Assert.Equal(new List<int> { 0, 3, 0 }, map.starMapList[0].normalStarList);
+
+			// A new sign-in: the progress and the stars come again with Player/init.
+			Gs.ask_login_out();
+			map.starMapList.Clear();
+			Gs.ask_email_signin("stars", "secret");
+			Assert.True(NetworkTests.RunUntil(Gs.isLoginOver, 10));
+			Assert.True(Gs.ask_me_enter_gameServer());
+			Assert.True(NetworkTests.RunUntil(() => map.starMapList.Count == 1 && map.mapProcess.Count == 1, 10));
+			Assert.Equal(new List<int> { 0, 3, 0 }, map.starMapList[0].normalStarList);
+			Assert.Equal(2, map.mapProcess[0].mapGameLevel1_proc);
+
+			int materials = Gs.curPlayerInfo.role_item[30002], coin = Gs.curPlayerInfo.coin;
+			bsRoleRunData archer = bsTeamMgr.Ins.get_baby_by_realid_SB(1002);
+			Assert.False(archer.isActivated);
+			foreach (int round in new[] { 0, 1 })
+			{
+				starbox = Await("do_starbox"); capbox = Await("do_capbox"); sweep = Await("do_sweep");
+				Gs.ask_starbox(1, 1);
+				Gs.ask_capbox(1102);
+				Gs.ask_sweep(round == 0 ? 1102 : 1101, new List<int> { 1001 });
+				Run(() => starbox() + capbox() + sweep());
+				Assert.Equal(new int?[] { round, round, round }, new[] { starbox(), capbox(), sweep() });
+			}
+			Assert.Equal(materials + 1, Gs.curPlayerInfo.role_item[30002]);
+			Assert.Equal(new List<int> { 1, 0, 0 }, map.starBoxMapList[0].normalStarBoxList);
+			Assert.True(archer.isActivated);
+			Assert.Equal(coin + 100, Gs.curPlayerInfo.coin);
+		}
+	}
+
 	[Fact]
 	public void TowerFloorWonRaisesTheTower()
 	{
