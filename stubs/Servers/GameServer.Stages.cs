@@ -287,18 +287,16 @@ namespace Servers
 				SyncItems(p, reply, StarBoxItems.Keys);
 				ChapterSync(p, reply);
 			};
-			// Chapter/capbox "stage": the stage's chapter box once the stage is won (code 1 before and after), its hero as
-			// do_capbox reads it: a soul hero is activated, an active one gets 10 souls.
+			// Chapter/capbox "stage": the stage's chapter box once the stage is won (code 1 before and after), its hero activated
+			// as do_capbox reads it.
 			actions["Chapter/capbox"] = (p, P, reply) =>
 			{
 				int stage = Ints(P)[0];
 				if (!p.Stars.ContainsKey(stage) || ChapterGates[stage][3] == 0 || p.CapBoxes.Contains(stage)) { reply.Code = 1; return; }
 				p.CapBoxes.Add(stage);
 				Hero h = p.HeroOf(CapBoxHero);
-				int soul = h.IsActivated ? 10 : 0;
-				h.Soul += soul;
 				h.IsActivated = true;
-				reply.D["troop"] = new List<object> { new Dictionary<string, object> { ["realId"] = h.RealId, ["star"] = h.Star, ["soul"] = soul, ["isActivated"] = true } };
+				reply.D["troop"] = new List<object> { new Dictionary<string, object> { ["realId"] = h.RealId, ["star"] = h.Star, ["soul"] = 0, ["isActivated"] = true } };
 				ChapterSync(p, reply);
 			};
 			// Chapter/sweep "stage,id;id": a won stage's reward_money again (code 1 for a stage not won).
