@@ -104,7 +104,8 @@ public static class BattleContent
 	}
 
 	// The skill bar under the loader's UI root, with its auto button's parts, its background and the item skill's
-	// button, and the cast panel's cancel button, which a revive round looks at; returns the cast panel.
+	// button, and the cast panel's cancel button (with its click listener and collider), which a revive round looks
+	// at; returns the cast panel.
 	public static Panel_CastSkill SkillBar(GameObject ui)
 	{
 		Panel_Skill skill = PvpContent.Bound<Panel_Skill>(At(ui, "UIManager/Panel_Skill"));
@@ -116,6 +117,8 @@ public static class BattleContent
 		PvpContent.Button(skill.Btn_PropSkill);
 		Panel_CastSkill cast = ui.transform.Find("Panel_CastSkill").GetComponent<Panel_CastSkill>();
 		cast.Btn_CancelCast = At(cast.gameObject, "Btn_CancelCast");
+		cast.Btn_CancelCast.AddComponent<UIEventListener>();
+		cast.Btn_CancelCast.AddComponent<BoxCollider>();
 		return cast;
 	}
 
@@ -140,8 +143,9 @@ public static class BattleContent
 		return panel;
 	}
 
-	// A stage's map, size units a side: the walkable ground with its path finder, the cameras, the loader and the
-	// touch input; returns the ground.
+	// A stage's map, size units a side: the walkable ground with its path finder, the cameras (the main one above and
+	// in front of the battle line, where the roles stand at height 10 near z 4, looking down on it with a ground of 40
+	// in view), the loader and the touch input; returns the ground.
 	public static GameObject BuildStageMap(float size)
 	{
 		GameObject map = Map(size);
@@ -149,6 +153,8 @@ public static class BattleContent
 		GameObject main = new GameObject("Camera_FOV25");
 		main.AddComponent<Camera>();
 		main.tag = "MainCamera";
+		main.transform.position = new Vector3(44, 34, -46);
+		main.transform.LookAt(new Vector3(23, 10, 3));
 		new GameObject("healthUICamera").AddComponent<Camera>();
 		new GameObject("SignMarkCamera").AddComponent<Camera>();
 		new GameObject("MainCameraBack").AddComponent<Camera>();
@@ -158,11 +164,15 @@ public static class BattleContent
 		return map;
 	}
 
-	// The ground "mainMap", size units a side, with the four corners of its walkable area.
+	// The ground "mainMap", size units a side, with the collider touches are cast against at the roles' height 10 and
+	// the four corners of its walkable area.
 	public static GameObject Map(float size)
 	{
 		GameObject map = new GameObject("mainMap");
 		map.transform.localScale = new Vector3(size, 1, size);
+		BoxCollider ground = map.AddComponent<BoxCollider>();
+		ground.center = new Vector3(0.5f, 10, 0.5f);
+		ground.size = new Vector3(1, 0, 1);
 		GameObject walkable = At(map, "Walkable");
 		for (int i = 1; i <= 4; i++)
 		{

@@ -111,6 +111,61 @@ public class BattleTests
 		}
 	}
 
+	// A finger's tap at the screen point, as EasyTouch takes it from the screen: down for a frame, then up.
+	static void TapAt(Vector3 screenPoint)
+	{
+		Assert.True(new Rect(0, 0, Screen.width, Screen.height).Contains(screenPoint), "off the screen: " + screenPoint);
+		Input.mousePosition = screenPoint;
+		Input.SetKey(KeyCode.Mouse0, true);
+		UnityHost.Step();
+		Input.SetKey(KeyCode.Mouse0, false);
+		UnityHost.Step();
+	}
+
+	[Fact]
+	public void TapOnAnEnemySendsTheHeroAtItAndTheCastPanelsCancelEndsTheSkillsSelection()
+	{
+		LeaveEarlierBattle();
+		List<SkillBase> cancelled = new List<SkillBase>();
+		Action<SkillBase> onCancel = skill => cancelled.Add(skill);
+		using (StartTests.SignIn("battle-touch"))
+		{
+			try
+			{
+				Program.Tap("stage", 1101);
+				DateTime deadline = DateTime.UtcNow.AddSeconds(20);
+				while (DateTime.UtcNow < deadline && (RoleLogic.sm_MainRole == null || RoleLogic.sm_MainRole.Target == null))
+				{
+					UnityHost.Run(1);
+				}
+				RoleLogic hero = RoleLogic.sm_MainRole;
+				// The goblin the hero is not after, tapped above its feet, which the other may stand in front of.
+				RoleLogic goblin = new List<RoleLogic>(GameWorld.Instance.Enemies.Values).Find(enemy => enemy != hero.Target);
+				TapAt(Camera.main.WorldToScreenPoint(goblin.transform.position + Vector3.up * 0.4f));
+				Assert.Same(goblin, hero.Target);
+
+				// The hero's skill chosen on its button once it is ready slows the fight; the cast panel's cancel ends it.
+				SkillButton button = UnityEngine.Object.FindObjectOfType<SkillButton>();
+				for (int i = 0; i < 300 && (!button.mSkill.IsCanLaunch() || hero.IsSkillInCastingTriggeredState()); i++)
+				{
+					UnityHost.Step();
+				}
+				UICamera.Notify(button.gameObject, "OnClick", null);
+				UnityHost.Step();
+				Assert.Equal(0.1f, Time.timeScale);
+				EventDispatcher.AddEventListener(Events.SkillEvents.SkillSelectedCancel, onCancel);
+				UICamera.Notify(Panel_CastSkill.getInst().Btn_CancelCast, "OnClick", null);
+				Assert.Equal(new[] { button.mSkill }, cancelled);
+				Assert.Equal(1f, Time.timeScale);
+			}
+			finally
+			{
+				EventDispatcher.RemoveEventListener(Events.SkillEvents.SkillSelectedCancel, onCancel);
+				LeaveEarlierBattle();
+			}
+		}
+	}
+
 	// The loader scene's, then the stage's states.
 	static readonly FSMScene.StateEnum[] ToTheEnd = { FSMScene.StateEnum.NULL, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER, FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over };
 
