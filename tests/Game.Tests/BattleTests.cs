@@ -20,6 +20,7 @@ public class BattleTests
 		Utils.GamePause(false);
 		SystemSwitch.AutoPlay = true;
 		BattleContent.Register();
+		PvpContent.Register(); // the skill bar's button prefab
 		// The game's object made at start, which the server linker and the audio live on.
 		GameObject app = new GameObject("AppInst(Clone)");
 		UnityEngine.Object.DontDestroyOnLoad(app);
