@@ -3,9 +3,10 @@
 // (the scene and prefab files are not in the repository), then runs the Unity stand-in's frame loop.
 // Usage: Example <account> [password] [frames] [kind id]
 // kind: stage, activity, mine, ore, tower, battlefield, test (the battle test panel's fight, recorded), replay (the
-// panel's replay of recording id), arena, room (the versus panel's connect to the online room of that number), guide
-// (the newbie guide, whose taps and drags are then played frame by frame) or lan (id "host", or "join" and the host's
-// address: LAN PVP); once the player is loaded, the tap the absent menu turns into that kind's ask is played.
+// panel's replay of recording id), arena, season (the ranked arena match), match (the gateway's matching ask and its
+// stop), room (the versus panel's connect to the online room of that number), guide (the newbie guide, whose taps
+// and drags are then played frame by frame) or lan (id "host", or "join" and the host's address: LAN PVP); once the
+// player is loaded, the tap the absent menu turns into that kind's ask is played.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -86,6 +87,12 @@ public static class Program
 				break;
 			case "arena":
 				PvpContent.Practice();
+				break;
+			case "season":
+				PvpContent.Season();
+				break;
+			case "match":
+				PvpContent.Match();
 				break;
 			case "room":
 				Panel_Login login = PvpContent.RoomPanel();

@@ -95,6 +95,18 @@ public static class PvpContent
 	// The player's tap on practice in the arena menu, its auto-battle switch on: the team's heroes go to Arena/begin.
 	public static void Practice()
 	{
+		gameServerLinker.Ins.ask_battle_pvp_practice(Team());
+	}
+
+	// The tap on the season (ranked) match: as practice, to the season's Arena/begin.
+	public static void Season()
+	{
+		gameServerLinker.Ins.ask_battle_pvp_season(Team());
+	}
+
+	// The arena's auto-battle switch on, and the team's heroes "id;id;...".
+	static string Team()
+	{
 		PVPManager.g_bPVPAutoBattle = true;
 		string team = string.Empty;
 		foreach (bsRoleRunData role in bsTeamMgr.Ins.getTeamInfoByIndex(bsTeamMgr.Ins.cur_team_id).myTroop)
@@ -104,6 +116,21 @@ public static class PvpContent
 				team += (team.Length > 0 ? ";" : "") + role.realId;
 			}
 		}
-		gameServerLinker.Ins.ask_battle_pvp_practice(team);
+		return team;
+	}
+
+	// The tap on matching: TcpManager's own link to the gateway (platform login, zone, gateway login), then, once
+	// logged in (at most ten seconds), the matching ask with the player's fields and its stop.
+	public static void Match()
+	{
+		TcpManager.instance().connect();
+		for (int i = 0; i < 300 && !TcpManager.instance().bFirstConnect; i++)
+		{
+			UnityHost.Run(1);
+		}
+		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
+		TcpManager.instance().DoAskMatchingPVP(new TcpMsg.AskMatchingPVP { worldId = player.world_id, teamIconId = player.iconNameId,
+			level = player.level, name = player.name, rankLevel = player.battleDuanLv, legendLevel = player.battlePaimingLv });
+		TcpManager.instance().DoAskStopMatchingPVP(new TcpMsg.AskStopMatchingPVP { worldId = player.world_id });
 	}
 }

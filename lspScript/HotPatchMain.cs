@@ -33,6 +33,8 @@ public class HotPatchMain
 		linker.addACallBackMsg("do_battle_mission_Over", new packItemCallback(OnStageOver));
 		TcpManager.instance().addACallBackMsg("DoReqReadyPVP", new modifyItemCallback(OnReadyPVP));
 		TcpManager.instance().addACallBackMsg("DoReqPVPOver", new modifyItemCallback(OnPVPOver));
+		TcpManager.instance().addACallBackMsg("RankDoReqReadyPVP", new modifyItemCallback(OnRankReadyPVP));
+		TcpManager.instance().addACallBackMsg("RankDoReqPVPOver", new modifyItemCallback(OnRankPVPOver));
 		linker.ask_email_signin(acc, SDKMSG.Instance.LoginSussParams[0]);
 	}
 
@@ -130,8 +132,21 @@ public class HotPatchMain
 		Debuger.Log("HotPatchMain: " + pack.M + "/" + pack.A + " " + pack.P + " answered " + returnCode);
 	}
 
-	// Arena/begin has answered: the match starts in the PVP loader scene, which goes on to the map.
+	// Arena/begin has answered: the match (practice, type 1) starts in the PVP loader scene, which goes on to the map.
 	void OnReadyPVP(int returnCode, string str)
+	{
+		TollgateAI.sm_iPVPType = 1;
+		StartPVP();
+	}
+
+	// The season (ranked) Arena/begin has answered: the match is of type 2, whose end goes to the season's Arena/end.
+	void OnRankReadyPVP(int returnCode, string str)
+	{
+		TollgateAI.sm_iPVPType = 2;
+		StartPVP();
+	}
+
+	void StartPVP()
 	{
 		PVPManager.Instance.InitData();
 		TollgateAI.sm_iType = (int)TollgateType.PVP;
@@ -143,6 +158,13 @@ public class HotPatchMain
 	void OnPVPOver(int returnCode, string str)
 	{
 		Debuger.Log("HotPatchMain: arena over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor);
+	}
+
+	// The season's Arena/end has answered with the season record as well.
+	void OnRankPVPOver(int returnCode, string str)
+	{
+		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
+		Debuger.Log("HotPatchMain: season over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor + ", won " + player.battleWinTimes + ", lost " + player.battleFailedTimes);
 	}
 
 	// The guide's hint: the blocker over the screen, with the hand, pointed at the target; a tap on the hint leads to

@@ -44,7 +44,8 @@ namespace Servers
 		}
 
 		// Arena/end P "type,room,win,team,kills,seconds,itemId|itemNum": the honour ("merit", one a kill), no box, and the
-		// battle items used; a room the player was not given is refused.
+		// battle items used; a season match (type 2) counts its win (1) or loss (0) and sends the season record. A room
+		// the player was not given is refused.
 		void ArenaEnd(Player p, string param, Reply reply)
 		{
 			string[] f = param.Split(',');
@@ -58,6 +59,11 @@ namespace Servers
 			reply.D["merit"] = int.Parse(f[4]);
 			reply.D["box"] = new Dictionary<string, object>();
 			reply.D["item_consume"] = item[0] == "0" ? new object[0] : new object[] { new Dictionary<string, object> { ["id"] = int.Parse(item[0]), ["qtt"] = int.Parse(item[1]) } };
+			if (f[0] != "2")
+				return;
+			if (f[2] == "1") p.BattleWin++;
+			else if (f[2] == "0") p.BattleLose++;
+			reply.D["battle_season"] = Season(p);
 		}
 	}
 }

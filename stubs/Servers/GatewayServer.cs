@@ -3,8 +3,8 @@
 // protobuf ForwardNullUserEvtarel_CS {byCmd: module 1 Null, 2 Login, 3 Forward; byParam: the message's number in it;
 // data, zlib-compressed when bitmask has 1}), checks the login token, answers the heartbeat, keeps the rooms (enter,
 // the notices of both players, the start notice, the start of the fight once both have entered the battle, the list
-// of the rooms' numbers) and, once the room owner starts the frame sync, relays every turn package the room's players
-// sent to all of them at the frame interval. It knows no game rule.
+// of the rooms' numbers), answers the matching asks and their stops and, once the room owner starts the frame sync,
+// relays every turn package the room's players sent to all of them at the frame interval. It knows no game rule.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -258,6 +258,13 @@ namespace Servers
 							foreach (Player x in p.Room.Players)
 								Js(x, "TcpMsg.RoomPVPBattleGoGoGo", new JsonObject { ["roomId"] = p.Room.Id });
 					}
+					break;
+				case "TcpMsg.AskMatchingPVP":
+				case "TcpMsg.AskStopMatchingPVP":
+				case "TcpMsgRank.AskMatchingPVP":
+				case "TcpMsgRank.AskStopMatchingPVP":
+					// Matching and its stop are answered (ReqMatchingPVP, ReqStopMatchingPVP) with iRet 0; no match is made.
+					Js(p, ((string)m["do"]).Replace(".Ask", ".Req"), new JsonObject { ["iRet"] = 0 });
 					break;
 				case "Cmd.UserLeaveRoomCmd_C":
 					Leave(p);
