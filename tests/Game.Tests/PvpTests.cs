@@ -4,21 +4,45 @@ using UnityEngine;
 using Xunit;
 using ZendaVo.Util;
 
-// The arena: a practice match from the start to the result screen, and the revive countdown.
+// The arena: a practice and a season match from the start to the result screen, and the revive countdown.
 public class PvpTests
 {
 	[Fact]
 	public void PracticeMatchIsFoughtToTheResultWithKillsAndHonour()
 	{
+		string text = Fight("arena", PvpContent.Practice, "HotPatchMain: arena over");
+		int kills = PVPManager.Instance.m_iKilledEnemyNum;
+		// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
+		// screen shows the kills of the fight, and the honour the stand-in gave for them.
+		Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
+		Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
+		Assert.Equal(kills, PVPManager.Instance.m_iHonor);
+		Assert.Equal(2, PVPManager.Instance.m_iCurrentMode);
+	}
+
+	// The season match ends in the ranked result screen, and the season record of its end's reply counts its win or loss.
+	[Fact]
+	public void SeasonMatchEndsInTheRankedResultAndItsRecordCountsTheMatch()
+	{
+		string text = Fight("season", PvpContent.Season, "HotPatchMain: season over");
+		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
+		Assert.Matches("gotoMainGamePVPRank(Success|Failed|Dogfall) " + PVPManager.Instance.m_iKilledEnemyNum, text);
+		Assert.Equal(text.Contains("PVPRankSuccess") ? 1 : 0, player.battleWinTimes);
+		Assert.Equal(text.Contains("PVPRankFailed") ? 1 : 0, player.battleFailedTimes);
+	}
+
+	// Signs in with the account, plays the arena tap and the match to its end (a minute at most); the log.
+	static string Fight(string account, Action tap, string over)
+	{
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
-		using (StartTests.SignIn("arena"))
+		using (StartTests.SignIn(account))
 		{
 			Console.SetOut(log);
 			try
 			{
-				PvpContent.Practice();
+				tap();
 				// The fight runs on the game's clock, stepped unpaced; requests to the stand-in and the result's
 				// real-time timer after the match get paced frames.
 				DateTime end = DateTime.UtcNow.AddSeconds(60);
@@ -28,7 +52,7 @@ public class PvpTests
 					if (scene != null && scene.GetCurrentStateID() == (int)FSMScene.StateEnum.Over)
 					{
 						UnityHost.Run(1);
-						if (log.ToString().Contains("HotPatchMain: arena over"))
+						if (log.ToString().Contains(over))
 						{
 							break;
 						}
@@ -49,14 +73,7 @@ public class PvpTests
 				TcpManager.LogOutClear(); // the player signs out: no ask of the match is sent again in a later test
 			}
 		}
-		string text = log.ToString();
-		int kills = PVPManager.Instance.m_iKilledEnemyNum;
-		// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
-		// screen shows the kills of the fight, and the honour the stand-in gave for them.
-		Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
-		Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
-		Assert.Equal(kills, PVPManager.Instance.m_iHonor);
-		Assert.Equal(2, PVPManager.Instance.m_iCurrentMode);
+		return log.ToString();
 	}
 
 	[Fact]

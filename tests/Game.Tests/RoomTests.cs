@@ -9,10 +9,10 @@ using UnityEngine;
 using Xunit;
 using ZendaVo.Util;
 
-// Online PVP rooms over the gateway stand-in: the versus panel's room job, and the lock-step frames carrying a move
-// both ways. The program is one player; the other is a second client in this test (Partner), speaking the gateway's
-// protocol as the program does: the program's managers are single instances over the one static Unity stand-in, so
-// a second program can't run in this process.
+// Online PVP rooms over the gateway stand-in: the versus panel's room job, the lock-step frames carrying a move
+// both ways, and the matching asks. The program is one player; the other is a second client in this test (Partner),
+// speaking the gateway's protocol as the program does: the program's managers are single instances over the one
+// static Unity stand-in, so a second program can't run in this process.
 public class RoomTests
 {
 	const int Room = 21;
@@ -92,6 +92,33 @@ public class RoomTests
 				EventDispatcher.RemoveEventListener(Events.RoleEvents.MoveTo, onMove);
 			}
 		});
+	}
+
+	// The matching tap: TcpManager's own link to the gateway logs in, and the matching ask and its stop are both
+	// answered with 0, so neither is left to be sent again.
+	[Fact]
+	public void MatchingAndItsStopAreAnsweredOverTcpManagersOwnLink()
+	{
+		List<string> answers = new List<string>();
+		using (StartTests.SignIn("match"))
+		{
+			TcpManager.instance().addACallBackMsg("DoRepMatchingPVP", (r, s) => answers.Add("matching " + r));
+			TcpManager.instance().addACallBackMsg("DoReqStopMatchingPVP", (r, s) => answers.Add("stop " + r));
+			try
+			{
+				PvpContent.Match();
+				Assert.True(TcpManager.instance().bFirstConnect);
+				Assert.True(NetworkTests.RunUntil(() => answers.Count == 2, 10));
+				Assert.Equal(new[] { "matching 0", "stop 0" }, answers);
+				Assert.Null(TcpMsgDaemon.instance().GetMsg(true));
+			}
+			finally
+			{
+				TcpManager.instance().RemoveCallBackMsg("DoRepMatchingPVP");
+				TcpManager.instance().RemoveCallBackMsg("DoReqStopMatchingPVP");
+				TcpManager.LogOutClear();
+			}
+		}
 	}
 
 	// The program signed in, the panel's tap into the room (after what wrong taps the test plays first), the
