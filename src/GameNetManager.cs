@@ -566,11 +566,13 @@ public class GameNetManager : MonoBehaviour
             case MsgTypes.MSG_GAMESTART_NOTICE:
                 GameStartNotice gameStartNotice = XConvert.ToObject<GameStartNotice>(msgContent);
                 // The shared seed is set before the scene loads so both clients draw the same
-                // random sequence; the match starts from the players' notices, online.
+                // random sequence; the match starts from the players' notices, online, as a match of
+                // type 1 (TcpMsg's ready-go and end), whatever type the last match left.
                 PVPManager.Instance.iTcpRandomSeed = gameStartNotice.m_iSeed;
                 PVPManager.Instance.m_iNetBattle = 1;
                 PVPManager.Instance.InitData();
                 TollgateAI.sm_iType = 9;
+                TollgateAI.sm_iPVPType = 1;
                 Application.LoadLevel("PVPBeforeGame");
                 break;
             case MsgTypes.MSG_PLAYERMOVE_REQ:
