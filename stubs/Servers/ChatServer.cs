@@ -116,8 +116,8 @@ namespace Servers
 						chat[key] = body[key] == null ? null : body[key].DeepClone();
 					List<StreamWriter> to;
 					lock (rooms) to = rooms.ContainsKey(rid) ? new List<StreamWriter>(rooms[rid]) : new List<StreamWriter>();
-					// speakSys.other_speak reads the message under "body" of the push's body.
-					foreach (StreamWriter w in to) Write(w, new JsonObject { ["route"] = "onChat", ["body"] = new JsonObject { ["body"] = chat } });
+					// speakSys.other_speak reads the message under "body" of the push's body; a node has one parent, so each push its own copy.
+					foreach (StreamWriter w in to) Write(w, new JsonObject { ["route"] = "onChat", ["body"] = new JsonObject { ["body"] = chat.DeepClone() } });
 					return null;
 			}
 			return null;
