@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Net.Sockets;
 using Servers;
 using UnityEngine;
 
@@ -12,7 +13,8 @@ public static class Launcher
 	public const string Setting = "GAME_SERVER";
 
 	// Starts the stand-ins (on the port GAME_SERVER names, 127.0.0.1:18080 when unset), builds the databases and
-	// loads the first scene. Disposing the result stops the stand-in servers.
+	// loads the first scene. Disposing the result stops the stand-in servers. When a running start already serves
+	// that port, its stand-ins (game, account, chat, platform login and gateway) are used and none are started.
 	public static IDisposable Start(string root, string account, string password)
 	{
 		string server = Environment.GetEnvironmentVariable(Setting);
@@ -32,9 +34,14 @@ public static class Launcher
 		File.Delete(patch);
 		using (ZipArchive zip = ZipFile.Open(patch, ZipArchiveMode.Create))
 			zip.CreateEntryFromFile(Path.Combine(assets, "bsBaseGameData.db"), "db/bsBaseGameData.db");
-		LoopbackServers http = LoopbackServers.Start(int.Parse(server.Substring(server.LastIndexOf(':') + 1)), new ServerOptions { PatchZipPath = patch });
-		IDisposable servers = ChatServer.Start(server.Substring(0, server.LastIndexOf(':')), http);
-		servers = GatewayServer.Start(server.Substring(0, server.LastIndexOf(':')), http, servers);
+		string host = server.Substring(0, server.LastIndexOf(':'));
+		int port = int.Parse(server.Substring(server.LastIndexOf(':') + 1));
+		IDisposable servers = null;
+		if (!Served(host, port))
+		{
+			LoopbackServers http = LoopbackServers.Start(port, new ServerOptions { PatchZipPath = patch });
+			servers = GatewayServer.Start(host, http, ChatServer.Start(host, http));
+		}
 		SdkJavaSide.Register(account, password);
 		UnityHost.RegisterScene("Launch", BuildFirstScene);
 		UnityHost.RegisterScene("UILogin", BuildLoginScene);
@@ -46,6 +53,18 @@ public static class Launcher
 		LanContent.Register();
 		UnityHost.LoadScene("Launch");
 		return servers;
+	}
+
+	static bool Served(string host, int port)
+	{
+		try
+		{
+			using (new TcpClient(host, port)) return true;
+		}
+		catch (SocketException)
+		{
+			return false;
+		}
 	}
 
 	// The first scene: HotUpdate under "UI Root/HotUpdate", bound to its progress bar, status label, big-version

@@ -44,11 +44,12 @@ namespace Servers
 		}
 
 		// Arena/end P "type,room,win,team,kills,seconds,itemId|itemNum": the honour ("merit", one a kill), no box, and the
-		// battle items used; a room the player was not given is refused.
+		// battle items used; a room the player was not given is refused. An online room's match ends with an empty room
+		// (TcpManager.DoAskPVPOver), answered alike from a player given no arena room.
 		void ArenaEnd(Player p, string param, Reply reply)
 		{
 			string[] f = param.Split(',');
-			if (f.Length < 7 || f[1] != p.ArenaRoom)
+			if (f.Length < 7 || f[1] != (p.ArenaRoom ?? ""))
 			{
 				reply.Code = 1;
 				return;
