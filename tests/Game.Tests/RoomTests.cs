@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using BelvoDor;
 using Cmd;
@@ -9,10 +11,10 @@ using UnityEngine;
 using Xunit;
 using ZendaVo.Util;
 
-// Online PVP rooms over the gateway stand-in: the versus panel's room job, and the lock-step frames carrying a move
-// both ways. The program is one player; the other is a second client in this test (Partner), speaking the gateway's
-// protocol as the program does: the program's managers are single instances over the one static Unity stand-in, so
-// a second program can't run in this process.
+// Online PVP rooms over the gateway stand-in: the versus panel's room job, the lock-step frames carrying a move both
+// ways, and a match against a second program. The program is one player; the other is a second program in a process
+// of its own (the program's managers are single instances over the one static Unity stand-in, so a second program
+// can't run in this process), or a client in this test (Partner) speaking the gateway's protocol as the program does.
 public class RoomTests
 {
 	const int Room = 21;
@@ -94,6 +96,48 @@ public class RoomTests
 		});
 	}
 
+	// Against a second program (the example in a process of its own, on this test's stand-ins), the match runs here
+	// on the relayed turns and the other program's roles walk; its leader stands while its shield holds
+	// (RoleLogic.isOnPvpBossMode), as its own program shows it.
+	[Fact]
+	public void TheOtherProgramsRolesWalkInTheMatch()
+	{
+		BattleTests.LeaveEarlierBattle();
+		StringBuilder output = new StringBuilder();
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+		start.WorkingDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "room-" + Guid.NewGuid().ToString("N"))).FullName;
+		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Example.dll"), "second", "secret", "3000", "room", Room.ToString() })
+			start.ArgumentList.Add(arg);
+		Process other = null;
+		using (StartTests.SignIn("first"))
+		{
+			try
+			{
+				Enter(() =>
+				{
+					other = Process.Start(start);
+					other.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+					other.BeginOutputReadLine();
+				}, null);
+				Assert.True(NetworkTests.RunUntil(() => GameDriver.Instance != null && GameDriver.Instance.LockStepTurnID > 5, 20));
+				RoleLogic theirs = null;
+				foreach (RoleLogic r in GameWorld.Instance.Enemies.Values) if (theirs == null && r.m_iRoleID > 1000 && r.m_iRoleID < 2000 && r.m_iFlagPvpBoss < 1) theirs = r;
+				Vector3 at = theirs.mRootGameObject.transform.position;
+				Assert.True(NetworkTests.RunUntil(() => theirs.mRootGameObject.transform.position != at, 5), output.ToString());
+			}
+			finally
+			{
+				if (other != null)
+				{
+					other.Kill();
+					other.WaitForExit();
+				}
+				SystemSwitch.IsNetWork = false;
+				TcpMsgDaemon.instance().clear();
+			}
+		}
+	}
+
 	// The program signed in, the panel's tap into the room (after what wrong taps the test plays first), the
 	// partner's entry once the program owns the room, until the start notice has loaded the PVP scene; then play.
 	static void Match(string account, Action<Panel_Login> before, Action<Partner> play)
@@ -104,7 +148,7 @@ public class RoomTests
 		{
 			try
 			{
-				Enter(partner, before);
+				Enter(() => partner.Enter(Room, "1001,5,5", "1002,5,5"), before);
 				play(partner);
 			}
 			finally
@@ -115,7 +159,7 @@ public class RoomTests
 		}
 	}
 
-	static void Enter(Partner partner, Action<Panel_Login> before)
+	static void Enter(Action second, Action<Panel_Login> before)
 	{
 		PVPManager.Instance.mMyInfo = new PVPInfo();
 		PVPManager.Instance.mOpponentInfo = new PVPInfo();
@@ -128,8 +172,8 @@ public class RoomTests
 		panel.RoomID.GetComponent<UIInput>().value = Room.ToString();
 		panel.OnItemClick(panel.Btn_LinkServer);
 		Assert.True(NetworkTests.RunUntil(() => PVPManager.Instance.mMyInfo.m_bIsRoomOwner, 10));
-		partner.Enter(Room, "1001,5,5", "1002,5,5");
-		Assert.True(NetworkTests.RunUntil(() => GameObject.Find("Loader") != null, 10));
+		second();
+		Assert.True(NetworkTests.RunUntil(() => GameObject.Find("Loader") != null, 60));
 	}
 
 	// The other player: logs in on the platform stand-in, enters the room through the gateway, says it is in the
