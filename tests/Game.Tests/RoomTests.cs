@@ -97,13 +97,15 @@ public class RoomTests
 	}
 
 	// Against a second program (the example in a process of its own, on this test's stand-ins), the match runs here
-	// on the relayed turns and the other program's roles walk; its leader stands while its shield holds
-	// (RoleLogic.isOnPvpBossMode), as its own program shows it.
+	// on the relayed turns and the other program's roles walk (its leader stands while its shield holds,
+	// RoleLogic.isOnPvpBossMode, as its own program shows it), to the match's end.
 	[Fact]
-	public void TheOtherProgramsRolesWalkInTheMatch()
+	public void TheOtherProgramsRolesWalkInTheMatchToItsEnd()
 	{
 		BattleTests.LeaveEarlierBattle();
 		StringBuilder output = new StringBuilder();
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
 		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
 		start.WorkingDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "room-" + Guid.NewGuid().ToString("N"))).FullName;
 		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Example.dll"), "second", "secret", "3000", "room", Room.ToString() })
@@ -124,9 +126,16 @@ public class RoomTests
 				foreach (RoleLogic r in GameWorld.Instance.Enemies.Values) if (theirs == null && r.m_iRoleID > 1000 && r.m_iRoleID < 2000 && r.m_iFlagPvpBoss < 1) theirs = r;
 				Vector3 at = theirs.mRootGameObject.transform.position;
 				Assert.True(NetworkTests.RunUntil(() => theirs.mRootGameObject.transform.position != at, 5), output.ToString());
+				// Both reach the match's end, and Arena/end answers each (an online room's end names no arena room).
+				Console.SetOut(log);
+				Assert.True(NetworkTests.RunUntil(() => log.ToString().Contains("HotPatchMain: arena over"), 120), log.ToString());
+				Assert.True(SpinWait.SpinUntil(() => { lock (output) return output.ToString().Contains("HotPatchMain: arena over"); }, 10000), output.ToString());
+				Assert.Contains("honour " + PVPManager.Instance.m_iKilledEnemyNum, log.ToString());
+				Assert.DoesNotContain("DoReqPVPOver error", log.ToString() + output);
 			}
 			finally
 			{
+				Console.SetOut(console);
 				if (other != null)
 				{
 					other.Kill();
