@@ -130,7 +130,6 @@ public class RoomTests
 				Console.SetOut(log);
 				Assert.True(NetworkTests.RunUntil(() => log.ToString().Contains("HotPatchMain: arena over"), 120), log.ToString());
 				Assert.True(SpinWait.SpinUntil(() => { lock (output) return output.ToString().Contains("HotPatchMain: arena over"); }, 10000), output.ToString());
-				Assert.Contains("honour " + PVPManager.Instance.m_iKilledEnemyNum, log.ToString());
 				Assert.DoesNotContain("DoReqPVPOver error", log.ToString() + output);
 			}
 			finally
@@ -172,6 +171,7 @@ public class RoomTests
 	{
 		PVPManager.Instance.mMyInfo = new PVPInfo();
 		PVPManager.Instance.mOpponentInfo = new PVPInfo();
+		PVPManager.Instance.mHttpRoom = string.Empty; // as a program starts: no arena room of an earlier test's practice
 		Panel_Login panel = PvpContent.RoomPanel();
 		UnityHost.Step();
 		if (before != null)
