@@ -55,6 +55,7 @@ public static class Launcher
 		return servers;
 	}
 
+	// Something (a running start's HTTP stand-in) already accepts connections on host:port.
 	static bool Served(string host, int port)
 	{
 		try
