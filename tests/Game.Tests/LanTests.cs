@@ -8,6 +8,23 @@ using Xunit;
 // LAN PVP over the legacy networking: this test hosts, the program (a second process) signs in and joins.
 public class LanTests
 {
+	// The example as a second program, in a folder of its own, started with the arguments (and GAME_SERVER set to
+	// server where one is given); its console lines go to output.
+	internal static Process StartExample(StringBuilder output, string server, params string[] args)
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+		start.WorkingDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "example-" + Guid.NewGuid().ToString("N"))).FullName;
+		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Example.dll"));
+		foreach (string arg in args)
+			start.ArgumentList.Add(arg);
+		if (server != null)
+			start.Environment[Launcher.Setting] = server;
+		Process process = Process.Start(start);
+		process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+		process.BeginOutputReadLine();
+		return process;
+	}
+
 	[Fact]
 	public void AGuestJoinsTheHostReachesTheStartAndGetsItsTurn()
 	{
@@ -16,19 +33,13 @@ public class LanTests
 		LanContent.Tap("host", "");
 		bsLanNetMgr lan = bsLanNetMgr.inst;
 		StringBuilder output = new StringBuilder();
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-		start.WorkingDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lan-" + Guid.NewGuid().ToString("N"))).FullName;
-		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Example.dll"), "guest", "secret", "1500", "lan", "join", "127.0.0.1" })
-			start.ArgumentList.Add(arg);
-		start.Environment[Launcher.Setting] = "127.0.0.1:" + NetworkTests.FreePort();
 		Func<string> log = () => { lock (output) return output.ToString(); };
 		try
 		{
 			Assert.True(NetworkTests.RunUntil(() => Network.peerType == NetworkPeerType.Server));
-			using (Process guest = Process.Start(start))
+			// The guest on stand-ins of its own.
+			using (Process guest = StartExample(output, "127.0.0.1:" + NetworkTests.FreePort(), "guest", "secret", "1500", "lan", "join", "127.0.0.1"))
 			{
-				guest.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-				guest.BeginOutputReadLine();
 				try
 				{
 					// The guest's player arrives once it has signed in and joined.

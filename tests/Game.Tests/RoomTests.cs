@@ -134,21 +134,13 @@ public class RoomTests
 		StringBuilder output = new StringBuilder();
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-		start.WorkingDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "room-" + Guid.NewGuid().ToString("N"))).FullName;
-		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Example.dll"), "second", "secret", "3000", "room", Room.ToString() })
-			start.ArgumentList.Add(arg);
 		Process other = null;
 		using (StartTests.SignIn("first"))
 		{
 			try
 			{
-				Enter(() =>
-				{
-					other = Process.Start(start);
-					other.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-					other.BeginOutputReadLine();
-				}, null);
+				// The second program on this test's stand-ins.
+				Enter(() => other = LanTests.StartExample(output, null, "second", "secret", "3000", "room", Room.ToString()), null);
 				Assert.True(NetworkTests.RunUntil(() => GameDriver.Instance != null && GameDriver.Instance.LockStepTurnID > 5, 20));
 				RoleLogic theirs = null;
 				foreach (RoleLogic r in GameWorld.Instance.Enemies.Values) if (theirs == null && r.m_iRoleID > 1000 && r.m_iRoleID < 2000 && r.m_iFlagPvpBoss < 1) theirs = r;
