@@ -87,6 +87,7 @@ public class HotPatchMain
 		if (pack.M == "Chapter")
 		{
 			stage = bsIdBuildingMan.getMapStageDataById(first);
+			TollgateAI.sm_iChapterID = stage.dependenceChapter_od;
 			TollgateAI.sm_iType = stage.map_type_od == 2 ? (int)TollgateType.Boss : (int)TollgateType.Normal;
 		}
 		else if (pack.M == "Activity" && pack.A == "start")
@@ -126,10 +127,17 @@ public class HotPatchMain
 		Application.LoadLevel("BeforeGame");
 	}
 
-	// The result reply of a stage, handled: the result screen would show it.
+	// The result reply of a stage, handled: the result screen would show it, and its way out leaves the battle.
 	void OnStageOver(int returnCode, System.Collections.IDictionary d, packItem pack)
 	{
 		Debuger.Log("HotPatchMain: " + pack.M + "/" + pack.A + " " + pack.P + " answered " + returnCode);
+		LeaveBattle();
+	}
+
+	void LeaveBattle()
+	{
+		if (TollgateAI.Instance != null)
+			TollgateAI.Instance.QuitTollgate();
 	}
 
 	// Arena/begin has answered: the match (practice, type 1) starts in the PVP loader scene, which goes on to the map.
@@ -154,10 +162,11 @@ public class HotPatchMain
 		Application.LoadLevel("PVPBeforeGame");
 	}
 
-	// Arena/end has answered; PVPManager.PVPOver has shown the result.
+	// Arena/end has answered; PVPManager.PVPOver has shown the result, whose way out leaves the battle.
 	void OnPVPOver(int returnCode, string str)
 	{
 		Debuger.Log("HotPatchMain: arena over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor);
+		LeaveBattle();
 	}
 
 	// The season's Arena/end has answered with the season record as well.
@@ -165,6 +174,7 @@ public class HotPatchMain
 	{
 		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
 		Debuger.Log("HotPatchMain: season over " + returnCode + ", honour " + PVPManager.Instance.m_iHonor + ", won " + player.battleWinTimes + ", lost " + player.battleFailedTimes);
+		LeaveBattle();
 	}
 
 	// The guide's hint: the blocker over the screen, with the hand, pointed at the target; a tap on the hint leads to

@@ -379,6 +379,7 @@ public class Panel_Skill : BaseItem
 		_skillButton.SetSelectEffect(false);
 		_skillButton = null;
 		_bWaitChooseSkillTarget = false;
+		Utils.GamePause(false);
 
 		if(TollgateAI.Instance.mTollgateType != TollgateType.PVP && TollgateAI.Instance.mTollgateType != TollgateType.PVPHunting && skill == TollgateAI.Instance.mPropSkill)
 		{
@@ -554,7 +555,7 @@ public class Panel_Skill : BaseItem
                         TouchControl.Instance.EnterSelectSkillTarget(true);
 
                         // The game pauses during target choice only when UseSkillPause is set.
-                        // Every cancel path unpauses.
+                        // Every cancel path, and UseSkill, unpauses.
                         if (SystemSwitch.UseSkillPause)
                         {
                             Utils.GamePause(true);

@@ -68,48 +68,61 @@ public class BattleTests
 	}
 
 	// Signs in through the start, plays the tap of the kind on the stage and runs frames until the stage's result
-	// reply is handled, for a few seconds at most. The fight runs unpaced (the battle's clock is the frames'); the
-	// rest is paced, as the scenes' TimerHeap timers run on real time. Returns the stage's states and the log.
+	// reply is handled, for a few seconds at most. Returns the stage's states and the log.
 	static (List<FSMScene.StateEnum> states, string log) PlayToResult(string kind, int id)
 	{
-		List<FSMScene.StateEnum> states = new List<FSMScene.StateEnum>();
 		LeaveEarlierBattle();
 		using (StartTests.SignIn("battle-" + kind + id))
 		{
-			TextWriter console = Console.Out;
-			StringWriter log = new StringWriter();
-			Console.SetOut(log);
 			try
 			{
-				Program.Tap(kind, id);
-				DateTime deadline = DateTime.UtcNow.AddSeconds(20);
-				for (int frame = 0; DateTime.UtcNow < deadline && (frame % 30 != 0 || !log.ToString().Contains(" answered ")); frame++)
-				{
-					if (states.Count > 0 && states[states.Count - 1] == FSMScene.StateEnum.FIGHT)
-					{
-						UnityHost.Step();
-					}
-					else
-					{
-						UnityHost.Run(1);
-					}
-					if (TollgateAI.Instance != null && TollgateAI.Instance.mCurrentSceneAI != null)
-					{
-						FSMScene.StateEnum state = (FSMScene.StateEnum)TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID();
-						if (states.Count == 0 || states[states.Count - 1] != state)
-						{
-							states.Add(state);
-						}
-					}
-				}
+				return Play(kind, id);
 			}
 			finally
 			{
-				Console.SetOut(console);
 				LeaveEarlierBattle(); // nor does any later test's
 			}
-			return (states, log.ToString());
 		}
+	}
+
+	// Plays the tap of the kind on the stage, in the signed-in program, and runs frames until the stage's result reply
+	// is handled, for a few seconds at most. The fight runs unpaced (the battle's clock is the frames'); the rest is
+	// paced, as the scenes' TimerHeap timers run on real time. Returns the stage's states and the log.
+	internal static (List<FSMScene.StateEnum> states, string log) Play(string kind, int id)
+	{
+		List<FSMScene.StateEnum> states = new List<FSMScene.StateEnum>();
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try
+		{
+			Program.Tap(kind, id);
+			DateTime deadline = DateTime.UtcNow.AddSeconds(20);
+			for (int frame = 0; DateTime.UtcNow < deadline && (frame % 30 != 0 || !log.ToString().Contains(" answered ")); frame++)
+			{
+				if (states.Count > 0 && states[states.Count - 1] == FSMScene.StateEnum.FIGHT)
+				{
+					UnityHost.Step();
+				}
+				else
+				{
+					UnityHost.Run(1);
+				}
+				if (TollgateAI.Instance != null && TollgateAI.Instance.mCurrentSceneAI != null)
+				{
+					FSMScene.StateEnum state = (FSMScene.StateEnum)TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID();
+					if (states.Count == 0 || states[states.Count - 1] != state)
+					{
+						states.Add(state);
+					}
+				}
+			}
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return (states, log.ToString());
 	}
 
 	// A finger's tap at the screen point, as EasyTouch takes it from the screen: down for a frame, then up.
@@ -124,7 +137,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void TapOnAnEnemySendsTheHeroAtItAndTheCastPanelsCancelEndsTheSkillsSelection()
+	public void TapOnAnEnemySendsTheHeroAtItAndTheCastPanelsCancelEndsTheSkillsSelectionAndItsCastEndsThePause()
 	{
 		LeaveEarlierBattle();
 		List<SkillBase> cancelled = new List<SkillBase>();
@@ -158,9 +171,25 @@ public class BattleTests
 				UICamera.Notify(Panel_CastSkill.getInst().Btn_CancelCast, "OnClick", null);
 				Assert.Equal(new[] { button.mSkill }, cancelled);
 				Assert.Equal(1f, Time.timeScale);
+
+				// With the pause on choosing a skill (Panel_Main's pause button), the skill chosen and cast on an enemy
+				// goes off, and the fight goes on: the enemy takes the slowing strike's buff.
+				SystemSwitch.UseSkillPause = true;
+				UICamera.Notify(button.gameObject, "OnClick", null);
+				UnityHost.Step();
+				Assert.True(Utils._bIsPause);
+				RoleLogic enemy = new List<RoleLogic>(GameWorld.Instance.Enemies.Values).Find(role => !role.IsRoleDead());
+				TapAt(Camera.main.WorldToScreenPoint(enemy.transform.position + Vector3.up * 0.4f));
+				for (int i = 0; i < 100 && enemy.mStaticBufferList.Count == 0; i++)
+				{
+					UnityHost.Step();
+				}
+				Assert.False(Utils._bIsPause);
+				Assert.NotEmpty(enemy.mStaticBufferList);
 			}
 			finally
 			{
+				SystemSwitch.UseSkillPause = false;
 				EventDispatcher.RemoveEventListener(Events.SkillEvents.SkillSelectedCancel, onCancel);
 				LeaveEarlierBattle();
 			}
@@ -170,16 +199,36 @@ public class BattleTests
 	// The loader scene's, then the stage's states.
 	static readonly FSMScene.StateEnum[] ToTheEnd = { FSMScene.StateEnum.NULL, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER, FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over };
 
+	// The stage's result screen leaves the battle, so the next stage plays in the same program; the won stage, played
+	// again, counts as passed in its chapter's progress.
 	[Fact]
-	public void ChapterStageIsWonThroughTheStartAndItsResultAnswered()
+	public void ChapterStagesAreWonOneAfterTheOtherInOneProgramThroughTheStartAndTheirResultsAnswered()
 	{
-		var (states, log) = PlayToResult("stage", 1101);
-		Assert.Contains("HotPatchMain: stage 1101 (Normal) starts", log);
-		Assert.Equal(ToTheEnd, states);
-		Assert.Equal(2, TollgateAI.Instance.mTollgateHandle.GetDeadEnemyNum());
-		Assert.Contains("HotPatchMain: Chapter/over 1,1101,1001|1,", log);
-		Assert.Contains(" answered 0", log);
-		Assert.DoesNotContain("Exception", log);
+		LeaveEarlierBattle();
+		using (StartTests.SignIn("battle-chapter"))
+		try
+		{
+			var (states, log) = Play("stage", 1101);
+			Assert.Contains("HotPatchMain: stage 1101 (Normal) starts", log);
+			Assert.Equal(ToTheEnd, states);
+			Assert.Contains("HotPatchMain: Chapter/over 1,1101,1001|1,", log);
+			Assert.Contains(" answered 0", log);
+			Assert.DoesNotContain("Exception", log);
+			Assert.Null(TollgateAI.Instance);
+
+			(states, log) = Play("stage", 1102);
+			Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
+			Assert.DoesNotContain("Exception", log);
+
+			(states, log) = Play("stage", 1101);
+			Assert.Equal(ToTheEnd, states);
+			Assert.Contains("HotPatchMain: Chapter/over 1,1101,", log);
+			Assert.DoesNotContain("没有找到章节进度信息", log);
+		}
+		finally
+		{
+			LeaveEarlierBattle();
+		}
 	}
 
 	[Fact]

@@ -7,71 +7,93 @@ using ZendaVo.Util;
 // The arena: a practice and a season match from the start to the result screen, and the revive countdown.
 public class PvpTests
 {
+	// Between two stages of one program: the results leave each battle, so the next one plays.
 	[Fact]
-	public void PracticeMatchIsFoughtToTheResultWithKillsAndHonour()
+	public void PracticeMatchIsFoughtToTheResultWithKillsAndHonourBetweenTwoStagesOfOneProgram()
 	{
-		string text = Fight("arena", PvpContent.Practice, "HotPatchMain: arena over");
-		int kills = PVPManager.Instance.m_iKilledEnemyNum;
-		// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
-		// screen shows the kills of the fight, and the honour the stand-in gave for them.
-		Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
-		Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
-		Assert.Equal(kills, PVPManager.Instance.m_iHonor);
-		Assert.Equal(2, PVPManager.Instance.m_iCurrentMode);
+		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
+		using (StartTests.SignIn("arena"))
+		try
+		{
+			Assert.Contains(" answered 0", BattleTests.Play("stage", 1101).log);
+			string text = Fight(PvpContent.Practice, "HotPatchMain: arena over");
+			int kills = PVPManager.Instance.m_iKilledEnemyNum;
+			// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
+			// screen shows the kills of the fight, and the honour the stand-in gave for them.
+			Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
+			Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
+			Assert.Equal(kills, PVPManager.Instance.m_iHonor);
+			Assert.Equal(2, PVPManager.Instance.m_iCurrentMode);
+
+			var (states, log) = BattleTests.Play("stage", 1101);
+			Assert.Equal(FSMScene.StateEnum.Over, states[states.Count - 1]);
+			Assert.Contains("HotPatchMain: Chapter/over 1,1101,", log);
+			Assert.DoesNotContain("Exception", log);
+		}
+		finally
+		{
+			TcpManager.LogOutClear(); // the player signs out: no ask of the match is sent again in a later test
+			BattleTests.LeaveEarlierBattle();
+		}
 	}
 
 	// The season match ends in the ranked result screen, and the season record of its end's reply counts its win or loss.
 	[Fact]
 	public void SeasonMatchEndsInTheRankedResultAndItsRecordCountsTheMatch()
 	{
-		string text = Fight("season", PvpContent.Season, "HotPatchMain: season over");
+		BattleTests.LeaveEarlierBattle();
+		string text;
+		using (StartTests.SignIn("season"))
+		try
+		{
+			text = Fight(PvpContent.Season, "HotPatchMain: season over");
+		}
+		finally
+		{
+			TcpManager.LogOutClear();
+		}
 		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
 		Assert.Matches("gotoMainGamePVPRank(Success|Failed|Dogfall) " + PVPManager.Instance.m_iKilledEnemyNum, text);
 		Assert.Equal(text.Contains("PVPRankSuccess") ? 1 : 0, player.battleWinTimes);
 		Assert.Equal(text.Contains("PVPRankFailed") ? 1 : 0, player.battleFailedTimes);
 	}
 
-	// Signs in with the account, plays the arena tap and the match to its end (a minute at most); the log.
-	static string Fight(string account, Action tap, string over)
+	// Plays the arena tap and the match to its end (a minute at most) in the signed-in program; the log.
+	static string Fight(Action tap, string over)
 	{
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
-		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
-		using (StartTests.SignIn(account))
+		Console.SetOut(log);
+		try
 		{
-			Console.SetOut(log);
-			try
+			tap();
+			// The fight runs on the game's clock, stepped unpaced; requests to the stand-in and the result's
+			// real-time timer after the match get paced frames.
+			DateTime end = DateTime.UtcNow.AddSeconds(60);
+			while (DateTime.UtcNow < end)
 			{
-				tap();
-				// The fight runs on the game's clock, stepped unpaced; requests to the stand-in and the result's
-				// real-time timer after the match get paced frames.
-				DateTime end = DateTime.UtcNow.AddSeconds(60);
-				while (DateTime.UtcNow < end)
+				SceneAI scene = TollgateAI.Instance == null ? null : TollgateAI.Instance.mCurrentSceneAI;
+				if (scene != null && scene.GetCurrentStateID() == (int)FSMScene.StateEnum.Over)
 				{
-					SceneAI scene = TollgateAI.Instance == null ? null : TollgateAI.Instance.mCurrentSceneAI;
-					if (scene != null && scene.GetCurrentStateID() == (int)FSMScene.StateEnum.Over)
+					UnityHost.Run(1);
+					if (log.ToString().Contains(over))
 					{
-						UnityHost.Run(1);
-						if (log.ToString().Contains(over))
-						{
-							break;
-						}
-					}
-					else if (packMgr.Ins.checkExistPackItem())
-					{
-						UnityHost.Run(1);
-					}
-					else
-					{
-						UnityHost.Step();
+						break;
 					}
 				}
+				else if (packMgr.Ins.checkExistPackItem())
+				{
+					UnityHost.Run(1);
+				}
+				else
+				{
+					UnityHost.Step();
+				}
 			}
-			finally
-			{
-				Console.SetOut(console);
-				TcpManager.LogOutClear(); // the player signs out: no ask of the match is sent again in a later test
-			}
+		}
+		finally
+		{
+			Console.SetOut(console);
 		}
 		return log.ToString();
 	}
