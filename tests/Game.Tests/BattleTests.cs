@@ -199,8 +199,8 @@ public class BattleTests
 	// The loader scene's, then the stage's states.
 	static readonly FSMScene.StateEnum[] ToTheEnd = { FSMScene.StateEnum.NULL, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER, FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over };
 
-	// The stage's result screen leaves the battle, so the next stage plays in the same program; the won stage, played
-	// again, counts as passed in its chapter's progress.
+	// The stage's result screen leaves the battle, so the next stage (here the chapter's boss stage) plays in the same
+	// program; the won stage, played again, counts as passed in its chapter's progress.
 	[Fact]
 	public void ChapterStagesAreWonOneAfterTheOtherInOneProgramThroughTheStartAndTheirResultsAnswered()
 	{
@@ -216,7 +216,11 @@ public class BattleTests
 			Assert.DoesNotContain("Exception", log);
 			Assert.Null(TollgateAI.Instance);
 
+			// The boss stage: the boss's intro plays before the stage's states, and the stage ends with the boss's death.
 			(states, log) = Play("stage", 1102);
+			Assert.Contains("HotPatchMain: stage 1102 (Boss), boss 2001 starts", log);
+			Assert.Equal(new[] { FSMScene.StateEnum.NULL, FSMScene.StateEnum.BOSSFEATURE, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER,
+				FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over }, states);
 			Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
 			Assert.DoesNotContain("Exception", log);
 
@@ -238,18 +242,6 @@ public class BattleTests
 		Assert.Equal(ToTheEnd, states);
 		Assert.Contains("HotPatchMain: Chapter/over 0,1103,1001|0,", log);
 		Assert.Contains(" answered 0", log);
-	}
-
-	[Fact]
-	public void BossStageEndsWithTheBossDeath()
-	{
-		var (states, log) = PlayToResult("stage", 1102);
-		Assert.Contains("HotPatchMain: stage 1102 (Boss), boss 2001 starts", log);
-		// The boss's intro plays before the stage's states.
-		Assert.Equal(new[] { FSMScene.StateEnum.NULL, FSMScene.StateEnum.BOSSFEATURE, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER,
-			FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over }, states);
-		Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
-		Assert.DoesNotContain("Exception", log);
 	}
 
 	[Fact]
