@@ -206,32 +206,34 @@ public class BattleTests
 	{
 		LeaveEarlierBattle();
 		using (StartTests.SignIn("battle-chapter"))
-		try
 		{
-			var (states, log) = Play("stage", 1101);
-			Assert.Contains("HotPatchMain: stage 1101 (Normal) starts", log);
-			Assert.Equal(ToTheEnd, states);
-			Assert.Contains("HotPatchMain: Chapter/over 1,1101,1001|1,", log);
-			Assert.Contains(" answered 0", log);
-			Assert.DoesNotContain("Exception", log);
-			Assert.Null(TollgateAI.Instance);
+			try
+			{
+				var (states, log) = Play("stage", 1101);
+				Assert.Contains("HotPatchMain: stage 1101 (Normal) starts", log);
+				Assert.Equal(ToTheEnd, states);
+				Assert.Contains("HotPatchMain: Chapter/over 1,1101,1001|1,", log);
+				Assert.Contains(" answered 0", log);
+				Assert.DoesNotContain("Exception", log);
+				Assert.Null(TollgateAI.Instance);
 
-			// The boss stage: the boss's intro plays before the stage's states, and the stage ends with the boss's death.
-			(states, log) = Play("stage", 1102);
-			Assert.Contains("HotPatchMain: stage 1102 (Boss), boss 2001 starts", log);
-			Assert.Equal(new[] { FSMScene.StateEnum.NULL, FSMScene.StateEnum.BOSSFEATURE, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER,
-				FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over }, states);
-			Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
-			Assert.DoesNotContain("Exception", log);
+				// The boss stage: the boss's intro plays before the stage's states, and the stage ends with the boss's death.
+				(states, log) = Play("stage", 1102);
+				Assert.Contains("HotPatchMain: stage 1102 (Boss), boss 2001 starts", log);
+				Assert.Equal(new[] { FSMScene.StateEnum.NULL, FSMScene.StateEnum.BOSSFEATURE, FSMScene.StateEnum.INIT, FSMScene.StateEnum.ENTER,
+					FSMScene.StateEnum.FIGHT, FSMScene.StateEnum.Over }, states);
+				Assert.Contains("HotPatchMain: Chapter/over 1,1102,1001|1,", log);
+				Assert.DoesNotContain("Exception", log);
 
-			(states, log) = Play("stage", 1101);
-			Assert.Equal(ToTheEnd, states);
-			Assert.Contains("HotPatchMain: Chapter/over 1,1101,", log);
-			Assert.DoesNotContain("没有找到章节进度信息", log);
-		}
-		finally
-		{
-			LeaveEarlierBattle();
+				(states, log) = Play("stage", 1101);
+				Assert.Equal(ToTheEnd, states);
+				Assert.Contains("HotPatchMain: Chapter/over 1,1101,", log);
+				Assert.DoesNotContain("没有找到章节进度信息", log);
+			}
+			finally
+			{
+				LeaveEarlierBattle();
+			}
 		}
 	}
 

@@ -13,27 +13,29 @@ public class PvpTests
 	{
 		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
 		using (StartTests.SignIn("arena"))
-		try
 		{
-			Assert.Contains(" answered 0", BattleTests.Play("stage", 1101).log);
-			string text = Fight(PvpContent.Practice, "HotPatchMain: arena over");
-			int kills = PVPManager.Instance.m_iKilledEnemyNum;
-			// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
-			// screen shows the kills of the fight, and the honour the stand-in gave for them.
-			Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
-			Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
-			Assert.Equal(kills, PVPManager.Instance.m_iHonor);
-			Assert.Equal(2, PVPManager.Instance.m_iCurrentMode);
+			try
+			{
+				Assert.Contains(" answered 0", BattleTests.Play("stage", 1101).log);
+				string text = Fight(PvpContent.Practice, "HotPatchMain: arena over");
+				int kills = PVPManager.Instance.m_iKilledEnemyNum;
+				// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
+				// screen shows the kills of the fight, and the honour the stand-in gave for them.
+				Assert.Contains("HotPatchMain: arena over 0, honour " + kills, text);
+				Assert.Matches("gotoMainGamePVPPractice(Success|Failed|Dogfall) " + kills, text);
+				Assert.Equal(kills, PVPManager.Instance.m_iHonor);
+				Assert.Equal(2, PVPManager.Instance.m_iCurrentMode);
 
-			var (states, log) = BattleTests.Play("stage", 1101);
-			Assert.Equal(FSMScene.StateEnum.Over, states[states.Count - 1]);
-			Assert.Contains("HotPatchMain: Chapter/over 1,1101,", log);
-			Assert.DoesNotContain("Exception", log);
-		}
-		finally
-		{
-			TcpManager.LogOutClear(); // the player signs out: no ask of the match is sent again in a later test
-			BattleTests.LeaveEarlierBattle();
+				var (states, log) = BattleTests.Play("stage", 1101);
+				Assert.Equal(FSMScene.StateEnum.Over, states[states.Count - 1]);
+				Assert.Contains("HotPatchMain: Chapter/over 1,1101,", log);
+				Assert.DoesNotContain("Exception", log);
+			}
+			finally
+			{
+				TcpManager.LogOutClear(); // the player signs out: no ask of the match is sent again in a later test
+				BattleTests.LeaveEarlierBattle();
+			}
 		}
 	}
 
@@ -44,13 +46,15 @@ public class PvpTests
 		BattleTests.LeaveEarlierBattle();
 		string text;
 		using (StartTests.SignIn("season"))
-		try
 		{
-			text = Fight(PvpContent.Season, "HotPatchMain: season over");
-		}
-		finally
-		{
-			TcpManager.LogOutClear();
+			try
+			{
+				text = Fight(PvpContent.Season, "HotPatchMain: season over");
+			}
+			finally
+			{
+				TcpManager.LogOutClear();
+			}
 		}
 		bsPlayerAccountInfo player = gameServerLinker.Ins.curPlayerInfo;
 		Assert.Matches("gotoMainGamePVPRank(Success|Failed|Dogfall) " + PVPManager.Instance.m_iKilledEnemyNum, text);
