@@ -689,15 +689,15 @@ public class AIGridPathFind : MonoBehaviour
 
     /// <summary>
     /// Pushes a cell onto the open list, kept as a binary min-heap on fv, and sifts it up.
-    /// Positions are 1-based here: the parent of position i is ceil(i/2), so position 5 has parent
-    /// 3, which is index 2 in the list. The smallest fv always ends up at index 0, and StartFind
+    /// Positions are 1-based here: the parent of position i is floor(i/2), so position 5 has parent
+    /// 2, which is index 1 in the list. The smallest fv always ends up at index 0, and StartFind
     /// relies on that.
     /// </summary>
     private void OpenListAdd(Grid grid)
     {
         _openList.Add(grid);
         int i = _openList.Count;
-        int j = Mathf.CeilToInt(i * 0.5f);
+        int j = i / 2;
         Grid gridUp = null;
         Grid gridIndex = null;
         while (i > 1)
@@ -714,7 +714,7 @@ public class AIGridPathFind : MonoBehaviour
                 break;
             }
             i = j;
-            j = Mathf.CeilToInt(i * 0.5f);
+            j = i / 2;
         }
     }
 
