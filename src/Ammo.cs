@@ -135,7 +135,7 @@ public class Ammo
 			return ;
 		}		
 		GameObject  mountProber = mOwnerRole.GetMountPoint((int)HUMAN_MSG_DEFINE.ID_MOUNT_POINT_RH);
-		Transform  srcTrans = mountProber.transform;
+		Transform  srcTrans = mountProber != null ? mountProber.transform : null;
 		if(!isNoTarget)
 		{
 			if(srcTrans != null)
@@ -250,7 +250,7 @@ public class Ammo
 			if(_particleArray[index].gameObject.name.EndsWith("_X"))
 			    _particleArray[index].Clear();
 		}
-		if(mAmmoObject != null)
+		if(mAmmoObject != null && _rootParticle == null)
             mAmmoObject.SetActive(false);
 	}
 	private Vector3 getTargetPos()
@@ -490,7 +490,7 @@ public class Ammo
 		
 		// Non-avoid accel grows by speed*dt each frame, but it is added only for non-positive arc
 		// speeds.
-		Vector3 newPos = curPos + forwardVec.normalized * ((speed+(arcFlyHeightSpeed >= 0 ? 0:accspeed))*dt);
+		Vector3 newPos = curPos + forwardVec.normalized * ((speed+(arcFlyHeightSpeed > 0 ? 0:accspeed))*dt);
 
 		Vector3 newForwardVec = targetPos -  newPos;
 		newForwardVec = (newForwardVec.sqrMagnitude>0.0001f)? newForwardVec:-forwardVec;
