@@ -38,13 +38,13 @@ public class AmmoManager : MonoBehaviour
 						AmmoDir = new GameObject("AmmoDir");
 						AmmoDir.SetLayer(LayerMask.NameToLayer("BattleField"));
 					}
-					if(AmmoDir != null)
+				}
+				if(AmmoDir != null)
+				{
+					_instance = AmmoDir.gameObject.GetComponent<AmmoManager>();
+					if(_instance == null)
 					{
-						_instance = AmmoDir.gameObject.GetComponent<AmmoManager>();
-						if(_instance == null)
-						{
-							_instance = AmmoDir.gameObject.AddComponent<AmmoManager>();
-						}
+						_instance = AmmoDir.gameObject.AddComponent<AmmoManager>();
 					}
 				}
 				
