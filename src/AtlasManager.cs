@@ -34,8 +34,13 @@ public class AtlasManager : MonoBehaviour {
 		//加载图集
 		AssetCacheMgr.AssetMgr.LoadInstance(name , (string prefabName, int guid, Object go) => {
 			ret = go as UIAtlas;
+			// The name may have been cached by an earlier load in the meantime.
+			if (dictAtlas.ContainsKey(name))
+			{
+				ret = dictAtlas[name];
+				return;
+			}
 			listAtlas.Add(ret);
-			// Dictionary.Add throws if the name was cached by an earlier load in the meantime.
 			dictAtlas.Add(name,ret);
 		});
 
