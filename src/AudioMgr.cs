@@ -245,7 +245,7 @@ public class AudioMgr : MonoBehaviour, iAudioMgr
 		{
 			
 			// Walks backwards so RemoveAt does not skip entries. Stopped or paused effects leave
-			// the list, but their components stay on the listener object.
+			// the list; stopped ones also have their components removed from the listener object.
 			for( int i = _lstAS.Count - 1; i >= 0; i--)
 			{
 				AudioSource ads = _lstAS[i];
@@ -256,6 +256,8 @@ public class AudioMgr : MonoBehaviour, iAudioMgr
 				else if (!ads.isPlaying)
 				{
 					_lstAS.RemoveAt(i);
+					if (ads.time == 0f)
+						Destroy(ads);
 				}
 			}
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity (UnityEngine): AudioSource, AudioClip and AudioListener, keeping their values; a played clip counts as playing for its length.
+// Stand-in for Unity (UnityEngine): AudioSource, AudioClip and AudioListener, keeping their values; a played clip counts as playing for its length and its time runs with it.
 using System;
 
 namespace UnityEngine
@@ -26,6 +26,11 @@ namespace UnityEngine
 		public bool isPlaying
 		{
 			get { return m_Playing && !m_Paused && clip != null && (loop || Time.unscaledTime - m_StartedAt < clip.length); }
+		}
+		// Where the clip is; 0 once stopped or played to its end, as in Unity.
+		public float time
+		{
+			get { return isPlaying ? (Time.unscaledTime - m_StartedAt) % clip.length : m_Paused ? m_PausedAt - m_StartedAt : 0f; }
 		}
 		// From the start, or on from where Pause left it.
 		public void Play()
