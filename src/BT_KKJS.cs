@@ -127,9 +127,8 @@ public class BT_KKJS : BehaviorTreeRootNode
             myOnce.AddChild(new Skill(200103));
             root.insertChild(insIdx_root,im.AddChild(myOnce));         
 
-            // Captured right after the first insert, so it points at the last root child, not at
-            // the inserted branch.
-            insIdx = root.Count() - 1;
+            // Captured right after the first insert, so it points at the inserted branch.
+            insIdx = insIdx_root;
 
             SequenceNode s0 = new SequenceNode();
             root.insertChild(insIdx_root+1, s0);
@@ -142,18 +141,25 @@ public class BT_KKJS : BehaviorTreeRootNode
         // 2.5-second repeat instead.
         if (myOnce2 != null && myOnce2._isExecuted)
         {
-            root.DelChild(del_myOnce);
+            if (del_repeat != null)
+                root.DelChild(del_repeat);
+            del_repeat = null;
             root.insertChild(insIdx, new IntervalMoreThan(2.5f).AddChild(new Skill(200103)));
 
             myOnce2 = null;
             del_myOnce = null;
         }
 
-        // When the one-shot skill has fired, add a 15-second repeat; del_myOnce is stored so the
-        // low-health handling can remove it later.
+        // When the one-shot skill has fired, add a 15-second repeat unless the low-health repeat is
+        // already in place; del_repeat is stored so the low-health handling can remove it later.
         if (myOnce != null && myOnce._isExecuted)
         {
-            root.insertChild(insIdx, new IntervalMoreThan(15f).AddChild(new Skill(200103)));
+            if (myOnce2 != null)
+            {
+                del_repeat = new IntervalMoreThan(15f);
+                del_repeat.AddChild(new Skill(200103));
+                root.insertChild(insIdx, del_repeat);
+            }
 
             del_myOnce = myOnce;
             myOnce = null;
@@ -164,6 +170,7 @@ public class BT_KKJS : BehaviorTreeRootNode
 
     OnlyOnce myOnce = null;
     OnlyOnce del_myOnce = null;
+    IntervalMoreThan del_repeat = null;
     OnlyOnce myOnce2 = null;
     int insIdx;
     int insIdx_root;
