@@ -67,9 +67,8 @@ public class BT_Replay : BehaviorTreeRootNode
         SequenceNode s6_2 = new SequenceNode();
         s6_Select.AddChild(s6_2);
 
-        // Closes in by skill range, but attacks only within attack range; if the skill range is
-        // larger the unit can stop in between and fall through to Idle.
-        s6_2.AddChild(new Not().AddChild(new IsTargetInSkillRange()));
+        // Closes in until the target is within attack range, then attacks.
+        s6_2.AddChild(new Not().AddChild(new IsTargetInAttackRange()));
         s6_2.AddChild(new Walk());
 
         SequenceNode s6_3 = new SequenceNode();
