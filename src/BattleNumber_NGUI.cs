@@ -328,11 +328,12 @@ public class BattleNumber
         numstr += inNum.ToString();
 
         // Digit objects are only ever added, up to the longest string shown so far. setActive
-        // hides the extra ones. subSelf holds 10, which fits a sign plus the widest int,
-        // "-2147483648" at 11 chars, only without the sign duplicated.
+        // hides the extra ones. subSelf grows when the string is longer than it.
         if (curNumberInst < numstr.Length)
         {
             int realLength = numstr.Length;
+            if (subSelf.Length < realLength)
+                System.Array.Resize(ref subSelf, realLength);
             GameObject oneNumber = (GameObject)Resources.Load("Other/UI_Num_Style_A_Red_0", typeof(GameObject));
 
             for (int i = curNumberInst; i < realLength; ++i)
