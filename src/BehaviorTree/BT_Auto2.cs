@@ -12,7 +12,7 @@ namespace BehaviorTree
 			SequenceNode hurtedSequence = new SequenceNode();
 			rootSelector.AddChild(hurtedSequence);
 			hurtedSequence.AddChild(new IsAIEventTriggered(AIEvent.Hurted));
-			// ClearAIEvent holds two children: AlwaysTrue, and the switch-target sequence.
+			// ClearAIEvent holds AlwaysTrue, which wraps the switch-target sequence.
 			ClearAIEvent clearHurtedAIEventNode = new ClearAIEvent();
 			hurtedSequence.AddChild(clearHurtedAIEventNode);
 			// AlwaysTrue makes the branch succeed even when no switch happens, so a hurt event is
@@ -20,7 +20,7 @@ namespace BehaviorTree
 			AlwaysTrue alwaysTrueNode = new AlwaysTrue();
 			clearHurtedAIEventNode.AddChild(alwaysTrueNode);
 			SequenceNode canSwitchTargetSequence = new SequenceNode();
-			clearHurtedAIEventNode.AddChild(canSwitchTargetSequence);
+			alwaysTrueNode.AddChild(canSwitchTargetSequence);
 			canSwitchTargetSequence.AddChild(new IsCanSwitchTarget());
 			canSwitchTargetSequence.AddChild(new ChaseAttacker());
 			
