@@ -223,32 +223,32 @@ public class Calculator
 			damageInfo.mValue *= ( 1 + healingAdditionAttacker + healedAdditionVictim);
 		} else if (damageInfo.mDmgType == DamageType.FireHeal) {
 			float fireHealingAdditionAttacker = attacker.mPropIO.GetFinalProp(RolePropID.rpFireDamageModify);
-			float healedAdditionVictim = attacker.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
+			float healedAdditionVictim = victim.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
 			
 			damageInfo.mValue *= ( 1 + fireHealingAdditionAttacker + healedAdditionVictim);
 		} else if (damageInfo.mDmgType == DamageType.IceHeal) {
 			float iceHealingAdditionAttacker = attacker.mPropIO.GetFinalProp(RolePropID.rpIceDamageModify);
-			float healedAdditionVictim = attacker.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
+			float healedAdditionVictim = victim.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
 			
 			damageInfo.mValue *= ( 1 + iceHealingAdditionAttacker + healedAdditionVictim);
 		} else if (damageInfo.mDmgType == DamageType.NatureHeal) {
 			float poisonHealingAdditionAttacker = attacker.mPropIO.GetFinalProp(RolePropID.rpPoisonDamageModify);
-			float healedAdditionVictim = attacker.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
+			float healedAdditionVictim = victim.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
 			
 			damageInfo.mValue *= ( 1 + poisonHealingAdditionAttacker + healedAdditionVictim);
 		} else if (damageInfo.mDmgType == DamageType.ElectronicHeal) {
 			float electricityHealingAdditionAttacker = attacker.mPropIO.GetFinalProp(RolePropID.rpElectricityDamageModify);
-			float healedAdditionVictim = attacker.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
+			float healedAdditionVictim = victim.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
 			
 			damageInfo.mValue *= ( 1 + electricityHealingAdditionAttacker + healedAdditionVictim);
 		} else if (damageInfo.mDmgType == DamageType.SacredHeal) {
 			float sacredHealingAdditionAttacker = attacker.mPropIO.GetFinalProp(RolePropID.rpSacredDamageModify);
-			float healedAdditionVictim = attacker.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
+			float healedAdditionVictim = victim.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
 			
 			damageInfo.mValue *= ( 1 + sacredHealingAdditionAttacker + healedAdditionVictim);
 		} else if (damageInfo.mDmgType == DamageType.ShadowHeal) {
 			float shadowHealingAdditionAttacker = attacker.mPropIO.GetFinalProp(RolePropID.rpShadowDamageModify);
-			float healedAdditionVictim = attacker.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
+			float healedAdditionVictim = victim.mPropIO.GetFinalProp(RolePropID.rpHealedAddition);
 			
 			damageInfo.mValue *= ( 1 + shadowHealingAdditionAttacker + healedAdditionVictim);
 		} else if (damageInfo.mDmgType == DamageType.Physical) {
@@ -518,6 +518,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -537,6 +538,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -557,6 +559,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -574,6 +577,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -594,6 +598,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -611,6 +616,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -631,6 +637,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -648,6 +655,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -668,6 +676,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -685,6 +694,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -705,6 +715,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -722,6 +733,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -742,6 +754,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -759,6 +772,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -779,6 +793,7 @@ public class Calculator
 					if(victim.mBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
@@ -796,6 +811,7 @@ public class Calculator
 					if(victim.mStaticBufferList[i].m_fShieldValueAge >= value)
 					{
 						victim.mStaticBufferList[i].m_fShieldValueAge -= value;
+						value = 0;
 						damageInfo.mValue = 0;
 						damageInfo.mDmgJudgeType = DamageJudgeType.Absorb;
 					}
