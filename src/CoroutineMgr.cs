@@ -50,7 +50,7 @@ public class CoroutineMgr
             Current = it.Peek().Current;
             // The child is pushed but not stepped yet, so Current is the child's value before its
             // first MoveNext; it is stepped on the next call.
-            if (Current is IEnumerator)
+            if (result && Current is IEnumerator)
             {
                 it.Push(Current as IEnumerator);
                 Current = it.Peek().Current;
@@ -58,15 +58,15 @@ public class CoroutineMgr
             }
             // A yielded WWW becomes a waiting frame whose MoveNext stays true until the download
             // is done.
-            if (Current is WWW)
+            if (result && Current is WWW)
             {
                 it.Push(new CoroutineWWW(Current as WWW));
                 Current = it.Peek().Current;
                 return true;
             }
 
-            // Checked after the yield tests: a finished enumerator leaves Current stale, so only
-            // the push checks above can see a real yield.
+            // A finished enumerator leaves Current stale, so the push checks above run only for a
+            // real yield.
             if (!result)
             {
                 it.Pop();
@@ -137,9 +137,9 @@ public class CoroutineMgr
     /// </summary>
     public void Update()
     {
-        // StartCoroutine called from a running task during this loop changes the list and makes
-        // the foreach throw.
-        foreach (var i in tasks)
+        // StartCoroutine called from a running task during this loop changes the list, so the
+        // loop walks a copy of it.
+        foreach (var i in tasks.ToArray())
         {
             if (!i.MoveNext())
             {
