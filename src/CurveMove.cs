@@ -78,9 +78,8 @@ public class CurveMove : MonoBehaviour
         // adds -5 to y.
         _gravityDirection.y = _fGravity * (_time += GameDriver.Instance.deltaTime);
         Vector3 movement = _originDirection + _gravityDirection;
-        // Moves localPosition while the start was set in world space, so this matches only when
-        // the parent has no offset.
-        this.transform.localPosition += movement * GameDriver.Instance.deltaTime;
+        // Moves in world space, the same space the start and end points were set in.
+        this.transform.position += movement * GameDriver.Instance.deltaTime;
         if (_isLookingAtForward)
         {
             this.transform.rotation = Quaternion.LookRotation(movement);
