@@ -37,7 +37,8 @@ public class DynamicOptimization : MonoBehaviour
                 cis.Add(ci);
             }
 
-            GameObject.Destroy(renders[i].gameObject);
+            if (renders[i].gameObject != gameObject)
+                GameObject.Destroy(renders[i].gameObject);
         }
 
         SkinnedMeshRenderer skin = gameObject.GetComponent<SkinnedMeshRenderer>();
