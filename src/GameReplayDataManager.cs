@@ -264,9 +264,9 @@ public class GameReplayDataManager : MonoBehaviour
         // persistent path. Later launches open the existing copy.
         if (PlayerPrefs.GetInt("IsLocalDBExist", 0) == 0)
         {
-            PlayerPrefs.SetInt("IsLocalDBExist", 1);
             File.Copy(Application.streamingAssetsPath + "/LocalConfig.db",
                 Application.persistentDataPath + "/LocalConfig.db", true);
+            PlayerPrefs.SetInt("IsLocalDBExist", 1);
         }
 
         if (theLocalDB == null)
@@ -339,6 +339,7 @@ public class GameReplayDataManager : MonoBehaviour
         GameWorld.Instance.InitRandom(data.m_iSeed);
 
         SetCurrentReplayData(data.m_iID);
+        GameWorld.Instance.m_bIsReplayMode = false;
         mMode = GameMode.Record;
 
         _frameTimer.Reset();
