@@ -328,7 +328,7 @@ public class GuideManager : MonoBehaviour
         }
         else if (_iCurrentStep == GuideStep.Step3)
         {
-            if (bStep3_initFalse)
+            if (bStep3_initFalse && role == _warrior)
             {
                 vp_Timer.In(1.0f, delegate()
                 {
@@ -357,7 +357,7 @@ public class GuideManager : MonoBehaviour
     /// </summary>
     private void OnMoveEffectOver(SkillBase skill)
     {
-        if (skill != _warrior.mActiveSkillList[0])
+        if (_warrior == null || skill != _warrior.mActiveSkillList[0])
         {
             return;
         }
@@ -449,7 +449,7 @@ public class GuideManager : MonoBehaviour
         // The mage's active skill deals ten times the victim's max health, so every non-boss
         // target dies in one cast (max 300 -> 3000 damage). The boss is excluded and takes normal
         // damage. Returning here skips the warrior/lord protection below.
-        if (skill == _mage.mActiveSkill && victim!=_monster4_boss)
+        if (_mage != null && skill == _mage.mActiveSkill && victim!=_monster4_boss)
         {
             damageInfo.mValue = victim.mPropIO.GetFinalProp(RolePropID.rpHealth) * 10f;
             return;
