@@ -267,15 +267,36 @@ public class HotUpdate : MonoBehaviour
 		byte[] buff = new byte[bufferSize];
 
 		// Download the file as long as there is still data
-		while ((count = inStream.Read(buff, 0, bufferSize)) > 0)
+		while (true)
 		{
+			try
+			{
+				count = inStream.Read(buff, 0, bufferSize);
+				if (count > 0)
+				{
+					outStream.Write(buff, 0, count);
+					outStream.Flush();
+				}
+			}
+			catch (Exception e)
+			{
+				Debuger.LogError(e);
+				outStream.Close();
+				inStream.Close();
+				response.Close();
+				request.Abort();
+				mDownloadIsRunning = -1;
+				yield break;
+			}
+			if (count <= 0)
+			{
+				break;
+			}
 			localFileSize += count;
 			
 			progess =  (float)localFileSize / (float)remoteFileSize;
 			SetProgress(progess);
 			
-			outStream.Write(buff, 0, count);
-			outStream.Flush();
 			yield return null;				// This will pause the coroutine, when we return it will continue where it left off, but first it will execute the code below at the end of download function
 											// So we basically pause the download, update the GUI and then resume downloading again
 		}
@@ -288,12 +309,13 @@ public class HotUpdate : MonoBehaviour
 		response.Close();
 		request.Abort();
 		
-		// We need to wait until the file handle is closed so Unity can clean up (called from another thread?)
+		// Make sure the local file has the expected size, otherwise download again
 		localFileSize = File.Exists(LocalPath) ? new FileInfo(LocalPath).Length : 0;
-		while (localFileSize != remoteFileSize)
+		if (localFileSize != remoteFileSize)
 		{
-			localFileSize = File.Exists(LocalPath) ? new FileInfo(LocalPath).Length : 0;
-			yield return null;
+			Debuger.LogError(string.Format("hotupdate size mismatch local={0}, remote={1}", localFileSize, remoteFileSize));
+			mDownloadIsRunning = -1;
+			yield break;
 		}
 
 		mDownloadIsRunning = 1000;
