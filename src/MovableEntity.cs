@@ -341,6 +341,11 @@ public class MovableEntity : EntityBase
     public void SetStopWalk(bool playRoot, bool stopResearch = true)
     {
         mPlayerMoveDist.x = 0f;
+        if (playRoot && (double)mPlayerMoveDist.y == 1.0)
+        {
+            FromMoveToStop();
+            mPlayerMoveDist.y = 0f;
+        }
         mHaveSearchFind = false;
         AIGridPathFind.Instance.CancelSearchRoad(mSearchApply);
     }
