@@ -29,6 +29,7 @@ namespace MyScript.Util{
 		
 		public void Update()
 		{	
+			bool bRewind = false;
 			foreach(var de in _dicEvent)
 			{
 				if(m_strCurAniName == string.Empty)
@@ -50,16 +51,16 @@ namespace MyScript.Util{
 							de.Value.handler(de.Value.handlerParam);
 					}
 				
-					// Within one frame of the clip's end, a looping event fires if it was missed,
-					// re-arms and rewinds the clip to 0.
-					if(m_Animation[m_strCurAniName].time >= (m_Animation[m_strCurAniName].length - RealTime.deltaTime)
+					// Within one frame of the clip's end, a looping event fires if it was missed
+					// and re-arms; the clip is then rewound to its start.
+					if(ReachedClipEnd(RealTime.deltaTime)
 						&& de.Value.bLoop)
 					{
 						if(!de.Value.bCallBack && de.Value.handler != null)
 							de.Value.handler(de.Value.handlerParam);
 						de.Value.bCallBack = false;
-						de.Value.fBeginTime = Time.time;
-						m_Animation[m_strCurAniName].time = 0;
+						de.Value.fBeginTime = RealTime.time;
+						bRewind = true;
 					}
 				}
 				else{
@@ -72,17 +73,27 @@ namespace MyScript.Util{
 							de.Value.handler(de.Value.handlerParam);
 					}
 					
-					if(m_Animation[m_strCurAniName].time >= m_Animation[m_strCurAniName].length - Time.deltaTime
+					if(ReachedClipEnd(Time.deltaTime)
 						&& de.Value.bLoop)
 					{
 						if(!de.Value.bCallBack && de.Value.handler != null)
 							de.Value.handler(de.Value.handlerParam);
 						de.Value.bCallBack = false;
 						de.Value.fBeginTime = Time.time;
-						m_Animation[m_strCurAniName].time = 0;
+						bRewind = true;
 					}
 				}
 			}
+			if(bRewind)
+				m_Animation[m_strCurAniName].time = m_Animation[m_strCurAniName].speed < 0 ? m_Animation[m_strCurAniName].length : 0;
+		}
+		
+		private bool ReachedClipEnd(float fDeltaTime)
+		{
+			AnimationState state = m_Animation[m_strCurAniName];
+			if(state.speed < 0)
+				return state.time <= fDeltaTime;
+			return state.time >= state.length - fDeltaTime;
 		}
 		
 		public void Play(string name)
@@ -91,6 +102,7 @@ namespace MyScript.Util{
 			// The clip is rewound, and only this clip's events are re-armed with a fresh start
 			// time.
 			m_Animation[m_strCurAniName].time = 0;
+			m_Animation[m_strCurAniName].speed = Mathf.Abs(m_Animation[m_strCurAniName].speed);
 			m_Animation.Play(m_strCurAniName);
 			
 			foreach(var de in _dicEvent)
@@ -116,6 +128,7 @@ namespace MyScript.Util{
 			Debug.Log("Play Animation: " + name);
 			m_strCurAniName = name;
 			m_Animation[m_strCurAniName].time = 0;
+			m_Animation[m_strCurAniName].speed = Mathf.Abs(m_Animation[m_strCurAniName].speed);
 			m_Animation.CrossFade(m_strCurAniName, fCrossfadeTime);
 			
 			foreach(var de in _dicEvent)
