@@ -244,12 +244,13 @@ public class NormalTollgate : ITollgate
                         }
                     }
                 }
+            }
                 if(TollgateAI.sm_iPVP == 0)
                 {
                     // When every released enemy has fallen, the next wave in sequence is brought
                     // out. A wave id of 0 means none is left, but the removal loop below still
                     // runs.
-                    if (_iDeadEnemyNum == _refreshEnemyNum)
+                    if (allMonsterDead && _iDeadEnemyNum == _refreshEnemyNum)
                     {
                         int nextWaveindex = TollgateAI.Instance.mCurrentSceneAI.GetNextMonsterWaveID();
                         //创建
@@ -294,7 +295,6 @@ public class NormalTollgate : ITollgate
                         }
                     }
                 }
-            }
             return result;
         }
         return 0;
