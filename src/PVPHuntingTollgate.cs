@@ -602,14 +602,10 @@ public class PVPHuntingTollgate : ITollgate
                 break;
             }
         }
-        if (!allEnemiesDead)
-        {
-            return result;
-        }
 
         // Scene exit requires both: no enemy left alive and the kill count exactly equal to the
         // scene's total monster count.
-        if (this._iDeadEnemyNum == TollgateAI.Instance.mCurrentSceneAI.m_iTotalMonsterNum)
+        if (allEnemiesDead && (this._iDeadEnemyNum == TollgateAI.Instance.mCurrentSceneAI.m_iTotalMonsterNum))
         {
             // Clears pending timers so an earlier delayed exit cannot fire twice.
             vp_Timer.CancelAll();
@@ -634,7 +630,7 @@ public class PVPHuntingTollgate : ITollgate
 
         // When every spawned monster is dead, the next wave is spawned. Its timed or chained entry
         // is dropped so it cannot spawn again.
-        if (this._iDeadEnemyNum == this._refreshEnemyNum)
+        if (allEnemiesDead && (this._iDeadEnemyNum == this._refreshEnemyNum))
         {
             int nextWaveId = TollgateAI.Instance.mCurrentSceneAI.GetNextMonsterWaveID();
             if (nextWaveId != 0)
