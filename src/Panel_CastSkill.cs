@@ -1049,6 +1049,7 @@ public class Panel_CastSkill : BaseItem
 
         // Clearing the current skill stops the Update checks until the next Show or auto-cast.
         _currentSkill = null;
+        useSkillRole = null;
     }
 
     /// <summary>
