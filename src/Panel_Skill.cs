@@ -397,7 +397,7 @@ public class Panel_Skill : BaseItem
 	{
 		for(int i = 0; i < _skillButtonList.Count; ++i)
 		{
-			if(_skillButtonList[i].mSkill.m_Role == role)
+			if(_skillButtonList[i].mSkill != null && _skillButtonList[i].mSkill.m_Role == role)
 			{
 				_skillButtonList[i].SetEnable(false, SkillButton.ENABLE_ROLEDEAD);
 				break;
@@ -411,7 +411,7 @@ public class Panel_Skill : BaseItem
     {
         for (int i = 0; i < _skillButtonList.Count; ++i)
         {
-            if (_skillButtonList[i].mSkill.m_Role == role)
+            if (_skillButtonList[i].mSkill != null && _skillButtonList[i].mSkill.m_Role == role)
             {
                 _skillButtonList[i].SetEnable(true, SkillButton.ENABLE_ROLEDEAD);
             }
@@ -427,7 +427,7 @@ public class Panel_Skill : BaseItem
 		for(int i = 0; i < _skillButtonList.Count; ++i)
 		{
 
-            if (_skillButtonList[i].mSkill.m_Role == role)
+            if (_skillButtonList[i].mSkill != null && _skillButtonList[i].mSkill.m_Role == role)
             {
                 if (trueOrFalse){
                     _skillButtonList[i].SetEnable(false, SkillButton.ENABLE_SILENCED);
@@ -710,7 +710,7 @@ public class Panel_Skill : BaseItem
     {
         for (int j = 0; j < _skillButtonList.Count; ++j)
         {
-            if (_skillButtonList[j].mSkill.State == SkillState.Selected || _skillButtonList[j].mSkill.State == SkillState.SelectingTarget)
+            if (_skillButtonList[j].mSkill != null && (_skillButtonList[j].mSkill.State == SkillState.Selected || _skillButtonList[j].mSkill.State == SkillState.SelectingTarget))
             {
                 if (_skillButtonList[j].mSkill.m_Role == role)
                 {
@@ -771,7 +771,7 @@ public class Panel_Skill : BaseItem
 		//PVP中隐藏自己的boss技能按钮
 		for (int i = 0; i < _skillButtonList.Count; ++i)
 		{
-			if (_skillButtonList[i].mSkill.m_Role == role)
+			if (_skillButtonList[i].mSkill != null && _skillButtonList[i].mSkill.m_Role == role)
 			{
 				_skillButtonList[i].gameObject.SetActive(!open);
 				break;
