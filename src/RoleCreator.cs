@@ -251,9 +251,9 @@ public class RoleCreator
         roleGameObj = roleGameObj.GetChild("lbi").gameObject;
 
         RoleLogic role = roleGameObj.GetComponent<RoleLogic>();
-        // The entity is removed before the null check, so this line requires the prefab to already
-        // carry a RoleLogic; otherwise it throws before the component is added.
-        GameWorld.Instance.Entities.Remove(role.m_iInstanceID);
+        // An existing RoleLogic has its entity removed before the null check; a prefab without one
+        // skips the removal and gets the component added below.
+        if (role != null) { GameWorld.Instance.Entities.Remove(role.m_iInstanceID); }
 
         if ((role == null))
         {
