@@ -219,6 +219,7 @@ public partial class RoleLogic : MovableEntity
                 if (!IsRoleAnimationExist("attack"))
                     return null;
                 attackState = mRootGameObject.GetComponent<Animation>()["attack"];
+                name = "attack";
             }
             state = attackState;
             setRoleAttackSpeed(this.mPropIO.GetFinalProp(RolePropID.rpAttackSpeed));
@@ -2834,7 +2835,7 @@ public partial class RoleLogic : MovableEntity
                     fx = Fx.CreateFxAndPlay(fxName, null, ft.position, ft.lossyScale, ft.rotation);
                 }
 
-                FxModifier modifier = mount.GetComponent<FxModifier>();
+                FxModifier modifier = mount ? mount.GetComponent<FxModifier>() : null;
                 if (modifier != null)
                 {
                     if (modifier.AutoSet)
@@ -2849,8 +2850,11 @@ public partial class RoleLogic : MovableEntity
             }
         }
 
-        // fx is null when the mount point was missing in the World branch; the calls below assume
-        // an effect was created.
+        // fx is null when the mount point was missing in the World branch; nothing is played then.
+        if (fx == null)
+        {
+            return null;
+        }
         if (isLoop)
         {
             fx.setLoopPlay();
@@ -3408,7 +3412,7 @@ public partial class RoleLogic : MovableEntity
 
         for (int j = 0; j < this.footManRendererList.Count; j++)
         {
-            SkinnedMeshRenderer tempRenderer = this.footManRendererList[j].gameObject.GetComponent<SkinnedMeshRenderer>();
+            Renderer tempRenderer = this.footManRendererList[j];
             if (tempRenderer.gameObject.name.Contains("role"))
             {
                 for (int i = 0; i < tempRenderer.materials.Length; i++)
@@ -3430,7 +3434,9 @@ public partial class RoleLogic : MovableEntity
                     }
                     else
                     {
-                        tempRenderer.materials[i] = isNew ? tempRoleMaterial : defaultRoleMaterialList[i];
+                        Material[] mats = tempRenderer.materials;
+                        mats[i] = isNew ? tempRoleMaterial : defaultRoleMaterialList[i];
+                        tempRenderer.materials = mats;
                     }
                     tempRenderer.materials[i].SetFloat("_Outline", outlineWidth);
                     tempRenderer.materials[i].SetColor("_OutlineColor", outlineColor);
@@ -3449,7 +3455,9 @@ public partial class RoleLogic : MovableEntity
                     }
                     else
                     {
-                        tempRenderer.materials[i] = isNew ? tempWepMaterial : defaultWepMaterialList[i];
+                        Material[] mats = tempRenderer.materials;
+                        mats[i] = isNew ? tempWepMaterial : defaultWepMaterialList[i];
+                        tempRenderer.materials = mats;
                     }
                     tempRenderer.materials[i].SetFloat("_Outline", outlineWidth);
                     tempRenderer.materials[i].SetColor("_OutlineColor", outlineColor);
