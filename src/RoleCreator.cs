@@ -649,9 +649,13 @@ public class RoleCreator
                             continue;
                         }
 
-                        // skill.GetType() runs before the "if (skill)" check, so a prefab without
-                        // a SkillBase throws here.
+                        // A prefab without a SkillBase is skipped.
                         SkillBase skill = cs_Talent.GetComponent<SkillBase>();
+                        if (!skill)
+                        {
+                            GameObject.Destroy(cs_Talent);
+                            continue;
+                        }
 
                         SkillBase cur_Skill = role.CreateSkill(skill.GetType().Name);
 
@@ -867,6 +871,11 @@ public class RoleCreator
                     GameObject cs_Talent = AssetCacheMgr.AssetMgr.SynLoadInstance(tempSkillData.skillLogicClassName_od + ".prefab") as GameObject;
 
                     SkillBase skill = cs_Talent.GetComponent<SkillBase>();
+                    if (!skill)
+                    {
+                        GameObject.Destroy(cs_Talent);
+                        continue;
+                    }
 
                     SkillBase cur_Skill = role.CreateSkill(skill.GetType().Name);
 

@@ -182,7 +182,12 @@ public class Role_SYKM : RoleLogic
             }
             SkillBase skillArt = prefab.GetComponent<SkillBase>();
             
-            // skillArt is dereferenced here, before the null check below.
+            // A prefab without a skill component is skipped.
+            if(!skillArt)
+            {
+                Object.Destroy(prefab);
+                continue;
+            }
             SkillBase skillLogic = CreateSkill(skillArt.GetType().Name);
             if(skillArt)
             {

@@ -252,6 +252,12 @@ public class Role_YGFYJZ : RoleLogic
 
             SkillBase tempArtData = curSkillObj.GetComponent<SkillBase>();
 
+            if (!(bool)tempArtData)
+            {
+                Destroy(curSkillObj);
+                continue;
+            }
+
             SkillBase skill = CreateSkill(tempArtData.GetType().Name);
 
             if ((bool) tempArtData)

@@ -124,6 +124,12 @@ public class Role_YGSHZ : RoleLogic
 
             SkillBase tempArtData = curSkillObj.GetComponent<SkillBase>();
 
+            if (!(bool)tempArtData)
+            {
+                Destroy(curSkillObj);
+                continue;
+            }
+
             SkillBase skill = CreateSkill(tempArtData.GetType().Name);
 
             if ((bool)tempArtData)

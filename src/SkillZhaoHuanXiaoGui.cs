@@ -216,6 +216,11 @@ public class SkillZhaoHuanXiaoGui : SkillBase
                 {
                     skillObj = (GameObject)AssetCacheMgr.AssetMgr.SynLoadInstance(sRunData.skillLogicClassName_od + ".prefab");
                     skillBase = skillObj.GetComponent<SkillBase>();
+                    if (!skillBase)
+                    {
+                        UnityEngine.Object.Destroy(skillObj);
+                        continue;
+                    }
                     SkillBase skill = role.CreateSkill(skillBase.GetType().Name);
                     // The loaded skill template only supplies art data and is destroyed right
                     // after, so no templates pile up in the scene.
