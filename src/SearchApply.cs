@@ -229,7 +229,7 @@ public class SearchApply
 		crossLine.lineGridsHeight = left2Right ? gEGrid.m_iYIndex : gSGrid.m_iYIndex;
 		int m_map_wd = AIGridPathFind.Instance.mMapWd - 1;
 		int m_map_ht = AIGridPathFind.Instance.mMapHt - 1;
-		int k2 = max_x - 1;
+		int k2 = max_x;
 		Grid curGrid = null;
 		Grid prevGrid = null;
 		Grid destGrid = AIGridPathFind.Instance.grids[ 0, 0 ];
