@@ -206,7 +206,7 @@ public class SkillAIParam
                 }
                 else if(target ==2)
                 {
-                    if ( (int)((_ownerSkill.SkillTarget.mPropIO.GetAgeHealthProp() / _ownerSkill.SkillTarget.mPropIO.GetFinalHealthProp()) * 100) > mParamList[1])
+                    if (_ownerSkill.SkillTarget != null && (int)((_ownerSkill.SkillTarget.mPropIO.GetAgeHealthProp() / _ownerSkill.SkillTarget.mPropIO.GetFinalHealthProp()) * 100) > mParamList[1])
                     {
                         if (_ownerSkill != null && _ownerSkill.SkillTarget != null)
                         {
@@ -240,7 +240,7 @@ public class SkillAIParam
                 }
                 else if (target01 == 2)
                 {
-                    if ( (int)((_ownerSkill.SkillTarget.mPropIO.GetAgeHealthProp() / _ownerSkill.SkillTarget.mPropIO.GetFinalHealthProp()) * 100) < mParamList[1])
+                    if (_ownerSkill.SkillTarget != null && (int)((_ownerSkill.SkillTarget.mPropIO.GetAgeHealthProp() / _ownerSkill.SkillTarget.mPropIO.GetFinalHealthProp()) * 100) < mParamList[1])
                     {
                         if (_ownerSkill != null && _ownerRole.Target != null)
                         {
@@ -362,10 +362,12 @@ public class SkillAIParam
                 int moduleType = mParamList[3];
                 if (moduleType == 1)
                 {
+                    if (_ownerRole.Target == null) return false;
                     roleList = _ownerRole.Target.GetEnemyRolesInRange(mParamList[2]);
                 }
                 else if (moduleType == 2)
                 {
+                    if (_ownerSkill.SkillTarget == null) return false;
                     roleList = _ownerSkill.SkillTarget.GetEnemyRolesInRange(mParamList[2]);
                 }
                 else
@@ -390,10 +392,12 @@ public class SkillAIParam
                 int moduleType_TREB = mParamList[3];
                 if (moduleType_TREB == 1)
                 {
+                    if (_ownerRole.Target == null) return false;
                     roleList = _ownerRole.Target.GetEnemyRolesInRange(mParamList[2]);
                 }
                 else if (moduleType_TREB == 2)
                 {
+                    if (_ownerSkill.SkillTarget == null) return false;
                     roleList = _ownerSkill.SkillTarget.GetEnemyRolesInRange(mParamList[2]);
                 }
                 else
@@ -427,6 +431,7 @@ public class SkillAIParam
                 roleList = new List<RoleLogic>();
                 if (moduleType_TRFA == 1)
                 {
+                    if (_ownerRole.Target == null) return false;
                     if (includeSelf == 1)
                     {
                         roleList = _ownerRole.Target.GetCampRolesInRange(range_TRFA);
@@ -443,6 +448,7 @@ public class SkillAIParam
                 }
                 else if (moduleType_TRFA == 2)
                 {
+                    if (_ownerSkill.SkillTarget == null) return false;
                     if (includeSelf == 1)
                     {
                         roleList = _ownerSkill.SkillTarget.GetCampRolesInRange(range_TRFA);
@@ -482,6 +488,7 @@ public class SkillAIParam
                 int includeSelf2 = mParamList[4];
                 if (moduleType_TRB == 1)
                 {
+                    if (_ownerRole.Target == null) return false;
                     if (includeSelf2 == 1)
                     {
                         roleList = _ownerRole.Target.GetCampRolesInRange(range_TRB);
@@ -498,6 +505,7 @@ public class SkillAIParam
                 }
                 else if (moduleType_TRB == 2)
                 {
+                    if (_ownerSkill.SkillTarget == null) return false;
                     if (includeSelf2 == 1)
                     {
                         roleList = _ownerSkill.SkillTarget.GetCampRolesInRange(range_TRB);
