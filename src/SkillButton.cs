@@ -482,7 +482,10 @@ public class SkillButton : BaseItem
                 Par_CanUse.SetActive(false);
             }
         }
-        Par_CanUse.SetActive(open);
+        else
+        {
+            Par_CanUse.SetActive(open);
+        }
     }
 	#endregion
 	#region 按钮内更新
