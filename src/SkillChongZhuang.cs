@@ -116,6 +116,9 @@ public class SkillChongZhuang : SkillBase
     protected override void SkillBreaked(string justForOverride)
     {
         base.SkillBreaked(justForOverride);
+        _bBegin = false;
+        _bOver = true;
+        _bBeginRun = false;
         if (_chongZhuangFx != null)
             _chongZhuangFx.BeginClose();
 
