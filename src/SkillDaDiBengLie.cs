@@ -12,6 +12,7 @@ public class SkillDaDiBengLie : SkillBase
 
     private bool _startMove = false; //开始移动
     private GameObject gbShow;
+    private vp_Timer.Handle _alertTimer = new vp_Timer.Handle();
     protected override void Init(string justForOverride)
     {
         _iAlertTime = int.Parse(mSkillRunData.tplData.customParam_od[0]);
@@ -62,7 +63,7 @@ public class SkillDaDiBengLie : SkillBase
         // parameter.
         vp_Timer.In(_iAlertTime, () => {
             base.Launch();
-        });
+        }, _alertTimer);
     }
 
     public override void DoUpdate()
@@ -94,6 +95,8 @@ public class SkillDaDiBengLie : SkillBase
 
     protected override void SkillOver(string justForOverride)
     {
+        _alertTimer.Cancel();
+        IsSkillOver();
         _bIsPaused = false;
         _bMoveOver = false;
         _startMove = false;
@@ -102,6 +105,8 @@ public class SkillDaDiBengLie : SkillBase
     protected override void SkillBreaked(string justForOverride)
     {
         base.SkillBreaked(justForOverride);
+        _alertTimer.Cancel();
+        IsSkillOver();
         _startMove = false;
     }
 
