@@ -310,7 +310,10 @@ public class SkillEffect
                 mRole.setRoleFlyForward(delegate (ZoneObject hitTarget, ZoneObject whoHitMe)
                 {
                     RoleLogic hitLgTemp = hitTarget.Lbi.GetComponent<RoleLogic>();
-                    mRole.footMan.transform.LookAt(mSkill.SkillTarget.transform);
+                    if (mSkill.SkillTarget != null)
+                    {
+                        mRole.footMan.transform.LookAt(mSkill.SkillTarget.transform);
+                    }
                 },
                         mRole.MyZoneObject,
                         endPos,
@@ -543,7 +546,7 @@ public class SkillEffect
                 newTarAt = mRole.transform.InverseTransformPoint(hitLg.footMan.transform.position);
                 // Drag pulls the target to the caster's side at the sum of both radii plus 0.1 so
                 // the two do not overlap.
-                endPos = mRole.transform.TransformPoint(newTarAt.normalized * (hitLg.MyZoneObject.m_fRadius + mRole.MyZoneObject.m_fRadius + 0.1f));
+                endPos = mRole.transform.TransformPoint(newTarAt.normalized * (hitLg.MyZoneObject.m_fRadius + mRole.MyZoneObject.m_fRadius + 0.1f) / mRole.transform.lossyScale.x);
                 hitLg.SetFlagLoseControl(true);
                 hitLg.setRoleFlyForward(delegate (ZoneObject hitTarget, ZoneObject whoHitMe)
                 {
