@@ -36,10 +36,11 @@ public class SkillEffectRunData
     /// </summary>
     public void runThisData(int id)
     {
-        // Only these two lists are cleared. effectHurtProp_od and spellLevelModfiy_od keep growing
-        // if this is called twice.
+        // All rebuilt lists are cleared so that calling this twice does not keep old entries.
         buffClearList_od.Clear();
         buff_list_od.Clear();
+        effectHurtProp_od.Clear();
+        spellLevelModfiy_od.Clear();
 
         tplData = bsIdBuildingMan.getSkillEffectDataTpl(id);
         if (tplData == null)
