@@ -51,7 +51,7 @@ public class SkillHeiAnQiu : SkillBase
 
     protected override void SkillOver(string justForOverride)
     {
-        base.SkillBreaked(justForOverride);
+        base.SkillOver(justForOverride);
     }
 
     protected override void SkillBreaked(string justForOverride)
