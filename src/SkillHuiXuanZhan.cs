@@ -88,7 +88,6 @@ public class SkillHuiXuanZhan : SkillBase
     {
         base.SkillBeginGuide(justForOverride);
         this.nowNum = 1;
-        this.nowNum = 0;
         this.nowTime = 0f;
         this.bOpen = true;
         // The first hit lands at the start of the guide; later hits come from DoUpdate.
