@@ -36,7 +36,7 @@ public class SkillBaofengxue : SkillBase
             if (m_Role.mAllSkillList[i].mSkillRunData.skillLogicClassName_od == "SkillJisulengdong")
             {
                 List<float> tmpList = m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0][0];
-                for (int j = 0; j < m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
+                for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
                 {
                     List<float> paramList = mSkillRunData.skillEffectRangeParam_od[0][j];
                     paramList[0] = tmpList[0];

@@ -88,7 +88,7 @@ public class SkillBingChuanZhiMao : SkillBase
                 CastSkillAnimNameBack = dazhaoDongzuo;
                 List<float> tmpList = m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0][0];
 
-                for (int j = 0; j < m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
+                for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
                 {
                     // This writes into this skill's own range lists, so later reads of chang and
                     // kuan see the upgraded values.

@@ -43,7 +43,7 @@ public class SkillBingCi : SkillBase
             {
                 dazhao = true;
                 List<float> tmpList = m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0][0];
-                for (int j = 0; j < m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
+                for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
                 {
                     List<float> paramList = mSkillRunData.skillEffectRangeParam_od[0][j];
                     paramList[0] = tmpList[0];

@@ -36,9 +36,7 @@ public class SkillJuShiDaJi : SkillBase
                 // The first two values of the other skill's first range entry are copied into
                 // every entry of this skill's first range list.
                 var tempArr = m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0][0];
-                // The loop bound comes from the other skill's list but indexes this skill's list,
-                // so both must hold at least as many entries.
-                for (int j = 0; j < m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; ++j)
+                for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[0].Count; ++j)
                 {
                     var rangeParam = mSkillRunData.skillEffectRangeParam_od[0][j];
                     rangeParam[0] = tempArr[0];

@@ -71,7 +71,7 @@ public class SkillLieYanFengBao : SkillBase
             if (m_Role.mAllSkillList[i].mSkillRunData.skillLogicClassName_od == "SkillWujinlieyan")
             {
                 var tempArr = float.Parse(m_Role.mAllSkillList[i].mSkillRunData.tplData.customParam_od[0]);
-                for (int j = 0; j < m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; ++j)
+                for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[0].Count; ++j)
                 {
                     var rangeParam = mSkillRunData.skillEffectRangeParam_od[0][j];
                     rangeParam[0] = tempArr;

@@ -42,9 +42,7 @@ public class SkillQiangFengSheJi : SkillBase
             {
                 chanraodazhao = true;
                 List<float> paramList = m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0][0];
-                // The loop is bounded by the other skill's count of range entries but writes into
-                // this skill's list, so this skill needs at least that many entries.
-                for (int j = 0; j < m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
+                for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
                 {
                     List<float> pList = mSkillRunData.skillEffectRangeParam_od[0][j];
                     // This changes the shared run data list in place, not a copy.

@@ -67,7 +67,7 @@ public class SkillShenPanZhiGuang : SkillBase
 			{
 				dazhao = true;
 				List<float> sourceParam = m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[1][0];
-				for (int j = 0; j < m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[1].Count; j++)
+				for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[1].Count; j++)
 				{
 					List<float> param_od = mSkillRunData.skillEffectRangeParam_od[1][j];
 					param_od[0] = sourceParam[0];

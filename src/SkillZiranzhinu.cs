@@ -41,10 +41,9 @@ public class SkillZiranzhinu : SkillBase
 			{
 				this.dazhao = true;
 				// Every range row of this skill takes the first two values of the sibling's first
-				// row. The loop is bounded by the sibling's row count, so this skill needs at
-				// least that many rows.
+				// row.
 				List<float> parameList1 = this.m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0][0];
-				for (int q = 0; q < this.m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; q++)
+				for (int q = 0; q < this.mSkillRunData.skillEffectRangeParam_od[0].Count; q++)
 				{
 					List<float> parameList2 = this.mSkillRunData.skillEffectRangeParam_od[0][q];
 					parameList2[0] = parameList1[0];
