@@ -97,7 +97,7 @@ public class SkillShengMingHongXi : SkillBase
 	{
 		// Only damage from this skill is used. Heals are skipped, so the heal cannot trigger
 		// itself.
-		if (damageInfo.m_iSkillID != mSkillRunData.id_od)
+		if (attacker != m_Role || damageInfo.m_iSkillID != mSkillRunData.id_od)
 		{
 			return;
 		}
