@@ -17,10 +17,13 @@ public class SkillSiShenLianDao : SkillBase {
 
         gbShow = Scene3DUI.Instance.ShowAlertUI(GetEffectAoeRange(1), m_Role.footMan.transform.position);
 
-        // This timer has no handle, so a break does not cancel it and base.Launch still runs.
+        // The timer is held by a handle; base.Launch only runs if the skill is still launched.
+        this._alertTimer.Cancel();
         vp_Timer.In(this._iAlertTime, delegate() {
+            if(State != SkillState.Launched)
+                return;
             base.Launch();
-        });
+        }, this._alertTimer);
 
     }
 
@@ -58,4 +61,5 @@ public class SkillSiShenLianDao : SkillBase {
 
     private GameObject gbShow;
     int _iAlertTime;
+    private vp_Timer.Handle _alertTimer = new vp_Timer.Handle();
 }
