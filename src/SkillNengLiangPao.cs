@@ -14,6 +14,8 @@ public class SkillNengLiangPao : SkillBase
 
     private GameObject alertObj;
 
+    private vp_Timer.Handle _alertTimer = new vp_Timer.Handle();
+
     public SkillNengLiangPao()
     {
     }
@@ -33,12 +35,12 @@ public class SkillNengLiangPao : SkillBase
         vp_Timer.In((float)_iAlertTime, delegate()
         {
             base.Launch();
-        }, null);
+        }, _alertTimer);
     }
 
     /// <summary>
-    /// Skill end counts as reached at once, and the rectangle is hidden here too. All three hide
-    /// paths clear alertObj, so only the first one does anything.
+    /// Skill end counts as reached at once, and the rectangle is hidden here too. All hide paths
+    /// clear alertObj, so only the first one does anything.
     /// </summary>
     protected override bool IsSkillOver()
     {
@@ -63,6 +65,17 @@ public class SkillNengLiangPao : SkillBase
     protected override void SkillOver(string justForOverride)
     {
         base.SkillOver(justForOverride);
+        if (alertObj)
+        {
+            Scene3DUI.Instance.HideAlertUI2(alertObj);
+            alertObj = null;
+        }
+    }
+
+    protected override void SkillBreaked(string justForOverride)
+    {
+        base.SkillBreaked(justForOverride);
+        _alertTimer.Cancel();
         if (alertObj)
         {
             Scene3DUI.Instance.HideAlertUI2(alertObj);

@@ -36,6 +36,14 @@ public class SkillSiShenLianDao : SkillBase {
         return true;
     }
 
+    protected override void SkillBreaked(string justForOverride) {
+        base.SkillBreaked(justForOverride);
+        if(gbShow != null) {
+            Scene3DUI.Instance.HideAlertUI2(gbShow);
+            gbShow = null;
+        }
+    }
+
     protected override void SkillTriggered(string justForOverride) {
         base.SkillTriggered(justForOverride);
 

@@ -17,6 +17,8 @@ public class SkillTiaoYue : SkillBase
 
     private Fx xuli;
 
+    private vp_Timer.Handle _alertTimer = new vp_Timer.Handle();
+
     public SkillTiaoYue()
 
         : base()
@@ -76,7 +78,7 @@ public class SkillTiaoYue : SkillBase
         vp_Timer.In(_iAlertTime, () =>
             {
                 base.Launch();
-            }
+            }, _alertTimer
 
 
         );   
@@ -132,6 +134,7 @@ public class SkillTiaoYue : SkillBase
 
     protected override void SkillOver(string justForOverride)
     {
+        _alertTimer.Cancel();
         _bIsPaused = false;
         _bMoveOver = false;
 
@@ -149,6 +152,14 @@ public class SkillTiaoYue : SkillBase
         base.SkillBreaked(justForOverride);
 
         _startMove = false; //恢复
+
+        _alertTimer.Cancel();
+
+        if (gbShow != null)
+        {
+            Scene3DUI.Instance.HideAlertUI2(gbShow);
+            gbShow = null;
+        }
 
 
         if (xuli != null)

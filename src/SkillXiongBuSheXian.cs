@@ -10,6 +10,7 @@ public class SkillXiongBuSheXian : SkillBase
 {
     int _iAlertTime=0;
 	GameObject alertObj;
+    vp_Timer.Handle _alertTimer = new vp_Timer.Handle();
     protected override void Init(string justForOverride)
     {
         _iAlertTime = int.Parse(mSkillRunData.tplData.customParam_od[0]);
@@ -23,8 +24,18 @@ public class SkillXiongBuSheXian : SkillBase
         vp_Timer.In(_iAlertTime, delegate()
         {
             base.Launch();
-        });
+        }, _alertTimer);
     }
+	protected override void SkillBreaked(string justForOverride)
+	{
+		base.SkillBreaked(justForOverride);
+		_alertTimer.Cancel();
+		if(alertObj)
+		{
+			Scene3DUI.Instance.HideAlertUI2(alertObj);
+			alertObj=null;
+		}
+	}
 	protected override void SkillTriggered (string justForOverride)
 	{
 		base.SkillTriggered (justForOverride);

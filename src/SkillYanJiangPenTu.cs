@@ -12,6 +12,7 @@ public class SkillYanJiangPenTu : SkillCommonShoot
 
     int _launchCount = 0;
     bool _bIsAlerted = false;
+    vp_Timer.Handle _alertTimer = new vp_Timer.Handle();
 
     protected override void Init(string justForOverride)
     {
@@ -38,7 +39,17 @@ public class SkillYanJiangPenTu : SkillCommonShoot
             _bIsAlerted = true;
             base.Launch();
             Scene3DUI.Instance.ShowOrientRectUI(null, false, 0, 0, 0);
-        });
+        }, _alertTimer);
+    }
+
+    protected override void SkillBreaked(string justForOverride)
+    {
+        base.SkillBreaked(justForOverride);
+        if (_alertTimer.Active)
+        {
+            _alertTimer.Cancel();
+            Scene3DUI.Instance.ShowOrientRectUI(null, false, 0, 0, 0);
+        }
     }
 
     protected override void SkillTriggered(string justForOverride)
