@@ -31,7 +31,7 @@ public class SkillYeHuo : SkillBase
             {
                 dazhao = true;
                 List<float> vec = m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0][0];
-                for(int j=0;j< m_Role.mAllSkillList[i].mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
+                for(int j=0;j< mSkillRunData.skillEffectRangeParam_od[0].Count; j++)
                 {
                     // These range lists are changed in place, so the change lasts for the rest of
                     // the run.
