@@ -154,9 +154,10 @@ public class SkillZhaoHuanDiJing : SkillBase
                 }
                 else
                 {
-                    // A summon that lands outside the battle area is pushed back in and counted as
-                    // in the area, but it stays unselectable.
+                    // A summon that lands outside the battle area is pushed back in, counted as in
+                    // the area and made selectable.
                     role.ForceAdjustPosition();
+                    role.SetCannotBeSelected(false);
                     role.m_bIsInBattleArea = true;
                     EventDispatcher.TriggerEvent(Events.RoleEvents.EnterBattleField, role);
                 }

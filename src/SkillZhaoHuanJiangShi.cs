@@ -117,9 +117,10 @@ public class SkillZhaoHuanJiangShi : SkillBase
                 }
                 else
                 {
-                    // An off-screen landing is corrected by ForceAdjustPosition, but the summon
-                    // stays unselectable in that branch.
+                    // An off-screen landing is corrected by ForceAdjustPosition, and the summon
+                    // becomes selectable in that branch too.
                     role.ForceAdjustPosition();
+                    role.SetCannotBeSelected(false);
                     role.m_bIsInBattleArea = true;
                     EventDispatcher.TriggerEvent(Events.RoleEvents.EnterBattleField, role);
                 }
