@@ -114,6 +114,10 @@ public class SkillZhiLiaoBo : SkillBase
 
 	protected override void SkillOver(string justForOverride)
 	{
+		if (this._delayHandle.Active)
+		{
+			this._delayHandle.Cancel();
+		}
 		// The beam reference is dropped before closing the effects so DoUpdate stops rescaling an
 		// effect that is closing.
 		if (this.mFxGuideList.Count > 0 && this._fx != null)
