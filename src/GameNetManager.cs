@@ -1183,7 +1183,7 @@ public class GameNetManager : MonoBehaviour
 				{                                        
                     if (gatewayUrl.StartsWith("ws"))
                     {
-                        string url = gatewayUrl.Substring(5);
+                        string url = gatewayUrl.Substring(gatewayUrl.StartsWith("wss") ? 6 : 5);
                         int starPos = url.IndexOf('/');
                         string URL = url.Substring(0, starPos);
                         arr = URL.Split(':');

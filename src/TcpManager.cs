@@ -123,7 +123,7 @@ public class TcpManager
                 if (gatewayurl.StartsWith("ws"))
                 {
 
-                    string st = gatewayurl.Substring(5);
+                    string st = gatewayurl.Substring(gatewayurl.StartsWith("wss") ? 6 : 5);
 
 
                     int index4 = st.IndexOf('/');

@@ -172,7 +172,7 @@ public class TCPProtocol : MonoBehaviour, Engine.Utility.ITimer {
 			{
 				if (gateway.StartsWith("ws"))
 				{
-					string s3 = gateway.Substring(5);
+					string s3 = gateway.Substring(gateway.StartsWith("wss") ? 6 : 5);
 					int m = s3.IndexOf('/');
 					if (m < 0)
 						m = s3.Length;
