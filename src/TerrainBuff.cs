@@ -76,8 +76,9 @@ public class TerrainBuff
         OnFinishedObject = _OnFinishedObject;
         
         _createRole = roleLg;
-        // Only the local copy is adjusted; mPosition already holds the unadjusted value.
+        // The height is snapped to the ground and stored back into mPosition.
         pos.y = MovableEntity.getFootManBestHigh2(pos);
+        mPosition = pos;
 
 		for (int i = 0; i < mEffectList.Count; i++)
 		{
