@@ -209,8 +209,7 @@ public class TouchControl : MonoBehaviour
 		
 		void OnDestroy ()
 		{
-				// Only the current mode's handlers are removed. In PutRole mode the put handlers
-				// stay subscribed to EasyTouch.
+				// Only the current mode's handlers are removed.
 				if (_touchMode == TouchMode.Normal) {
 						EasyTouch.On_Drag -= On_NormalDrag;
 						EasyTouch.On_DragStart -= On_NormalDragStart;
@@ -221,6 +220,10 @@ public class TouchControl : MonoBehaviour
 						EasyTouch.On_TouchStart -= On_SkillSelectTouchStart;
 						EasyTouch.On_TouchUp -= On_SkillSelectTouchUp;
 						EasyTouch.On_Drag -= On_SkillSelectDrag;
+				} else if (_touchMode == TouchMode.PutRole) {
+						EasyTouch.On_TouchStart -= On_PutRoleTouchStart;
+						EasyTouch.On_TouchUp -= On_PutRoleTouchUp;
+						EasyTouch.On_Drag -= On_PutRoleDrag;
 				}
 		
 				for (int i = 0; i < _attackHintInfoList.Count; i++) {
@@ -385,9 +388,10 @@ public class TouchControl : MonoBehaviour
 								Scene3DUI.Instance.ShowRedSelectedCircle (enemyRole, true, enemyRole.MyZoneObject.m_fRadius, enemyRole.footMan.transform.position);
 			
 								#region Attack Hint
-                                // The hint uses sm_CurrentControlledRole, not the tower fallback,
-                                // so it is passed null when no hero is controlled.
-                                ShowAttackHint(RoleLogic.sm_CurrentControlledRole, enemyRole);
+                                // The hint uses the chaser, including the tower fallback.
+                                if (roleLogic != null) {
+                                        ShowAttackHint(roleLogic, enemyRole);
+                                }
 								#endregion
 			
 								enemyRole.SetRoleOutline (RoleLogic.OUTLINE_WIDTH_THIN, RoleLogic.OUTLINE_RED, true);
