@@ -36,7 +36,7 @@ public class U9Btn : MonoBehaviour
 
 	public void Enable( bool bState = true )
 	{
-		gameObject.SetActive( false );
+		gameObject.SetActive( bState );
 	}
 
 	void Awake()
@@ -65,9 +65,13 @@ public class U9Btn : MonoBehaviour
 			yBorder = yBorder_16_9;
 			yMaxBorder = yMaxBorder_16_9;
 		}
+		if( _instance != null && _instance != this )
+		{
+			Destroy( gameObject );
+			return;
+		}
 		DontDestroyOnLoad( gameObject );
-		// Only the first instance is stored; later copies still survive scene loads because
-		// DontDestroyOnLoad is called on each of them.
+		// Only the first instance is stored and kept across scene loads; later copies are destroyed.
 		if( _instance == null )
 			_instance = this;
 
