@@ -98,14 +98,14 @@ public class UIManager : MonoBehaviour
 			
 			if (state != null) {
 					if(!isShow){
-						// Hiding plays in reverse from the end of the default clip's length.
-						state.time = anim.clip.length;
+						// Hiding plays the edge clip in reverse from its end.
+						state.time = state.length;
 						state.speed = -1;
 					}else{
 						state.time = 0;
 						state.speed = 1;
 					}
-				anim.Play();
+				anim.Play(state.name);
 			}
 		}
 
@@ -119,14 +119,14 @@ public class UIManager : MonoBehaviour
 				// sits on obj itself.
 				tween.SetOnFinished(new EventDelegate.Callback(panel.onTweenFinish));
 			}
-			// Rewind first so repeated shows and hides start from the tween's beginning;
+			// Set the direction, then rewind so repeated shows and hides start from that direction's beginning;
 			// Play(false) runs it backwards.
-			tween.ResetToBeginning();
 			if(!isShow){
 				tween.Play(false);
 			}else{
 				tween.Play();
 			}
+			tween.ResetToBeginning();
 		}
 		// Returns the first Animation found, whether or not it had an edge clip.
 		if (mAnimationArray.Length > 0) {
