@@ -91,7 +91,7 @@ namespace WelnoVan.PauseTypes
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _animation == null ? 0 : _animation.GetHashCode();
 		}
 	}
 }
