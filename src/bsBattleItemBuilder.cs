@@ -172,9 +172,12 @@ public class bsBattleItemBuilder : MonoBehaviour
 		//自己方 倒下就掉道具
 		if( role.IsFriend(TollgateAI.Instance.mVirtualRole) == false )
 		{
-			ansyDeadShootItem(role) ;
+			cutHealthShoot = true ;
+			try { ansyDeadShootItem(role) ; }
+			finally { cutHealthShoot = false ; }
 		}
 	}
+	bool	cutHealthShoot = false ;
 	/// <summary>
 	/// 异步 掉落道具
 	/// </summary>
@@ -183,7 +186,7 @@ public class bsBattleItemBuilder : MonoBehaviour
 	{
 		if( initState < 0 )	return  ;
 		// Mode 1 drops go through ansyCutHealthShootItem only.
-		if( battleItemMode == 1 )	return ;	//不可掉落
+		if( battleItemMode == 1 && !cutHealthShoot )	return ;	//不可掉落
 		
 		if( role.CheckTargetRelation(RoleLogic.sm_MainRole) == CampState.Against && 
 			role.m_bIsSummonedRole == false )
