@@ -92,6 +92,7 @@ public class bsCameraRunPosition : MonoBehaviour
     private float curYZDist = 0.0f ;//俯仰视角
 	private float curZDist = 0.0f ;//水平视角
 	private float curZDistDist = 0.0f ;//水平视角
+	private float startZDistDist = 0.0f ;
 	private Vector3 linkToOutSideCamPos = Vector3.zero ;//水平视角
 	
 	private float initWidth ;//每一镜头尺寸
@@ -235,12 +236,12 @@ public class bsCameraRunPosition : MonoBehaviour
 				Vector3 leftForwardBottomPos = Vector3.zero;
 				Vector3 rightBackTopPos = Vector3.zero;
 				
-				// Max values start at 0, not at a large negative, so an all-negative x or z range
-				// never updates the max side and its bound stays 0.
+				// Max values start at a large negative, so an all-negative x or z range still
+				// updates the max side.
 				float minLeft = 99999.0f ;
-				float maxLeft = 0.0f ;
+				float maxLeft = -99999.0f ;
 				float minBack = 99999.0f ;
-				float maxBack = 0.0f ;
+				float maxBack = -99999.0f ;
 				float minBottom = 99999.0f ;
 				float maxBottom = 0.0f ;
 				if(focusOnRole < 1)
@@ -389,9 +390,9 @@ public class bsCameraRunPosition : MonoBehaviour
 		tmpdist = lastRoleCenterPos.z - initRoleCenterPos.z;
 		
 		float nescdist = tmpdist * centerZMoveBi ;
-		distOffsetPosFromForward = nescdist - curZDist;
-		// curZDist keeps the last depth target, so distOffsetPosFromForward is only the change
-		// since the previous pass.
+		startZDistDist = curZDistDist ;
+		distOffsetPosFromForward = nescdist - startZDistDist;
+		// curZDist keeps the last depth target.
 		curZDist = nescdist ;
 		stateRun = 1 ;
 		curMoveTestAge = 0.0f ;
@@ -530,9 +531,9 @@ public class bsCameraRunPosition : MonoBehaviour
 			
 			//镜头前后方向运动
 			posrate = curMoveTestAge4/movePosZSpeedTime;
-			// Depth moves at distOffsetPosFromForward units per second, kept between 0 and
-			// centerZRange; the posrate just computed is not used.
-			curZDistDist += distOffsetPosFromForward * dt ;
+			// Depth moves from its start by distOffsetPosFromForward over the move time, kept
+			// between 0 and centerZRange.
+			curZDistDist = startZDistDist + distOffsetPosFromForward * posrate ;
 			if(curZDistDist > centerZRange)
 			{
 				curZDistDist = centerZRange ;
@@ -553,7 +554,7 @@ public class bsCameraRunPosition : MonoBehaviour
 		}
 		else
 		{
-			setCameraPosition( showCamPos ) ;
+			setCameraPosition( showCamPos + Vector3.forward * curZDistDist ) ;
 		}
 		
 	}
@@ -572,8 +573,8 @@ public class bsCameraRunPosition : MonoBehaviour
 			// The first camera's offset from the last position it was sent is added to the target,
 			// and the same position goes to every camera.
 			Vector3 intl = linkToOutSideCamPos - _camArray[0].gameObject.transform.position ;
-			linkToOutSideCamPos = pos;
 			pos += intl;
+			linkToOutSideCamPos = pos;
 		}
 		for(int i = 0; i< _camArray.Length ;i++)
 		{
