@@ -1261,9 +1261,10 @@ public class bsDataTempletPool
                 pBD.starbox3 = reader.GetInt32(reader.GetOrdinal("starbox3"));
                 pBD.battleSoul_Camera_Model_P_d = reader.GetString(reader.GetOrdinal("Camera_Model_P"));
                 pBD.battleSoul_Camera_Model_R_d = reader.GetString(reader.GetOrdinal("Camera_Model_R"));
-                // size is stored as text. float.Parse uses the current culture, so the decimal
-                // separator it expects follows the device locale. Text that does not parse throws.
-                pBD.battleSoul_size = float.Parse(reader.GetString(reader.GetOrdinal("size")));
+                // size is stored as text. float.Parse uses the invariant culture, so the decimal
+                // separator it expects is a dot whatever the device locale. Text that does not
+                // parse throws.
+                pBD.battleSoul_size = float.Parse(reader.GetString(reader.GetOrdinal("size")), System.Globalization.CultureInfo.InvariantCulture);
                 pBD.dbToGDB();
             }
         }
