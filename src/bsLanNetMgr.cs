@@ -420,7 +420,7 @@ public class bsLanNetMgr : MonoBehaviour
 	{
 		// Runs on every peer because startPlayerConnect sends it to All; the level name argument
 		// is not used.
-		if(netPlayerPreb != null)
+		if(netPlayerPreb != null && netMine == null)
 		{
 			GameObject netPlayer = (GameObject)Network.Instantiate(netPlayerPreb, Vector3.zero, Quaternion.identity, 0);
 			GameObject.DontDestroyOnLoad(netPlayer);

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -46,11 +47,12 @@ public class LanTests
 					Assert.True(NetworkTests.RunUntil(() => lan.netNotMine != null, 40), log());
 					GameObject joined = lan.netNotMine;
 					Assert.True(lan.startPlayerConnect());
-					// networkStartGame ran on the guest too: the player it made there arrives here.
-					Assert.True(NetworkTests.RunUntil(() => lan.netNotMine != joined), log());
 					string turn = "{\"do\":\"Cmd.TurnPackage\",\"data\":{\"m_iTurnID\":1,\"mRPCPackageList\":[]}}";
 					lan.SendTurnInfoToAll(turn);
 					Assert.True(NetworkTests.RunUntil(() => log().Contains("turn info " + turn)), log());
+					// networkStartGame reached the guest before the turn, and neither side made a second player.
+					Assert.Single(Regex.Matches(log(), " is mine"));
+					Assert.Same(joined, lan.netNotMine);
 				}
 				finally
 				{
