@@ -63,6 +63,7 @@ public class bsMapChapterData
         cameral_model_R_od = bsStrAnsy.strTrans_Dot_Float(cameral_model_R_d, ',');
         battleSoul_Camera_Model_P_od = bsStrAnsy.strTrans_Dot_Float(battleSoul_Camera_Model_P_d, ',');
         battleSoul_Camera_Model_R_od = bsStrAnsy.strTrans_Dot_Float(battleSoul_Camera_Model_R_d, ',');
+        battleSoul_size_od = battleSoul_size;
 		mapDesc_od = mapDesc_d;
 		boss_icon_od = boss_icon_d;
 		chapterName_od = chapterName_d;
