@@ -1515,7 +1515,7 @@ public class bsPlayerAccountInfo
     public void do_update_soul_form_net_msg(IDictionary msg)
     {
         // Every known soul id must be a string key in msg; a missing key converts to 0.
-        foreach (KeyValuePair<int, int> kv in this.role_fight_soul)
+        foreach (KeyValuePair<int, int> kv in new List<KeyValuePair<int, int>>(this.role_fight_soul))
         {
             string key = kv.Key.ToString();
             int iVal = Convert.ToInt32(msg[key]);
@@ -1745,7 +1745,7 @@ public class bsPlayerAccountInfo
 
                     _preLevel = this.level;
                     this.level = this.level + 1;
-                    AddTeamExp(this.exp);
+                    AddTeamExp(0);
                     SDKMSG.Instance.updateHtPlayerPay();
                 }
                 else
@@ -2192,9 +2192,11 @@ public class bsPlayerAccountInfo
                 this.curMsynth = new bsItemCountData();
                 this.curMsynth.item_id = id;
                 this.curMsynth.item_count = count;
-                // Each entry adds exactly one to the item count, whatever qtt says, and the id
-                // must already be in role_item.
-                gameServerLinker.Ins.curPlayerInfo.role_item[id]++;
+                // Each entry adds qtt to the item count; an id not yet in role_item is added.
+                if (gameServerLinker.Ins.curPlayerInfo.role_item.ContainsKey(id))
+                    gameServerLinker.Ins.curPlayerInfo.role_item[id] += count;
+                else
+                    gameServerLinker.Ins.curPlayerInfo.role_item.Add(id, count);
             }
         }
         if (gameServerLinker.Ins.netPackItemCallBackList.ContainsKey("do_workshop_msynth"))
