@@ -1513,6 +1513,7 @@ public class bsRoleRunData
 			for (int i = 0; i < bsRoleRunData.MAX_SOULPROP_POS; i++)
 			{
 				this.soulPropReady[i] = this.soulProp[i];
+				this.useSoulPointReady[i] = this.useSoulPoint[i];
 			}
 		}
 		if (this.soulReady < count)
