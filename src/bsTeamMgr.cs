@@ -428,6 +428,11 @@ public class bsTeamMgr
 			// ball of this batch.
 			this.curEatFoodRole.setRoleToSmLevel(prevExpFoodLevel);
 			this.curEatFoodRole.exp = prevExpFoodExp;
+			for (int i = 0; i < orgFoodList.Count; i++)
+			{
+				int itemId = orgFoodList[i].itemId;
+				gameServerLinker.Ins.curPlayerInfo.role_item[itemId] = orgFoodList[i].itemCount;
+			}
 
 			if (returnCode == 1)
 			{
