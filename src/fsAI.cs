@@ -668,6 +668,7 @@ class fsAI
 		{
 			if (_bStop)
 			{
+				gameObject.transform.localPosition = destPos.point.pos;
 				break;
 			}
 
