@@ -372,7 +372,7 @@ public class resourceBundleMgr
             {
                 foreach (UnityEngine.Object o in ra.bd.LoadAllAssets(typeof(UnityEngine.Object)))
                 {
-                    if (o.name == name)
+                    if (o.name == name && o is Texture)
                     {
                         ra.useCount++;
                         return o as Texture;
@@ -395,7 +395,7 @@ public class resourceBundleMgr
         {
             foreach (UnityEngine.Object o in _bundle.LoadAllAssets(typeof(UnityEngine.Object)))
             {
-                if (o.name == name)
+                if (o.name == name && o is Texture)
                 {
                     _texture = o as Texture;
                     break;
@@ -422,7 +422,7 @@ public class resourceBundleMgr
             {
                 foreach (UnityEngine.Object o in ra.bd.LoadAllAssets(typeof(UnityEngine.Object)))
                 {
-                    if (o.name == name)
+                    if (o.name == name && o is Material)
                     {
                         ra.useCount++;
                         return o as Material;
@@ -441,7 +441,7 @@ public class resourceBundleMgr
         {
             foreach (UnityEngine.Object o in _bundle.LoadAllAssets(typeof(UnityEngine.Object)))
             {
-                if (o.name == name)
+                if (o.name == name && o is Material)
                 {
                    _Material = o as Material;
                     break;
@@ -596,7 +596,7 @@ public class resourceBundleMgr
     }
     /// <summary>
     /// Patch text is not cached, so each call opens its file again with LoadFromFile. The bundle is
-    /// not added to bundleList, so clearBundle never unloads it.
+    /// not added to bundleList; it is unloaded here once the text is taken, and the text stays.
     /// </summary>
     TextAsset createTextAssetFromAssetBundle(string path, string name)
     {
@@ -616,6 +616,7 @@ public class resourceBundleMgr
                     break;
                 }
             }
+            _bundle.Unload(false);
         }
         return _atlas;
     }
