@@ -127,10 +127,9 @@ public class starCfg : bsBaseConfig
             List<object> needList = itemdata["need"] as List<object>;
 
             List<EvolveData> dataList = new List<EvolveData>();
-            // A repeated quality stops init at once, so later qualities and the soul, growth and
-            // exchange sections are never loaded.
+            // A repeated quality is skipped; the first entry for that quality is kept.
             if (dicEvolveData.ContainsKey(qlt))
-            { return; }
+            { continue; }
             dicEvolveData.Add(qlt, dataList);
 
             for (int j = 0; j < needList.Count; j++)
