@@ -39,9 +39,9 @@ public class uiUtils
 
         for (int i = 0; i < nCount; i++)
         {
-            // Stops once fewer elements remain than are still needed. When nCount exceeds the list
-            // size, the result can be shorter than nCount, or empty.
-            if (nCount - i > lstTemp.Count)
+            // Stops once no elements remain. When nCount exceeds the list
+            // size, the result holds every element and is shorter than nCount.
+            if (lstTemp.Count == 0)
                 break;
             T temp = lstTemp[Random.Range(0, lstTemp.Count)];
             // Remove deletes the first equal element. With duplicate values this still takes out
