@@ -282,7 +282,7 @@ public class versionAndPackageMgr : MonoBehaviour
                         Debuger.LogError("数据库已经被打开,更新失败!");
                         labProcess.text = "0.0%";
                         StopCoroutine("unPackageThisZip");
-                        flagIsDBDownLoading = 7;
+                        flagIsDBDownLoading = -1;
                         yield break;
                     }
                 }
@@ -300,6 +300,16 @@ public class versionAndPackageMgr : MonoBehaviour
         {   
             Debuger.LogError("解压缩出现异常。。。。");
             labState.text = "解压缩出现异常";
+            labProcess.text = "0.0%";
+            if (flagZip == 0)
+            {
+                flagIsDownLoading = -1;
+            }
+            else
+            {
+                flagIsDBDownLoading = -1;
+            }
+            yield break;
         }
 
         switch (flagZip)
