@@ -382,4 +382,36 @@ public class BattleTests
 		Assert.Equal(speed, goblin.mPropIO.GetFinalProp(RolePropID.rpWalkSpeed), 5);
 		Assert.Empty(goblin.mStaticBufferList);
 	}
+
+	// The stop that asks for the root pose (a path search without a route, a tollgate's end) ends a running hero's run.
+	[Fact]
+	public void HeroStoppedWhileRunningStandsInItsRootPose()
+	{
+		EnterStage();
+		StepUntil(FSMScene.StateEnum.FIGHT);
+		RoleLogic hero = RoleLogic.sm_MainRole;
+		for (int i = 0; i < 300 && hero.ActState != RoleAnimationEnum.Run; i++)
+		{
+			UnityHost.Step();
+		}
+		Assert.Equal(RoleAnimationEnum.Run, hero.ActState);
+		hero.SetStopWalk(true);
+		Assert.Equal(RoleAnimationEnum.Root, hero.ActState);
+	}
+
+	// A skill's AI conditions that read the skill's own target (its life above 50 percent, more than no enemy within 3
+	// of it), asked while the hero has no target, do not hold.
+	[Fact]
+	public void SkillConditionsOnTheSkillsTargetFailWhileItsRoleHasNone()
+	{
+		EnterStage();
+		StepUntil(FSMScene.StateEnum.FIGHT);
+		RoleLogic hero = RoleLogic.sm_MainRole;
+		hero.Target = null;
+		Assert.Null(hero.mActiveSkill.SkillTarget);
+		SkillAIParam life = new SkillAIParam(hero.mActiveSkill) { mCondition = UseSkillCondition_.TargetLifeAbove, mParamList = { 100, 50, 2 } };
+		SkillAIParam enemies = new SkillAIParam(hero.mActiveSkill) { mCondition = UseSkillCondition_.TargetRangeEnemyAbove, mParamList = { 100, 0, 3, 2 } };
+		Assert.False(life.IsMatched(hero));
+		Assert.False(enemies.IsMatched(hero));
+	}
 }
