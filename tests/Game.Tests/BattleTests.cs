@@ -414,4 +414,34 @@ public class BattleTests
 		Assert.False(life.IsMatched(hero));
 		Assert.False(enemies.IsMatched(hero));
 	}
+
+	// Each sound effect gets a source of its own on the camera's listener, which goes once the effect has played out.
+	[Fact]
+	public void SoundEffectsPlayedOutLeaveNoSourcesOnTheListener()
+	{
+		EnterStage();
+		try
+		{
+			StepUntil(FSMScene.StateEnum.FIGHT);
+			GameObject listener = Camera.main.gameObject;
+			Func<int> sources = () => Array.FindAll(listener.GetComponents<AudioSource>(), s => s.clip != null && s.clip.name == "hit").Length;
+			for (int i = 0; i < 5; i++)
+			{
+				AudioMgr.Instance.d2EffectPlay("hit");
+				UnityHost.Step();
+			}
+			Assert.Equal(5, sources());
+
+			// The clips last a second.
+			for (int i = 0; i < 60; i++)
+			{
+				UnityHost.Step();
+			}
+			Assert.Equal(0, sources());
+		}
+		finally
+		{
+			LeaveEarlierBattle();
+		}
+	}
 }

@@ -157,6 +157,41 @@ public class CoreTests
 		Assert.True(go.activeSelf);
 	}
 
+	// The panel's edge tween runs out on a hide from where the show left it, and in again on the next show, over its
+	// time rather than snapping to its end.
+	[Fact]
+	public void HideAndShowGroupsRunThePanelsTweenFromItsOtherEnd()
+	{
+		FreshEngine();
+		Panel_Skill panel = LoadBattleUi();
+		new GameObject("UIManager").AddComponent<UIManager>();
+		TweenPosition tween = panel.gameObject.AddComponent<TweenPosition>();
+		tween.from = new Vector3(0, -200, 0);
+		tween.duration = 0.3f;
+
+		LinkObject.SRFC(RFCGroup.UIShow);
+		for (int i = 0; i < 30 && tween.enabled; i++)
+		{
+			UnityHost.Step();
+		}
+		Assert.Equal(tween.to, panel.transform.localPosition);
+
+		LinkObject.SRFC(RFCGroup.UIHide);
+		Assert.Equal(tween.to, panel.transform.localPosition);
+		UnityHost.Step();
+		Assert.True(tween.enabled);
+		for (int i = 0; i < 30 && tween.enabled; i++)
+		{
+			UnityHost.Step();
+		}
+		Assert.Equal(tween.from, panel.transform.localPosition);
+
+		LinkObject.SRFC(RFCGroup.UIShow);
+		Assert.Equal(tween.from, panel.transform.localPosition);
+		UnityHost.Step();
+		Assert.True(tween.enabled);
+	}
+
 	// The battle map as the grid, buff and terrain-buff managers find it: "mainMap" and its walkable corners.
 	internal static GameObject BuildMap(float size = 6)
 	{
