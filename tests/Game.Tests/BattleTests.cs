@@ -444,4 +444,53 @@ public class BattleTests
 			LeaveEarlierBattle();
 		}
 	}
+
+	// A hit that the first of two shields covers is taken by it alone.
+	[Fact]
+	public void AHitTakenByTheFirstOfTwoShieldsLeavesTheSecondWhole()
+	{
+		EnterStage();
+		StepUntil(FSMScene.StateEnum.FIGHT);
+		RoleLogic goblin = new List<RoleLogic>(GameWorld.Instance.Enemies.Values)[0];
+		RoleBuff first = new RoleBuff { mShieldType = ShieldType.AllShield, m_fShieldValueAge = 100 };
+		RoleBuff second = new RoleBuff { mShieldType = ShieldType.PhysicalShield, m_fShieldValueAge = 100 };
+		goblin.mBufferList.Add(first);
+		goblin.mBufferList.Add(second);
+		try
+		{
+			DamageInfo hit = DamageInfo.Template();
+			hit.mValue = 30;
+			hit.mDmgType = DamageType.Physical;
+			Calculator.DefenceByShield(goblin, ref hit);
+			Assert.Equal(0, hit.mValue);
+			Assert.Equal(DamageJudgeType.Absorb, hit.mDmgJudgeType);
+			Assert.Equal(70f, first.m_fShieldValueAge);
+			Assert.Equal(100f, second.m_fShieldValueAge);
+		}
+		finally
+		{
+			goblin.mBufferList.Remove(first);
+			goblin.mBufferList.Remove(second);
+		}
+	}
+
+	// An ice heal on another role grows by the healed role's bonus, not the healer's.
+	[Fact]
+	public void AnElementalHealOnAnotherRoleTakesTheHealedRolesBonus()
+	{
+		EnterStage();
+		StepUntil(FSMScene.StateEnum.FIGHT);
+		List<RoleLogic> goblins = new List<RoleLogic>(GameWorld.Instance.Enemies.Values);
+		RoleLogic healer = goblins[0];
+		RoleLogic healed = goblins[1];
+		healer.mPropIO.SetBaseProp(RolePropID.rpIceDamageModify, 0);
+		healer.mPropIO.SetBaseProp(RolePropID.rpHealedAddition, 0);
+		healed.mPropIO.SetBaseProp(RolePropID.rpHealedAddition, 0.5);
+
+		DamageInfo heal = DamageInfo.Template();
+		heal.mValue = 100;
+		heal.mDmgType = DamageType.IceHeal;
+		Calculator.Defence(healer, healed, ref heal);
+		Assert.Equal(150, heal.mValue, 3);
+	}
 }
