@@ -357,6 +357,28 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AFightRecordedAfterAReplayIsPlayedAndNotReplayed()
+	{
+		LeaveEarlierBattle();
+		using (StartTests.SignIn("rerecorder"))
+		{
+			PanelFight("test", true);
+			UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
+			GameWorld.Instance.Destroy();
+			PanelFight("replay", false);
+			UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
+			GameWorld.Instance.Destroy();
+			// The next test fight records again: its roles act themselves, no recording is played back into it.
+			List<string> recorded = PanelFight("test", true);
+			bool replayMode = GameWorld.Instance.m_bIsReplayMode;
+			LeaveEarlierBattle();
+
+			Assert.False(replayMode);
+			Assert.True(recorded.Count > 20, string.Join("\n", recorded));
+		}
+	}
+
+	[Fact]
 	public void SlowLastsUntilTheNextHitAndThenGivesTheSpeedBack()
 	{
 		EnterStage();

@@ -306,4 +306,30 @@ public class CoreTests
 		aoe.transform.rotation = Quaternion.identity;
 		Assert.Equal(new[] { front, self }, Utils.GetEntitiesInSector(aoe.transform, 3f, 90f).ToArray());
 	}
+
+	// A step that runs once and then is over; it counts each time it is asked for a next step.
+	class OneStep : System.Collections.IEnumerator
+	{
+		public int Asked;
+		public object Current { get { return null; } }
+		public bool MoveNext() { return ++Asked == 1; }
+		public void Reset() { }
+	}
+
+	static System.Collections.IEnumerator EndsOnANestedOne(OneStep nested)
+	{
+		yield return nested;
+	}
+
+	[Fact]
+	public void HandSteppedCoroutineWhoseLastYieldIsANestedOneEnds()
+	{
+		OneStep nested = new OneStep();
+		CoroutineMgr mgr = CoroutineMgr.InstanceOnCurThread();
+		mgr.StartCoroutine(EndsOnANestedOne(nested));
+		for (int update = 0; update < 10; update++)
+			mgr.Update();
+		// Its one step and its end; once the outer one has ended nothing steps it again.
+		Assert.Equal(2, nested.Asked);
+	}
 }
