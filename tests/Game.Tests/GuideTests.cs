@@ -37,4 +37,24 @@ public class GuideTests
 			Assert.Equal(14, Regex.Matches(log.ToString(), "guide hint on").Count);
 		}
 	}
+
+	[Fact]
+	public void TheBossDropsAPotionWhenItLosesHealthInTheGuidesFight()
+	{
+		using (StartTests.SignIn("newbie"))
+		{
+			// The guide's boss fight drops items by health lost (mode 1); a dropped item runs on its timer, unlike the
+			// ones the guide places on the ground.
+			GuideContent.Enter();
+			bool dropped = false;
+			DateTime end = DateTime.UtcNow.AddSeconds(30);
+			while (DateTime.UtcNow < end && !dropped)
+			{
+				UnityHost.Step();
+				GuideContent.Play();
+				dropped = bsBattleItemBuilder.inst != null && bsBattleItemBuilder.inst.itemSaveList.Exists(a => a.overTimerAge > 0);
+			}
+			Assert.True(dropped);
+		}
+	}
 }

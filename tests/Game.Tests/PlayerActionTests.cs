@@ -116,6 +116,25 @@ public class PlayerActionTests
 	}
 
 	[Fact]
+	public void ExpBallsComeBackWhenTheServerRefusesTheFeeding()
+	{
+		using (StartTests.SignIn("feed-refused"))
+		{
+			// A hero the server does not hold: it answers the feeding with a refusal.
+			bsRoleRunData stranger = bsRoleRunData.createRoleRunData(1001, 1, 1, string.Empty);
+			Assert.Equal(5, Player.role_item[30002]);
+			bsTeamMgr.Ins.eatExpBall(stranger, 30002, 1);
+			Assert.Equal(4, Player.role_item[30002]);
+			int code = -1;
+			gameServerLinker.Ins.netPackItemCallBackList["do_role_eat_exp"] = (r, d, pack) => code = r;
+			Assert.Equal(0, bsTeamMgr.Ins.ask_role_eat_exp());
+			Wait(() => bsTeamMgr.Ins.curEatFoodRole == null);
+			Assert.NotEqual(0, code);
+			Assert.Equal(5, Player.role_item[30002]);
+		}
+	}
+
+	[Fact]
 	public void ItemsAreSoldAndUsed()
 	{
 		using (StartTests.SignIn("items"))
