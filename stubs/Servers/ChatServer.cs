@@ -53,7 +53,7 @@ namespace Servers
 		}
 
 		// Serves each connection the listener accepts on a thread of its own, kept in clients (under gate) for the
-		// server's stop, until the listener stops.
+		// server's stop, until the listener stops; a connection that the stop closed as it came in ends its thread.
 		internal static void Accept(TcpListener listener, object gate, List<TcpClient> clients, Action<TcpClient> serve)
 		{
 			new Thread(() =>
@@ -64,7 +64,7 @@ namespace Servers
 					{
 						TcpClient c = listener.AcceptTcpClient();
 						lock (gate) clients.Add(c);
-						new Thread(() => serve(c)) { IsBackground = true }.Start();
+						new Thread(() => { try { serve(c); } catch (Exception) { } }) { IsBackground = true }.Start();
 					}
 				}
 				catch (Exception) { }
