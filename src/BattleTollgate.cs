@@ -104,7 +104,7 @@ public class BattleTollgate : ITollgate
             string[] posList = posString.Split(',');
             // Partners are shifted 15 units toward negative x from the configured point; opponents
             // are shifted 15 toward positive x, which widens the gap between the two sides.
-            roleTmp.SetRolePosition(new Vector3(float.Parse(posList[0]) - 15, float.Parse(posList[1]), float.Parse(posList[2])));
+            roleTmp.SetRolePosition(new Vector3(float.Parse(posList[0], System.Globalization.CultureInfo.InvariantCulture) - 15, float.Parse(posList[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posList[2], System.Globalization.CultureInfo.InvariantCulture)));
 
             // The battle-area test uses the grid at the minimum x/z corner of the role's blocked
             // area, so it must run after SetRolePosition has moved the role.
@@ -176,7 +176,7 @@ public class BattleTollgate : ITollgate
             //获得位置
             string posS = TollgateAI.Instance.mBornPositionList.Find(data => data.id == i + 1).po;
             string[] posL = posS.Split(',');
-            tmpRole.SetRolePosition(new Vector3(float.Parse(posL[0]) + 15, float.Parse(posL[1]), float.Parse(posL[2])));
+            tmpRole.SetRolePosition(new Vector3(float.Parse(posL[0], System.Globalization.CultureInfo.InvariantCulture) + 15, float.Parse(posL[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posL[2], System.Globalization.CultureInfo.InvariantCulture)));
 
             tmpRole.SetRoleFaceDirectly(Vector3.left);
             tmpRole.m_AI = new BT_Auto();
@@ -234,7 +234,7 @@ public class BattleTollgate : ITollgate
             if (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateType == 1)//定时刷怪
             {
                 //判断时间
-                if (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam))
+                if (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam, System.Globalization.CultureInfo.InvariantCulture))
                 {
                     //刷新怪物
                     MonsterWaveCreator.Instance.CreateOneWaveMonsters(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].WaveId);

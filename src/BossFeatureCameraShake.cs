@@ -17,13 +17,13 @@ public class BossFeatureCameraShake : MonoBehaviour
 		}
 		float arg0 = 1.0f;
 		// TryParse writes 0 on failure, so a bad field becomes 0, not the 1.0 set above.
-		float.TryParse(paramArr [0], out arg0);
+		float.TryParse(paramArr [0], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out arg0);
 		float arg1 = 1.0f;
-		float.TryParse(paramArr [1], out arg1);
+		float.TryParse(paramArr [1], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out arg1);
 		float arg2 = 1.0f;
-		float.TryParse(paramArr [2], out arg2);
+		float.TryParse(paramArr [2], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out arg2);
 		float arg3 = 1.0f;
-		float.TryParse(paramArr [3], out arg3);
+		float.TryParse(paramArr [3], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out arg3);
 		int mode = 0;
 		if (paramArr.Length > 4) {
 			int.TryParse (paramArr [4], out mode);

@@ -146,7 +146,7 @@ public class BossTollgate : ITollgate
             if (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateType == 1)//定时刷怪
             {
                 //判断时间
-                if (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam))
+                if (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam, System.Globalization.CultureInfo.InvariantCulture))
                 {
                     //刷新怪物
                     MonsterWaveCreator.Instance.CreateOneWaveMonsters(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].WaveId);
@@ -316,7 +316,7 @@ public class BossTollgate : ITollgate
                 posString = TollgateAI.Instance.mBornPositionList.Find(data => data.id == 100 + i + 1).po;
             }
             string[] posList = posString.Split(',');
-            roleTmp.SetRolePosition(new Vector3(float.Parse(posList[0]) - 15, float.Parse(posList[1]), float.Parse(posList[2])));
+            roleTmp.SetRolePosition(new Vector3(float.Parse(posList[0], System.Globalization.CultureInfo.InvariantCulture) - 15, float.Parse(posList[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posList[2], System.Globalization.CultureInfo.InvariantCulture)));
 
             Grid startGrid = AIGridPathFind.Instance.grids[roleTmp.MyZoneObject.m_iBlockedGridsXIndexMin, roleTmp.MyZoneObject.m_iBlockedGridsZIndexMin];
             if (AIGridPathFind.Instance.IsGridInBattleArea(startGrid, roleTmp.MyZoneObject))//起始点在战斗区域内

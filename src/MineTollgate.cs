@@ -137,7 +137,7 @@ public class MineTollgate : ITollgate
             //获得位置
             string posString = TollgateAI.Instance.mBornPositionList.Find(data => data.id == 100 + i + 1).po;
             string[] posList = posString.Split(',');
-            roleTmp.SetRolePosition(new Vector3(float.Parse(posList[0]) - 15, float.Parse(posList[1]), float.Parse(posList[2])));
+            roleTmp.SetRolePosition(new Vector3(float.Parse(posList[0], System.Globalization.CultureInfo.InvariantCulture) - 15, float.Parse(posList[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posList[2], System.Globalization.CultureInfo.InvariantCulture)));
 
             Grid startGrid = AIGridPathFind.Instance.grids[roleTmp.MyZoneObject.m_iBlockedGridsXIndexMin, roleTmp.MyZoneObject.m_iBlockedGridsZIndexMin];
             if (AIGridPathFind.Instance.IsGridInBattleArea(startGrid, roleTmp.MyZoneObject))//起始点在战斗区域内
@@ -215,7 +215,7 @@ public class MineTollgate : ITollgate
                 //获得位置
                 string posStringTmp = TollgateAI.Instance.mBornPositionList.Find(data => data.id == 6 + i).po;
                 string[] posListTmp = posStringTmp.Split(',');
-                tmpRole.SetRolePosition(new Vector3(float.Parse(posListTmp[0]), float.Parse(posListTmp[1]), float.Parse(posListTmp[2])));
+                tmpRole.SetRolePosition(new Vector3(float.Parse(posListTmp[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posListTmp[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posListTmp[2], System.Globalization.CultureInfo.InvariantCulture)));
 
                 tmpRole.SetRoleFaceDirectly(Vector3.left);
                 // Set to true before the grid check, so the player stays inside the area even if
@@ -334,7 +334,7 @@ public class MineTollgate : ITollgate
             if (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateType == 1)//定时刷怪
             {
                 //判断时间
-                if (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam))
+                if (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam, System.Globalization.CultureInfo.InvariantCulture))
                 {
                     //刷新怪物
                     MonsterWaveCreator.Instance.CreateOneWaveMonsters(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].WaveId);

@@ -587,8 +587,8 @@ public class MonsterWaveCreator : MonoBehaviour
                 }
                 else
                 {
-                    monsterinfo.mPosition = new Vector3(float.Parse(tempToVector[0]),
-                        float.Parse(tempToVector[1]), float.Parse(tempToVector[2]));
+                    monsterinfo.mPosition = new Vector3(float.Parse(tempToVector[0], System.Globalization.CultureInfo.InvariantCulture),
+                        float.Parse(tempToVector[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(tempToVector[2], System.Globalization.CultureInfo.InvariantCulture));
                 }
 
                 //可出生位置偏移

@@ -122,7 +122,7 @@ public class NormalTollgate : ITollgate
             // A CreateType 1 wave is released once the fight time passes CreateParam, read in
             // seconds. Each entry is removed once it fires, and i is stepped back so the next
             // entry is not skipped.
-            if (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateType == 1 && TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam))
+            if (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateType == 1 && TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam, System.Globalization.CultureInfo.InvariantCulture))
             {
                 //创建
                 MonsterWaveCreator.Instance.CreateOneWaveMonsters(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].WaveId);
@@ -347,7 +347,7 @@ public class NormalTollgate : ITollgate
 
             BornPosition bornData = TollgateAI.Instance.mBornPositionList.Find((BornPosition data) => data.id == 100 + i + 1);
             string[] pos = bornData.po.Split(',');
-            role.SetRolePosition(new Vector3(float.Parse(pos[0]) - 15.0f, float.Parse(pos[1]), float.Parse(pos[2])));
+            role.SetRolePosition(new Vector3(float.Parse(pos[0], System.Globalization.CultureInfo.InvariantCulture) - 15.0f, float.Parse(pos[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(pos[2], System.Globalization.CultureInfo.InvariantCulture)));
             Grid grid = AIGridPathFind.Instance.grids[role.MyZoneObject.m_iBlockedGridsXIndexMin, role.MyZoneObject.m_iBlockedGridsZIndexMin];
             if (AIGridPathFind.Instance.IsGridInBattleArea(grid, role.MyZoneObject))
             {

@@ -215,7 +215,7 @@ public class PVPHuntingTollgate : ITollgate
         string position = TollgateAI.Instance.mBornPositionList.Find(data => data.id == bornIndex).po;
         string[] coords = position.Split(new char[] { ',' });
         logic.m_iBornPositionIndex = bornIndex;
-        logic.SetRolePosition(new Vector3(float.Parse(coords[0]), float.Parse(coords[1]), float.Parse(coords[2])));
+        logic.SetRolePosition(new Vector3(float.Parse(coords[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(coords[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(coords[2], System.Globalization.CultureInfo.InvariantCulture)));
         // The placed spot is stored because the intro walk snaps each role back to it when the
         // walk ends.
         logic.pvpBossOrgPos = logic.footMan.transform.position;
@@ -567,7 +567,7 @@ public class PVPHuntingTollgate : ITollgate
         // entry is removed after spawning, and i is stepped back so the next entry is not skipped.
         for (int i = 0; i < TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList.Count; i++)
         {
-            if ((TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateType == 1) && (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam)))
+            if ((TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateType == 1) && (TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].CreateParam, System.Globalization.CultureInfo.InvariantCulture)))
             {
                 MonsterWaveCreator.Instance.CreateOneWaveMonsters(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].WaveId);
                 this._refreshEnemyNum += TollgateAI.Instance.GetMonsterNum(TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList[i].WaveId);

@@ -531,7 +531,7 @@ public class PVPManager {
 
 			// Born position is "x,y,z"; when mirrored, x is reflected around MIRROR_CENTER 50, so
 			// x 46 becomes 54.
-			brLg.SetRolePosition( mirrorFlag ? Utils.mirrorVectorX( MIRROR_CENTER, new Vector3( float.Parse( sa[0] ), float .Parse( sa[1] ), float.Parse( sa[2] ) ) ) : new Vector3( float.Parse( sa[0] ), float .Parse( sa[1] ), float.Parse( sa[2] ) ) );
+			brLg.SetRolePosition( mirrorFlag ? Utils.mirrorVectorX( MIRROR_CENTER, new Vector3( float.Parse( sa[0] , System.Globalization.CultureInfo.InvariantCulture), float .Parse( sa[1] , System.Globalization.CultureInfo.InvariantCulture), float.Parse( sa[2] , System.Globalization.CultureInfo.InvariantCulture) ) ) : new Vector3( float.Parse( sa[0] , System.Globalization.CultureInfo.InvariantCulture), float .Parse( sa[1] , System.Globalization.CultureInfo.InvariantCulture), float.Parse( sa[2] , System.Globalization.CultureInfo.InvariantCulture) ) );
             if(mMyVirtualRole.IsFriend(brLg))
             {
                 mySkillBase.SetSkillTargetNCBS(brLg);

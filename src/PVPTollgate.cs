@@ -263,14 +263,14 @@ public class PVPTollgate : ITollgate {
 					if (pvpRole.m_iFlagPvpBoss < 1) {
 						// For non-leaders pvpBossOrgPos is the born spot. The entry sequence snaps
 						// them back to it when the walk-in ends.
-						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						pvpRole.pvpBossOrgPos = pvpRole.footMan.transform.position;
 					} else {
 						// The leader does not use its sequential slot. It always stands on slot
 						// 504 on this side and 508 on the other.
 						bornPositionStr = TollgateAI.Instance.mBornPositionList.Find (data => data.id == 504).po;
 						po = bornPositionStr.Split (',');
-						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						// pvpBossOrgPos is recorded before the leader is lifted. The platform
 						// effect and the later entry effect are therefore placed at ground level,
 						// under the raised leader.
@@ -312,12 +312,12 @@ public class PVPTollgate : ITollgate {
 					string[] po = bornPositionStr.Split (',');
 					pvpRole.m_iBornPositionIndex = pIndex;// 出生点记录
 					if (pvpRole.m_iFlagPvpBoss < 1) {
-						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						pvpRole.pvpBossOrgPos = pvpRole.footMan.transform.position;
 					} else {
 						bornPositionStr = TollgateAI.Instance.mBornPositionList.Find (data => data.id == 508).po;
 						po = bornPositionStr.Split (',');
-						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						pvpRole.pvpBossOrgPos = pvpRole.footMan.transform.position;
 						Vector3 orgPos2 = pvpRole.footMan.transform.position;
 						orgPos2.y += RoleLogic.PVPBOSS_DEFAULT_HIGH;
@@ -355,12 +355,12 @@ public class PVPTollgate : ITollgate {
 					string[] po = bornPositionStr.Split (',');
 					pvpRole.m_iBornPositionIndex = pIndex;// 出生点记录
 					if (pvpRole.m_iFlagPvpBoss < 1) {
-						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						pvpRole.pvpBossOrgPos = pvpRole.footMan.transform.position;
 					} else {
 						bornPositionStr = TollgateAI.Instance.mBornPositionList.Find (data => data.id == 508).po;
 						po = bornPositionStr.Split (',');
-						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mMyMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						pvpRole.pvpBossOrgPos = pvpRole.footMan.transform.position;
 						Vector3 orgPos1 = pvpRole.footMan.transform.position;
 						orgPos1.y += RoleLogic.PVPBOSS_DEFAULT_HIGH;
@@ -396,12 +396,12 @@ public class PVPTollgate : ITollgate {
 					string[] po = bornPositionStr.Split (',');
 					pvpRole.m_iBornPositionIndex = pIndex;// 出生点记录
 					if (pvpRole.m_iFlagPvpBoss < 1) {
-						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						pvpRole.pvpBossOrgPos = pvpRole.footMan.transform.position;
 					} else {
 						bornPositionStr = TollgateAI.Instance.mBornPositionList.Find (data => data.id == 504).po;
 						po = bornPositionStr.Split (',');
-						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2]))) : new Vector3 (float.Parse (po [0]), float.Parse (po [1]), float.Parse (po [2])));
+						pvpRole.SetRolePosition (PVPManager.Instance.mOpponentMirrorFlag ? Utils.mirrorVectorX (50f, new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture))) : new Vector3 (float.Parse (po [0], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (po [2], System.Globalization.CultureInfo.InvariantCulture)));
 						pvpRole.pvpBossOrgPos = pvpRole.footMan.transform.position;
 						Vector3 orgPos = pvpRole.footMan.transform.position;
 						orgPos.y += RoleLogic.PVPBOSS_DEFAULT_HIGH;
@@ -816,7 +816,7 @@ public class PVPTollgate : ITollgate {
 		// removed. The index steps back after RemoveAt, so the next entry is not skipped.
 		for (int i = 0; i < TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList.Count; i++) {
 			if (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList [i].CreateType == 1
-			    && TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList [i].CreateParam)) {
+			    && TollgateAI.Instance.mCurrentSceneAI.m_fFightTime > float.Parse (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList [i].CreateParam, System.Globalization.CultureInfo.InvariantCulture)) {
 				MonsterWaveCreator.Instance.CreateOneWaveMonsters (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList [i].WaveId);
 				_refreshEnemyNum += TollgateAI.Instance.GetMonsterNum (TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList [i].WaveId);
 				TollgateAI.Instance.mCurrentSceneAI.mBattleCreateInfoList.RemoveAt (i);

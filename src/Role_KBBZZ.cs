@@ -124,7 +124,7 @@ public class Role_KBBZZ : RoleLogic
             }
             else
             {
-                topRight = new Vector3(float.Parse(posArray[0]), float.Parse(posArray[1]), float.Parse(posArray[2]));
+                topRight = new Vector3(float.Parse(posArray[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posArray[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posArray[2], System.Globalization.CultureInfo.InvariantCulture));
             }
             posList.Add(topRight);
         }
@@ -249,7 +249,7 @@ public class Role_KBBZZ : RoleLogic
 			}
 			else
 			{
-			    born = new Vector3(float.Parse(posArray[0]), float.Parse(posArray[1]), float.Parse(posArray[2]));
+			    born = new Vector3(float.Parse(posArray[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posArray[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(posArray[2], System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 			

@@ -198,7 +198,7 @@ public class SceneAI
 			{
 				// Every battle wave's CreateParam must parse as a float here, or float.Parse
 				// throws.
-				float fTime = float.Parse (mBattleCreateInfoList [i].CreateParam);  
+				float fTime = float.Parse (mBattleCreateInfoList [i].CreateParam, System.Globalization.CultureInfo.InvariantCulture);  
 				if (fTime < fMinTime) 
 				{
 					fMinTime = fTime;

@@ -10,7 +10,7 @@ public class SkillAnYingQingShi : SkillBase
     protected override void Init(string justForOverride)
     {
         // The parameter is a percentage, so 30 gives 0.3.
-        _fPercent = float.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
+        _fPercent = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
     }
     protected override void SkillTriggered(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo,TriggerPoint triggerPoint)
     {

@@ -10,7 +10,7 @@ public class SkillAnYingShouGe : SkillBase
     float _fSuckPercent;
     protected override void Init(string justForOverride)
     {
-        _fSuckPercent = float.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
+        _fSuckPercent = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ public class SkillBaofengxue : SkillBase
     {
         // The tick interval comes from the first custom parameter. The 0.002 trim lets a tick land
         // on the frame where the summed time reaches the nominal interval despite float drift.
-        jiangeTime = float.Parse(mSkillRunData.tplData.customParam_od[0]) - 0.002f;
+        jiangeTime = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) - 0.002f;
         // If the role also has SkillJisulengdong, its first two range values overwrite this
         // skill's range entries in place, in the shared run data lists.
         for (int i = 0; i < m_Role.mAllSkillList.Count; i++)

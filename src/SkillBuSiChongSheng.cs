@@ -47,9 +47,9 @@ public class SkillBuSiChongSheng : SkillBase
     protected override void Init(string justForOverride)
     {
         // First custom parameter is a percentage, so 50 becomes 0.5 of full health on revival.
-        _fLifeRecoverPercent = float.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
+        _fLifeRecoverPercent = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
         // Second custom parameter is compared against accumulated deltaTime, so it is in seconds.
-        _fInterval = float.Parse(mSkillRunData.tplData.customParam_od[1]);
+        _fInterval = float.Parse(mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override void DoUpdate()

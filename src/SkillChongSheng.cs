@@ -47,8 +47,8 @@ public class SkillChongSheng : SkillBase
     protected override void Init(string justForOverride)
     {
         //技能配置阶段需要完成的初始化操作
-        _fLifeRecoverPercent = float.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
-        _fInterval = float.Parse(mSkillRunData.tplData.customParam_od[1]);
+        _fLifeRecoverPercent = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
+        _fInterval = float.Parse(mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture);
 
     }
 

@@ -221,7 +221,7 @@ public class SkillChongZhuang : SkillBase
             }
             else
             {
-                placePosition = new Vector3(float.Parse(poList[0]), float.Parse(poList[1]), float.Parse(poList[2]));
+                placePosition = new Vector3(float.Parse(poList[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(poList[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(poList[2], System.Globalization.CultureInfo.InvariantCulture));
             }
             BengTaPosition.Add(placePosition);
         }

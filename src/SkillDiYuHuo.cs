@@ -49,7 +49,7 @@ public class SkillDiYuHuo : SkillBase
             }
             else
             {
-                pos = new Vector3(float.Parse(_bornPosStrList[0]), float.Parse(_bornPosStrList[1]), float.Parse(_bornPosStrList[2]));
+                pos = new Vector3(float.Parse(_bornPosStrList[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(_bornPosStrList[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(_bornPosStrList[2], System.Globalization.CultureInfo.InvariantCulture));
             }
             posList.Add(pos);
         }

@@ -8,7 +8,7 @@ public class SkillDuXingGongJi : SkillBase
     protected override void Init(string justForOverride)
     {
         // Percent value converted to a fraction; for example 25 becomes 0.25.
-        _damageAddition = float.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
+        _damageAddition = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
     }
 
     protected override void SkillTriggered(string justForOverride)

@@ -10,7 +10,7 @@ public class SkillELingChanShen : SkillCommonShoot
     float _fInternal = 1f;
     protected override void Init(string justForOverride)
     {
-        _fInternal = float.Parse(mSkillRunData.tplData.customParam_od[0]);
+        _fInternal = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
     }
     public override void DoUpdate()
     {

@@ -20,7 +20,7 @@ public class SkillFuchouzhichui : SkillBase
     protected override void Init(string justForOverride)
     {
         string[] paramStringList = mSkillRunData.tplData.customParam.Split(',');
-        _fPercent = float.Parse(paramStringList[0]) * 0.01f;
+        _fPercent = float.Parse(paramStringList[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
 
         fivefloor = false;
         // Only the first SkillFuchouzhichui on a role to run Init gets diebudie set; any later

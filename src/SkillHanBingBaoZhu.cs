@@ -18,9 +18,9 @@ public class SkillHanBingBaoZhu : SkillCommonShoot
     protected override void Init(string justForOverride)
     {
         // Three config values, in order: touch radius, maximum flight length, burst radius.
-        _fTouchInstance = float.Parse(mSkillRunData.tplData.customParam_od[0]);
-        _fMaxFlyLength = float.Parse(mSkillRunData.tplData.customParam_od[1]);
-        _fExplodeRange = float.Parse(mSkillRunData.tplData.customParam_od[2]);
+        _fTouchInstance = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
+        _fMaxFlyLength = float.Parse(mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture);
+        _fExplodeRange = float.Parse(mSkillRunData.tplData.customParam_od[2], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void SkillTriggered(string justForOverride)

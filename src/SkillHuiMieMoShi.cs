@@ -10,7 +10,7 @@ public class SkillHuiMieMoShi : SkillBase
     {
         // This cast assumes the skill is only attached to Role_YGSHZ; any other role throws here.
         Role_YGSHZ role = (Role_YGSHZ)m_Role;
-        role.m_fEnterViotentStateInternal = float.Parse(mSkillRunData.tplData.customParam_od[0]);
+        role.m_fEnterViotentStateInternal = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void SkillTriggered(string justForOverride)

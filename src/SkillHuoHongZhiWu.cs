@@ -16,7 +16,7 @@ public class SkillHuoHongZhiWu : SkillBase
     {
         // The 0.002 trim stops frame-time rounding from pushing ticks late. For example, 1.0
         // becomes 0.998.
-        jiangeTime = float.Parse(mSkillRunData.tplData.customParam_od[0]) - 0.002f;
+        jiangeTime = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) - 0.002f;
         shifaRange = mSkillRunData.skillEffectRangeParam_od[0][0][0];
     }
 

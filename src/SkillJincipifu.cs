@@ -12,7 +12,7 @@ public class SkillJincipifu : SkillBase
     {
         base.Init(justForOverride);
         // The config is a percentage. For example, 30 gives 0.3, so a 200 hit reflects 60.
-        ThornsPercent = float.Parse(this.mSkillRunData.tplData.customParam_od[0]) / 100f;
+        ThornsPercent = float.Parse(this.mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) / 100f;
         this.shifang = false;
     }
 

@@ -10,7 +10,7 @@ public class SkillJingJiGuangHuan : SkillBase
     protected override void Init(string justForOverride)
     {
         base.Init(justForOverride);
-        ThornsPercent = float.Parse(this.mSkillRunData.tplData.customParam_od[0]) / 100f;
+        ThornsPercent = float.Parse(this.mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) / 100f;
     }
 
     /// <summary>

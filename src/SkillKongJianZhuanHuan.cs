@@ -37,7 +37,7 @@ public class SkillKongJianZhuanHuan : SkillBase
         }
         else
         {
-            pos = new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
+            pos = new Vector3(float.Parse(strs[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(strs[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(strs[2], System.Globalization.CultureInfo.InvariantCulture));
         }
         SetSkillTarget(pos);
 

@@ -96,7 +96,7 @@ public class SkillLeiDian : SkillBase
             }
             else
             {
-                PointPosition = new Vector3(float.Parse(positions[0]), float.Parse(positions[1]), float.Parse(positions[2]));
+                PointPosition = new Vector3(float.Parse(positions[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(positions[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(positions[2], System.Globalization.CultureInfo.InvariantCulture));
             }
             list.Add(PointPosition);
         }

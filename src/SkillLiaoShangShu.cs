@@ -19,7 +19,7 @@ public class SkillLiaoShangShu : SkillBase
     protected override void Init(string justForOverride)
     {
         // The first custom parameter sets the break distance.
-        _SuckJuli = float.Parse(mSkillRunData.tplData.customParam_od[0]);
+        _SuckJuli = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void SkillBeginGuide(string justForOverride)

@@ -70,7 +70,7 @@ public class SkillLieYanFengBao : SkillBase
             // every range entry, and both trigger effects are swapped.
             if (m_Role.mAllSkillList[i].mSkillRunData.skillLogicClassName_od == "SkillWujinlieyan")
             {
-                var tempArr = float.Parse(m_Role.mAllSkillList[i].mSkillRunData.tplData.customParam_od[0]);
+                var tempArr = float.Parse(m_Role.mAllSkillList[i].mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
                 for (int j = 0; j < mSkillRunData.skillEffectRangeParam_od[0].Count; ++j)
                 {
                     var rangeParam = mSkillRunData.skillEffectRangeParam_od[0][j];

@@ -59,7 +59,7 @@ public class SkillLuoDi : SkillBase
             }
             else
             {
-                position = new Vector3(float.Parse(p[0]), float.Parse(p[1]), float.Parse(p[2]));
+                position = new Vector3(float.Parse(p[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture));
             }
             _downPositionList.Add(position);
         }

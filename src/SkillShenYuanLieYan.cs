@@ -58,7 +58,7 @@ public class SkillShenYuanLieYan : SkillBase
 			}
 			else
 			{
-				destPos = new Vector3(float.Parse(positions[0]),float.Parse(positions[1]),float.Parse(positions[2]));
+				destPos = new Vector3(float.Parse(positions[0], System.Globalization.CultureInfo.InvariantCulture),float.Parse(positions[1], System.Globalization.CultureInfo.InvariantCulture),float.Parse(positions[2], System.Globalization.CultureInfo.InvariantCulture));
 			}
 			posList.Add(destPos);
 		}

@@ -54,7 +54,7 @@ public class SkillShenYuanZhiHou : SkillBase
 		}
 		else
 		{
-			targetPostion = new Vector3(float.Parse(positions[0]),float.Parse(positions[1]),float.Parse(positions[2]));
+			targetPostion = new Vector3(float.Parse(positions[0], System.Globalization.CultureInfo.InvariantCulture),float.Parse(positions[1], System.Globalization.CultureInfo.InvariantCulture),float.Parse(positions[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 		SetSkillTarget(targetPostion);

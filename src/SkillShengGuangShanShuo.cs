@@ -18,7 +18,7 @@ public class SkillShengGuangShanShuo : SkillBase
 	protected override void Init(string justForOverride)
 	{
 		// A config value of 30 gives a 0.3 chance.
-		chufagailv = float.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
+		chufagailv = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
 		// A huge cooldown keeps the skill from casting by itself. A move order resets it to 0.
 		mCoolDownAge = 9999999f;
 		myCoolDown = mSkillRunData.coldTime_od;

@@ -15,8 +15,8 @@ public class SkillShengMingHongXi : SkillBase
 	protected override void Init(string justForOverride)
 	{
 		// A value of 20 heals 20% of the damage.
-		_fSuckPercent = float.Parse(mSkillRunData.tplData.customParam_od[0])*0.01f;
-		_SuckJuli = float.Parse(mSkillRunData.tplData.customParam_od[1]);
+		_fSuckPercent = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture)*0.01f;
+		_SuckJuli = float.Parse(mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	vp_Timer.Handle _delayHandle = new vp_Timer.Handle();

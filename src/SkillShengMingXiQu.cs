@@ -12,10 +12,10 @@ public class SkillShengMingXiQu : SkillBase
     protected override void Init(string justForOverride)
     {
         // Stored as a fraction, so 30 becomes 0.3.
-        _fSuckPercent = Single.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
+        _fSuckPercent = Single.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
         // Maximum foot-to-foot distance for the drain; guiding ends once the target is farther
         // away.
-        _SuckJuli = Single.Parse(mSkillRunData.tplData.customParam_od[1]);
+        _SuckJuli = Single.Parse(mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void SkillBeginGuide(string justForOverride)

@@ -20,7 +20,7 @@ public class SkillShengQiLingRen : SkillBase
         bTrigger = false;
 
         // Threshold in seconds, compared with the accumulated deltaTime.
-        triggerTime = Single.Parse(mSkillRunData.tplData.customParam_od[0]);
+        triggerTime = Single.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
 
     }
 

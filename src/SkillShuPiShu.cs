@@ -12,8 +12,8 @@ public class SkillShuPiShu : SkillBase {
     protected override void Init(string justForOverride) {
         base.Init(justForOverride);
         // A value of 30 becomes a factor of 0.7, so 100 melee damage drops to 70.
-        this.JinZhanJianShang = 1 - Single.Parse(this.mSkillRunData.tplData.customParam_od[0])/100f;
-        this.YuanChengJianShang = 1 - Single.Parse(this.mSkillRunData.tplData.customParam_od[1])/100f;
+        this.JinZhanJianShang = 1 - Single.Parse(this.mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture)/100f;
+        this.YuanChengJianShang = 1 - Single.Parse(this.mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture)/100f;
     }
 
     protected override void OnBeforeRoleHitted(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, SkillBase skill) {

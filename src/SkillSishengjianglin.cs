@@ -16,9 +16,9 @@ public class SkillSishengjianglin: SkillBase
 
     protected override void Init(string justForOverride)
     {
-        kaiqiTime = Convert.ToSingle(mSkillRunData.tplData.customParam_od[0]);
+        kaiqiTime = Convert.ToSingle(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
         // Used directly as a multiplier, so 0.5 heals half of the incoming damage.
-        healPercent = Single.Parse(mSkillRunData.tplData.customParam_od[1]);
+        healPercent = Single.Parse(mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void SkillTriggered(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, TriggerPoint triggerPoint)

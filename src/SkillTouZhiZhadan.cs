@@ -27,7 +27,7 @@ public class SkillTouZhiZhadan : SkillBase
     {
         if (mSkillRunData.tplData.customParam_od.Length > 0)
         {
-            baozhaTime = float.Parse(mSkillRunData.tplData.customParam_od[0]);
+            baozhaTime = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (mSkillRunData.tplData.customParam_od.Length > 1)
         {

@@ -61,7 +61,7 @@ public class SkillWangZheZhaoHuan : SkillBase
             }
             else
             {
-                v3NewMonsterPos = new UnityEngine.Vector3(float.Parse(po3d[0]), float.Parse(po3d[1]), float.Parse(po3d[2]));
+                v3NewMonsterPos = new UnityEngine.Vector3(float.Parse(po3d[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(po3d[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(po3d[2], System.Globalization.CultureInfo.InvariantCulture));
             }
 
             int monsterIndex = GameWorld.Instance.Range(0, _monsterIDList.Count);

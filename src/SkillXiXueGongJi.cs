@@ -11,7 +11,7 @@ public class SkillXiXueGongJi : SkillBase
     protected override void Init(string justForOverride)
     {
         // The parameter is a percentage; 20 heals for 20% of damage dealt.
-        _fPercent = float.Parse(mSkillRunData.tplData.customParam_od[0]) * 0.01f;
+        _fPercent = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
     }
 
     protected override void OnRoleHitted(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, SkillBase skill)

@@ -48,7 +48,7 @@ public class SkillXingHongFengBao : SkillBase
 			}
 		}
 		string [] temp2=mSkillRunData.tplData.customParam.Split(new char[]{','});
-		cdcd_time=float.Parse(temp2[0]);
+		cdcd_time=float.Parse(temp2[0], System.Globalization.CultureInfo.InvariantCulture);
 		cdTimes=int.Parse(temp2[1]);
 
 		cdcd_Age=cdcd_time;

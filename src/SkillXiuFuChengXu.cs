@@ -21,7 +21,7 @@ public class SkillXiuFuChengXu : SkillBase
     protected override void Init(string justForOverride)
     {
         bossState = 0;
-        chongNengTime = float.Parse(mSkillRunData.tplData.customParam_od[0]);
+        chongNengTime = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void SkillBeginCast(string justForOverride)

@@ -22,7 +22,7 @@ public class SkillYanJiangPenTu : SkillCommonShoot
 
         if (mSkillRunData.tplData.customParam_od.Length > 2)
         {
-            _iTerrainBuffRadiusSub = float.Parse(mSkillRunData.tplData.customParam_od[2]);
+            _iTerrainBuffRadiusSub = float.Parse(mSkillRunData.tplData.customParam_od[2], System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 

@@ -12,7 +12,7 @@ public class SkillYinXue : SkillBase
     protected override void Init(string justForOverride)
     {
         // A config value of 10 gives 0.1 per stack.
-        _fSuckPercent = float.Parse(mSkillRunData.tplData.customParam_od[0])*0.01f;
+        _fSuckPercent = float.Parse(mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture)*0.01f;
     }
 
     protected override void SkillTriggered(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, TriggerPoint triggerPoint)

@@ -61,7 +61,7 @@ public class SkillZhaoHuanDiJing : SkillBase
             }
             else
             {
-                pos = new Vector3(float.Parse(poList[0]), float.Parse(poList[1]), float.Parse(poList[2]));
+                pos = new Vector3(float.Parse(poList[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(poList[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(poList[2], System.Globalization.CultureInfo.InvariantCulture));
             }
 
             int index1 = GameWorld.Instance.Range(0, _monsterIDList.Count);

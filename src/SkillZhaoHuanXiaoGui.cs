@@ -43,8 +43,8 @@ public class SkillZhaoHuanXiaoGui : SkillBase
         }
         // The inherit value is a percent, so 40 copies 40% of the caster's health, attack and
         // defences.
-        _fInheritPercent = float.Parse(mSkillRunData.tplData.customParam_od[3]) * 0.01f;
-        _fScalePercent = float.Parse(mSkillRunData.tplData.customParam_od[4]);
+        _fInheritPercent = float.Parse(mSkillRunData.tplData.customParam_od[3], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
+        _fScalePercent = float.Parse(mSkillRunData.tplData.customParam_od[4], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void SkillTriggered(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, TriggerPoint triggerPoint)

@@ -20,8 +20,8 @@ public class SkillZhiLiaoBo : SkillBase
 	protected override void Init(string justForOverride)
 	{
 		// [0] is the break distance, [1] the extra heal percent per unit of distance.
-		this._SuckJuli = float.Parse(this.mSkillRunData.tplData.customParam_od[0]);
-		this.addPercent = float.Parse(this.mSkillRunData.tplData.customParam_od[1]);
+		this._SuckJuli = float.Parse(this.mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
+		this.addPercent = float.Parse(this.mSkillRunData.tplData.customParam_od[1], System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	protected override void SkillBeginGuide(string justForOverride)

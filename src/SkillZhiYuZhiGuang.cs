@@ -16,7 +16,7 @@ public class SkillZhiYuZhiGuang : SkillBase
 			','
 		});
 		// The first comma-separated value is a health threshold in percent: 30 becomes 0.3.
-		this._fPercent = float.Parse(sArray[0]) / 100f;
+		this._fPercent = float.Parse(sArray[0], System.Globalization.CultureInfo.InvariantCulture) / 100f;
 	}
 
 	protected override void OnBeforeRoleHitted(RoleLogic attacker, RoleLogic victim, DamageInfo damageInfo, SkillBase skill)

@@ -32,7 +32,7 @@ public class Skillyiliaobao : SkillBase
 
 	protected override void Init(string justForOverride)
 	{
-		this.baozhaTime = float.Parse(this.mSkillRunData.tplData.customParam_od[0]);
+		this.baozhaTime = float.Parse(this.mSkillRunData.tplData.customParam_od[0], System.Globalization.CultureInfo.InvariantCulture);
 		// The level is 1-based in data and stored 0-based to index jibieS ("A" to "D").
 		this.jibie = int.Parse(this.mSkillRunData.tplData.customParam_od[1]) - 1;
 	}

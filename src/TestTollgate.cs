@@ -75,7 +75,7 @@ public class TestTollgate : ITollgate
             string[] pos = bornData.po.Split(',');
             // Team members are pulled 15 units to the left of their birth point, while enemies are
             // pushed 15 units to the right, and the two sides face each other.
-            role.SetRolePosition(new Vector3(float.Parse(pos[0]) - 15.0f, float.Parse(pos[1]), float.Parse(pos[2])));
+            role.SetRolePosition(new Vector3(float.Parse(pos[0], System.Globalization.CultureInfo.InvariantCulture) - 15.0f, float.Parse(pos[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(pos[2], System.Globalization.CultureInfo.InvariantCulture)));
             Grid grid = AIGridPathFind.Instance.grids[role.MyZoneObject.m_iBlockedGridsXIndexMin, role.MyZoneObject.m_iBlockedGridsZIndexMin];
             if (AIGridPathFind.Instance.IsGridInBattleArea(grid, role.MyZoneObject))
             {
@@ -129,7 +129,7 @@ public class TestTollgate : ITollgate
             // use ids from 101 upward.
             BornPosition bornData = TollgateAI.Instance.mBornPositionList.Find((BornPosition data) => data.id == i + 1);
             string[] pos = bornData.po.Split(',');
-            role.SetRolePosition(new Vector3(float.Parse(pos[0]) + 15.0f, float.Parse(pos[1]), float.Parse(pos[2])));
+            role.SetRolePosition(new Vector3(float.Parse(pos[0], System.Globalization.CultureInfo.InvariantCulture) + 15.0f, float.Parse(pos[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(pos[2], System.Globalization.CultureInfo.InvariantCulture)));
             role.SetRoleFaceDirectly(Vector3.left);
             role.m_AI = new BT_Auto();
             role.CloseAI();

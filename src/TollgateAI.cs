@@ -348,9 +348,9 @@ public class TollgateAI : MonoBehaviour
             // The position string must be "x,y,z"; with fewer than three parts the indexing
             // throws.
             string[] temp = str.Split(',');
-            pos.x=float.Parse(temp[0]);
-            pos.y = float.Parse(temp[1]);
-            pos.z = float.Parse(temp[2]);
+            pos.x=float.Parse(temp[0], System.Globalization.CultureInfo.InvariantCulture);
+            pos.y = float.Parse(temp[1], System.Globalization.CultureInfo.InvariantCulture);
+            pos.z = float.Parse(temp[2], System.Globalization.CultureInfo.InvariantCulture);
         }
         return pos;
     }
@@ -1133,7 +1133,7 @@ public class TollgateAI : MonoBehaviour
         JsonData mapInfoData = jd["MapInfo"];
         m_iCategory = (int)mapInfoData["MapType"];
         if (mapInfoData["StageTime"] != null)
-            m_iWaitSceneTime = float.Parse((string)mapInfoData["StageTime"]);
+            m_iWaitSceneTime = float.Parse((string)mapInfoData["StageTime"], System.Globalization.CultureInfo.InvariantCulture);
 		JsonData battleItemExpr=mapInfoData["PotionDrop"];
 		if(battleItemExpr!=null)
 		{

@@ -247,8 +247,8 @@ public class bsFuWenPropEffect
 		
 		effT.propId = int.Parse (aP [0]);
 		effT.addType = int.Parse (aP [1]);
-		effT.addParamBase = float.Parse (aP [2]);
-		effT.addParamDelta = float.Parse (aP [3]);
+		effT.addParamBase = float.Parse (aP [2], System.Globalization.CultureInfo.InvariantCulture);
+		effT.addParamDelta = float.Parse (aP [3], System.Globalization.CultureInfo.InvariantCulture);
 		
 		effT.propId_back = effT.propId + 1;
 		effT.addType_back = effT.addType + 2;

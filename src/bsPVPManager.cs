@@ -165,7 +165,7 @@ public class bsPVPManager
                 tmpBox.pos = i;
                 tmpBox.id = Convert.ToInt32(boxData["id"]);
                 tmpBox.touch = Convert.ToInt32(boxData["unlock"]);
-                tmpBox.needTime = Convert.ToDouble(boxData["boxtime"]);
+                tmpBox.needTime = Convert.ToDouble(boxData["boxtime"], System.Globalization.CultureInfo.InvariantCulture);
                 tmpBox.unlockTime = Convert.ToInt32(boxData["time"]);
                 listBox[i - 1] = tmpBox;
                 listBox[i - 1].refreshBoxState();
@@ -223,7 +223,7 @@ public class bsPVPManager
                 tmpBox.id = Convert.ToInt32(boxData["id"]);
                 PVPManager.Instance.m_iBoxId = tmpBox.id;
                 tmpBox.touch = Convert.ToInt32(boxData["unlock"]);
-                tmpBox.needTime = Convert.ToDouble(boxData["boxtime"]);
+                tmpBox.needTime = Convert.ToDouble(boxData["boxtime"], System.Globalization.CultureInfo.InvariantCulture);
                 tmpBox.unlockTime = Convert.ToInt32(boxData["time"]);
                 listBox[i] = tmpBox;
                 listBox[i].refreshBoxState();
@@ -266,7 +266,7 @@ public class bsPVPManager
                     tmpBox.pos = i;
                     tmpBox.id = Convert.ToInt32(boxDataTmp["id"]);
                     tmpBox.touch = Convert.ToInt32(boxDataTmp["unlock"]);
-                    tmpBox.needTime = Convert.ToDouble(boxDataTmp["boxtime"]);
+                    tmpBox.needTime = Convert.ToDouble(boxDataTmp["boxtime"], System.Globalization.CultureInfo.InvariantCulture);
                     tmpBox.unlockTime = Convert.ToInt32(boxDataTmp["time"]);
                     listBox[i - 1] = tmpBox;
                     listBox[i - 1].refreshBoxState();

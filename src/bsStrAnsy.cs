@@ -64,7 +64,7 @@ public class bsStrAnsy
             float[] value = new float[delimited.Length];
             for (int i = 0; i < value.Length; i++)
             {
-                value[i] = float.Parse(delimited[i]);
+                value[i] = float.Parse(delimited[i], System.Globalization.CultureInfo.InvariantCulture);
             }
             return value;
         }

@@ -37,7 +37,7 @@ public class fuwenCfg : bsBaseConfig
             rule.saleGold   = Convert.ToInt32(itemdata["price"]);
             rule.byFoodExp  = Convert.ToInt32(itemdata["exp"]);
             rule.maxFuwenLv = Convert.ToInt32(itemdata["maxLevel"]);
-            rule.byFoodExpTran  = Convert.ToSingle(itemdata["tran"]);
+            rule.byFoodExpTran  = Convert.ToSingle(itemdata["tran"], System.Globalization.CultureInfo.InvariantCulture);
             // A maximum level of 0 or less leaves both arrays null; callers must check before
             // indexing.
             if (rule.maxFuwenLv > 0)

@@ -116,13 +116,13 @@ public class roleBaseData
         description_od = description_d;
         ai_level_od = ai_level_d;
         // These fields must hold a number; an empty or non-numeric string makes float.Parse throw.
-        phydefensestrike_od = float.Parse(phydefensestrike_d);
-        magicdefensestrike_od = float.Parse(magicdefensestrike_d);
-        cd_skill_reduce_od = float.Parse(cd_skill_reduce_d);
+        phydefensestrike_od = float.Parse(phydefensestrike_d, System.Globalization.CultureInfo.InvariantCulture);
+        magicdefensestrike_od = float.Parse(magicdefensestrike_d, System.Globalization.CultureInfo.InvariantCulture);
+        cd_skill_reduce_od = float.Parse(cd_skill_reduce_d, System.Globalization.CultureInfo.InvariantCulture);
         // Only the first value of each list is kept, so the list must not be empty.
         health_recvpre_od = bsStrAnsy.strTrans_Dot_Int(health_recvpre_d, ',')[0];
         health_rec_od = bsStrAnsy.strTrans_Dot_Float(health_rec_d, ',')[0];
-        lifeThief_od = float.Parse(lifeThief_d);
+        lifeThief_od = float.Parse(lifeThief_d, System.Globalization.CultureInfo.InvariantCulture);
         hurtShield_od = hurtShield_d;
 
         awake_required_stars_od = bsStrAnsy.strTrans_Dot_String(awake_required_d, ';');//寻找对应星级的数据		

@@ -176,7 +176,7 @@ public class starCfg : bsBaseConfig
             if (i < this.list_cfg.Count)
             {
                 starRule element = this.list_cfg[i];
-                element.modfiy = Convert.ToSingle(itemdata["per"]);
+                element.modfiy = Convert.ToSingle(itemdata["per"], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         #endregion
