@@ -119,20 +119,20 @@ public class IsTargetInAttackRange : ConditionNode
         else
         {
             //pvp bossmode中默认目标的切换
-            bool flag = theOwner.IsWithInDistance(theOwner.Target.MyZoneObject,
+            bool inAttackView = theOwner.IsWithInDistance(theOwner.Target.MyZoneObject,
                                                   theOwner.MyZoneObject,
                                                   theOwner.mPropIO.GetFinalProp(RolePropID.rpAttackView));
 
-            if (flag)
+            if (inAttackView)
             {
-                return flag;
+                return inAttackView;
             }
 
             // In PVP boss mode an out-of-range target is swapped for the nearest one and the role
             // turns back to the default direction.
             if (theOwner.isOnPvpBossMode())
             {
-                if(!flag)
+                if(!inAttackView)
                 {
                     theOwner.switchNearlyTarget();
                     if (theOwner.isOnPvpBossMode())

@@ -738,16 +738,16 @@ public static class Extensions
         // must be non-null.
         for (int i = 0; i < array.Length; ++i)
         {
-            bool flag = false;
+            bool found = false;
             for (int j = 0; j < array2.Length; ++j)
             {
                 if (array[i].Equals(array2[j]))
                 {
-                    flag = true;
+                    found = true;
                 }
             }
 
-            if (!flag)
+            if (!found)
                 return false;
         }
 

@@ -239,48 +239,48 @@ namespace WelnoVan
 
             // block particular system components from pausing support
 
-            var flag = dontBlockComponentsMask;
+            var exemptComponents = dontBlockComponentsMask;
 
             // Blockers are only ever added here, never removed, so setting a bit back on after a
             // filtering pass does not unblock the type; RemoveTypePauseBlockerSuccessful has to be
             // called for that.
-            if((flag & DoNotBlockSpecialComponents.Camera) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.Camera) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(Camera));
             }
 
-            if((flag & DoNotBlockSpecialComponents.Light) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.Light) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(Light));
             }
 
-            if((flag & DoNotBlockSpecialComponents.LensFlare) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.LensFlare) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(LensFlare));
             }
 
-            if((flag & DoNotBlockSpecialComponents.AudioListener) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.AudioListener) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(AudioListener));
             }
 
-            if((flag & DoNotBlockSpecialComponents.PauseController) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.PauseController) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(PauseController));
             }
 
-            if((flag & DoNotBlockSpecialComponents.RigidBody) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.RigidBody) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(Rigidbody));
             }
 
-            if((flag & DoNotBlockSpecialComponents.ParticleSystems) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.ParticleSystems) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(ParticleSystem));
                 InsertTypePauseBlockerSuccessful(typeof(ParticleEmitter));
             }
 
-            if((flag & DoNotBlockSpecialComponents.Animation) == 0)
+            if((exemptComponents & DoNotBlockSpecialComponents.Animation) == 0)
             {
                 InsertTypePauseBlockerSuccessful(typeof(Animation));
             }
