@@ -205,7 +205,7 @@ public class SkillChongZhuang : SkillBase
     /// </summary>
     private void GenerateBengTa()
     {
-        int num = 4;
+        int strikeCount = 4;
         List<Vector3> BengTaPosition = new List<Vector3>();
         for (int i = 0; i < _iBengTaPositionList.Count; i++)
         {
@@ -239,7 +239,7 @@ public class SkillChongZhuang : SkillBase
                 maxZ = BengTaPosition[i].z;
         }
         biaoshiObject.Clear();
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < strikeCount; i++)
         {
             //每波生成4个范围攻击圆圈
             Vector3 bengtaPosition = new Vector3(0,10f,0);

@@ -40,8 +40,8 @@ public class SkillMiaoZhunJing : SkillBase
                 {
                     if (l.Contains(entities[i]))
                     {
-                        bool flag = mEffectList[k].Activate(entities[i]);
-                        if (flag)
+                        bool activated = mEffectList[k].Activate(entities[i]);
+                        if (activated)
                         {
                             EventDispatcher.TriggerEvent(Events.SkillEvents.SkillEffectActivated, mEffectList[k]);
                         }

@@ -68,8 +68,8 @@ public class StateSceneFight : StateBase<SceneAI>
                     RoleLogic cur = GameWorld.Instance.RoleList[j];
                     for (int k = 0; k < talents.Length; k++)
                     {
-                        int num = int.Parse(talents[k]);
-                        if (num == (int)cur.mTalentType)
+                        int talentType = int.Parse(talents[k]);
+                        if (talentType == (int)cur.mTalentType)
                         {
                             skill.ActivateEffects(cur);
                             break;
