@@ -68,7 +68,7 @@ public class SkillZibao : SkillBase
 	{
 		// Freezes the death animation just before it ends while zibaole is set; SkillTriggered
 		// resumes it.
-		if (this.zibaole && this.m_Role.m_strCurrentAnimationName == "death" && (double)this.m_Role.m_fCurrentAnimationRemainTime < 0.2)
+		if (this.zibaole && this.m_Role.m_strCurrentAnimationName == "death" && this.m_Role.m_fCurrentAnimationRemainTime < 0.2f)
 		{
 			this.m_Role.PauseRoleAnimation();
 		}
