@@ -357,7 +357,7 @@ public class Calculator
 		if (kezhiGuanxi == 1) {
 			// A favourable matchup adds 10% per attacker star. For example, 3 stars multiply by
 			// 1.3. Only this case records kezhiGuanxi as 1.
-			damageInfo.mValue *= (1 + (double)attacker.mRoleRunData.star * 0.1);
+			damageInfo.mValue *= (1 + attacker.mRoleRunData.star * 0.1);
 			damageInfo.kezhiGuanxi = kezhiGuanxi;
 		} else if (kezhiGuanxi == -1) {
 			// An unfavourable matchup leaves the value unchanged and records 0, the same as no

@@ -553,7 +553,7 @@ public class PVPManager {
 			// 1000 becomes 1000 - 1000*2*0.1 = 800. From ten deaths on it reaches zero or below.
 			hp2 = hp2 - hp2 * brLg.pvpDeadCount * PVPManager.DEATH_WEAKNESS;
 			
-			brLg.mPropIO.SetAgeProp(RolePropID.rpHealth, (double)hp2);
+			brLg.mPropIO.SetAgeProp(RolePropID.rpHealth, hp2);
 
 			if(brLg.mOverHeadUI != null && brLg.mOverHeadUI.mOverHead != null)
 			{

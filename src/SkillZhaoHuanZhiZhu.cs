@@ -64,10 +64,10 @@ public class SkillZhaoHuanZhiZhu : SkillBase
 			// Intensity is a percentage: base health 1000 with intensity 150 gives 1000 * 150 *
 			// 0.01 = 1500. Both base and current health are set so the summon spawns at full
 			// health.
-			vo.mPropIO.SetBaseProp(RolePropID.rpHealth, (double)(originalSpProp * (float)vo.m_iLifeIntensity * 0.01f));
-			vo.mPropIO.SetAgeProp(RolePropID.rpHealth, (double)(originalSpProp * (float)vo.m_iLifeIntensity * 0.01f));
+			vo.mPropIO.SetBaseProp(RolePropID.rpHealth, originalSpProp * vo.m_iLifeIntensity * 0.01f);
+			vo.mPropIO.SetAgeProp(RolePropID.rpHealth, originalSpProp * vo.m_iLifeIntensity * 0.01f);
 			float originalAttackProp = vo.mPropIO.GetBaseProp(RolePropID.rpAttack);
-			vo.mPropIO.SetBaseProp(RolePropID.rpAttack, (double)(originalAttackProp * (float)vo.m_iAttackIntensity * 0.01f));
+			vo.mPropIO.SetBaseProp(RolePropID.rpAttack, originalAttackProp * vo.m_iAttackIntensity * 0.01f);
 			// Even indices spawn one unit to the caster's local left, odd ones to the right, so
 			// with count 3 two summons share the left spot.
 			float direction = 1f;

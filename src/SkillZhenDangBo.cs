@@ -27,7 +27,7 @@ public class SkillZhenDangBo : SkillBase
 		// Ending the skill refills the caster to full final health and syncs the overhead bar to
 		// match.
 		this.m_Role.mPropIO.SetAgeProp(RolePropID.rpHealth, this.m_Role.mPropIO.GetFinalHealthProp());
-		this.m_Role.mOverHeadUI.SetHealthValue((float)(this.m_Role.mPropIO.GetAgeHealthProp() / (double)this.m_Role.mPropIO.GetFinalHealthProp()));
+		this.m_Role.mOverHeadUI.SetHealthValue((float)(this.m_Role.mPropIO.GetAgeHealthProp() / this.m_Role.mPropIO.GetFinalHealthProp()));
 		this.m_Role.SetCannotBeSelected(false);
 		// Tells the AI which skill id finished so it can pick the next action.
 		EventDispatcher.TriggerEvent<string, RoleLogic, object[]>(Events.SkillEvents.SkillOverToAI, Events.SkillEvents.SkillOverToAI, this.m_Role, new object[]

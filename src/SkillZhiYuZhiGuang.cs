@@ -27,7 +27,7 @@ public class SkillZhiYuZhiGuang : SkillBase
 		}
 		// For an awakened caster, a hit on a target at or below the threshold becomes a critical
 		// hit, multiplied by 1 + crit damage bonus.
-		if (this.SkillTarget.mPropIO.GetAgeHealthProp() / this.SkillTarget.mPropIO.GetFinalHealthProp() <= (double)this._fPercent && this.m_Role.mRoleRunData.bAwake)
+		if (this.SkillTarget.mPropIO.GetAgeHealthProp() / this.SkillTarget.mPropIO.GetFinalHealthProp() <= this._fPercent && this.m_Role.mRoleRunData.bAwake)
 		{
 			damageInfo.mDmgJudgeType = DamageJudgeType.Critical;
 			damageInfo.mValue *= 1f + attacker.mPropIO.GetFinalProp(RolePropID.rpCritDamageAddPercent);
