@@ -18,8 +18,8 @@ public class SkillZuanDi : SkillBase
 		this.m_Role.SetCannotBeSelected(true);
 		// The grid cell is released before the collider is disabled so pathing no longer treats
 		// the role as blocking.
-		Vector2 vector2 = AIGridPathFind.Instance.TransWorldPositionToGridIndex(this.m_Role.footMan.transform.position);
-		AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(this.m_Role.MyZoneObject, (int)vector2.x, (int)vector2.y, false);
+		Vector2 gridIndex = AIGridPathFind.Instance.TransWorldPositionToGridIndex(this.m_Role.footMan.transform.position);
+		AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(this.m_Role.MyZoneObject, (int)gridIndex.x, (int)gridIndex.y, false);
 		this.m_Role.MyZoneObject.BoxCollider.enabled = false;
 		this.m_Role.m_bIsInBattleArea = false;
 		// Only works on Role_RYJC roles; any other role type throws on this cast.

@@ -41,12 +41,12 @@ public class Skillyiliaobao : SkillBase
 	{
 		// The throw starts from a point derived from the target in UI space, with both ends
 		// mirrored into world space.
-		Vector3 vector3 = Utils.NGUIToWorldPointLB(this.SkillTargetPoint, 0.4f);
+		Vector3 startPos = Utils.NGUIToWorldPointLB(this.SkillTargetPoint, 0.4f);
 		GameObject mCurveMoveObject = (GameObject)AssetCacheMgr.AssetMgr.SynLoadInstance("EF_YILIAO_ammo_A.prefab");
 		this._curveMove = mCurveMoveObject.AddComponent<CurveMove>();
-		vector3 = GameDriver.Instance.mirrorPositionDirect(vector3);
+		startPos = GameDriver.Instance.mirrorPositionDirect(startPos);
 		Vector3 targetPos = GameDriver.Instance.mirrorPositionDirect(this.SkillTargetPoint);
-		this._curveMove.SetMoveParameter(1f, vector3, targetPos, -10f, new Action<Transform>(this.MoveOverCallBack), false);
+		this._curveMove.SetMoveParameter(1f, startPos, targetPos, -10f, new Action<Transform>(this.MoveOverCallBack), false);
 		// chufa makes sure each trigger drops only one area buff, even if the landing callback
 		// runs again.
 		this.chufa = true;
