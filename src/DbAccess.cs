@@ -40,8 +40,8 @@ public class DbAccess
             {
                 names[i] = "@p" + i;
                 string v = values[i];
-                bool text = v.Length >= 2 && v[0] == '\'' && v[v.Length - 1] == '\'';
-                cmd.Parameters.AddWithValue(names[i], text ? (object)v.Substring(1, v.Length - 2).Replace("''", "'") : v);
+                bool quoted = v.Length >= 2 && v[0] == '\'' && v[v.Length - 1] == '\'';
+                cmd.Parameters.AddWithValue(names[i], quoted ? (object)v.Substring(1, v.Length - 2).Replace("''", "'") : v);
             }
             cmd.CommandText = "INSERT INTO " + QuoteName(tableName) + " VALUES (" + string.Join(", ", names) + ")";
             return cmd.ExecuteNonQuery();
