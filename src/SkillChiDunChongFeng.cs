@@ -155,8 +155,8 @@ public class SkillChiDunChongFeng : SkillBase
 
     protected override bool IsSkillOver()
     {
-        bool b = base.IsSkillOver();
-        if (b)
+        bool baseOver = base.IsSkillOver();
+        if (baseOver)
         {
             if (m_Role.mMoveEffect == MoveEffect.ForwardMoveForward || m_Role.mMoveEffect == MoveEffect.MoveForward)
             {
@@ -164,7 +164,7 @@ public class SkillChiDunChongFeng : SkillBase
                 return false;
             }
         }
-        return b;
+        return baseOver;
     }
 
     protected override void SkillOver(string justForOverride)
