@@ -15,7 +15,7 @@ using Xunit;
 // stand-in game server, and the gateway's TCP framing (Soltato.NetService), all on loopback.
 public class NetworkTests : IDisposable
 {
-	readonly string oldServer = Environment.GetEnvironmentVariable("GAME_SERVER");
+	readonly string oldServer = Environment.GetEnvironmentVariable(Launcher.Setting);
 
 	public NetworkTests()
 	{
@@ -32,7 +32,7 @@ public class NetworkTests : IDisposable
 
 	public void Dispose()
 	{
-		Environment.SetEnvironmentVariable("GAME_SERVER", oldServer);
+		Environment.SetEnvironmentVariable(Launcher.Setting, oldServer);
 		speakSys.Ins.is_first_enter_world = false;
 		packMgr.Ins.clearAll();
 		bsWebRequestManager.GetInstance().clear();
@@ -68,7 +68,7 @@ public class NetworkTests : IDisposable
 		using (LoopbackServers srv = LoopbackServers.Start(port))
 		{
 			// The addresses in the code are mapped to the stand-in, as the program is pointed at a server.
-			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + port);
+			Environment.SetEnvironmentVariable(Launcher.Setting, "127.0.0.1:" + port);
 			speakSys.Ins.is_first_enter_world = true; // no chat gate
 			GameDataFiles.Build(Path.Combine(AppContext.BaseDirectory, "Data"), Application.persistentDataPath);
 			SdkJavaSide.Register("tnet", "secret");

@@ -27,7 +27,7 @@ public class VersionTests
 	{
 		UnityHost.Root = Path.Combine(Path.GetTempPath(), "version-" + Guid.NewGuid().ToString("N"));
 		int port = NetworkTests.FreePort();
-		Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + port);
+		Environment.SetEnvironmentVariable(Launcher.Setting, "127.0.0.1:" + port);
 		string patch = Path.Combine(UnityHost.Root, "patch.zip");
 		Directory.CreateDirectory(UnityHost.Root);
 		using (ZipArchive zip = ZipFile.Open(patch, ZipArchiveMode.Create))
