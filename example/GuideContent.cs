@@ -57,13 +57,13 @@ public static class GuideContent
 	// of frames run.
 	public static int Run(int frames)
 	{
-		int n = 0;
-		while (n < frames && !UnityHost.QuitRequested)
+		int ran = 0;
+		while (ran < frames && !UnityHost.QuitRequested)
 		{
-			n += UnityHost.Run(1);
+			ran += UnityHost.Run(1);
 			Play();
 		}
-		return n;
+		return ran;
 	}
 
 	// The player's tap on the guide in the menu, once Player/init has loaded the player.

@@ -130,15 +130,15 @@ namespace UnityEngine
 		/// Application.Quit was called; returns the number of frames run.</summary>
 		public static int Run(int maxFrames)
 		{
-			int n = 0;
+			int ran = 0;
 			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			while (n < maxFrames && !QuitRequested)
+			while (ran < maxFrames && !QuitRequested)
 			{
-				Step(); n++;
-				int ahead = (int)(n * FrameTime * 1000 - clock.ElapsedMilliseconds);
+				Step(); ran++;
+				int ahead = (int)(ran * FrameTime * 1000 - clock.ElapsedMilliseconds);
 				if (ahead > 0) System.Threading.Thread.Sleep(ahead);
 			}
-			return n;
+			return ran;
 		}
 
 		/// <summary>Destroys everything and clears all state (for tests). Registered scenes and prefab builders are kept.</summary>
