@@ -73,15 +73,15 @@ namespace UnityEngine
 					if (m_Stack.Count == 0) m_Done = true;
 					continue;
 				}
-				object y = top.Current;
+				object yielded = top.Current;
 				m_ResumeFrame = Time.frameCount + 1;
-				switch (y)
+				switch (yielded)
 				{
 					case IEnumerator nested: m_Stack.Push(nested); continue;
 					case WaitForSeconds w: m_ResumeTime = Time.time + w.m_Seconds; m_ResumeFrame = Time.frameCount; return;
 					case WaitForEndOfFrame _: m_Phase = Phase.EndOfFrame; return;
 					case Coroutine c: if (c.m_Done) continue; m_WaitFor = c; m_ResumeFrame = Time.frameCount; return;
-					default: m_WaitFor = y; return;
+					default: m_WaitFor = yielded; return;
 				}
 			}
 		}
