@@ -341,7 +341,7 @@ public class MovableEntity : EntityBase
     public void SetStopWalk(bool playRoot, bool stopResearch = true)
     {
         mPlayerMoveDist.x = 0f;
-        if (playRoot && (double)mPlayerMoveDist.y == 1.0)
+        if (playRoot && mPlayerMoveDist.y == 1f)
         {
             FromMoveToStop();
             mPlayerMoveDist.y = 0f;
@@ -589,9 +589,9 @@ public class MovableEntity : EntityBase
         {
             _walkDirection = mCurDistPos - WalkGameObject.transform.position;
             _walkDirection.y = 0f;
-            if ((double)mSearchApply.m_fTotalLength > 0.0)
+            if (mSearchApply.m_fTotalLength > 0f)
             {
-                if ((double)mPlayerMoveDist.x < 1.0)
+                if (mPlayerMoveDist.x < 1f)
                 {
                     setFirstWalk(_walkDirection.normalized);
                 }
@@ -633,11 +633,11 @@ public class MovableEntity : EntityBase
         {
             ForceAdjustPosition();
         }
-        if ((double)mPlayerMoveDist.x > 0.0 && !_bWaitRotate && !mWaitBlockGone)
+        if (mPlayerMoveDist.x > 0f && !_bWaitRotate && !mWaitBlockGone)
         {
             Vector3 vector = WalkGameObject.transform.position;
             Vector3 vector2;
-            if ((double)mSearchApply.m_fTotalLength > 0.0 && !m_bForceMoving)
+            if (mSearchApply.m_fTotalLength > 0f && !m_bForceMoving)
             {
                 // GoAheadOnPath returns -1 when no step was taken, 0 when the step was blocked
                 // (the unit then waits for the block to clear), and any other value for a normal
@@ -646,10 +646,10 @@ public class MovableEntity : EntityBase
                 // Reaching the end of the path clears both the walk flag (x) and the
                 // moving-animation flag (y), so FromMoveToStop runs once here and is not repeated
                 // later this frame.
-                if ((double)mSearchApply.m_fTotalLength == (double)mSearchApply.m_fWalkedLength)
+                if (mSearchApply.m_fTotalLength == mSearchApply.m_fWalkedLength)
                 {
                     mPlayerMoveDist.x = 0f;
-                    if ((double)mPlayerMoveDist.y == 1.0)
+                    if (mPlayerMoveDist.y == 1f)
                     {
                         FromMoveToStop();
                         mPlayerMoveDist.y = 0f;
@@ -662,7 +662,7 @@ public class MovableEntity : EntityBase
                     // mPlayerMoveDist.y records whether the move animation is playing (1) or not
                     // (0); the paired FromStopToMove and FromMoveToStop calls always flip it, so
                     // each transition fires once per change.
-                    if ((double)mPlayerMoveDist.x > 0.0 && (double)mPlayerMoveDist.y == 0.0)
+                    if (mPlayerMoveDist.x > 0f && mPlayerMoveDist.y == 0f)
                     {
                         FromStopToMove();
                         mPlayerMoveDist.y = 1f;
@@ -674,11 +674,11 @@ public class MovableEntity : EntityBase
                     AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(mSelfInZone, pathSegment.mGrid.m_iXIndex, pathSegment.mGrid.m_iYIndex, true);
                     Vector3 direction = vector2 - vector;
                     SetRoleFace(direction);
-                    if ((double)mPlayerMoveDist.x > 0.0)
+                    if (mPlayerMoveDist.x > 0f)
                     {
                         if (num == 0)
                         {
-                            if ((double)mPlayerMoveDist.y == 1.0)
+                            if (mPlayerMoveDist.y == 1f)
                             {
                                 FromMoveToStop();
                                 mPlayerMoveDist.y = 0f;
@@ -691,7 +691,7 @@ public class MovableEntity : EntityBase
                             {
                                 setWaitBlockGone(false);
                             }
-                            if ((double)mPlayerMoveDist.y == 0.0)
+                            if (mPlayerMoveDist.y == 0f)
                             {
                                 FromStopToMove();
                                 mPlayerMoveDist.y = 1f;
@@ -730,12 +730,12 @@ public class MovableEntity : EntityBase
                 vector2 = mCurDistPos - a;
                 vector2.y = 0f;
                 float num2 = Vector3.Angle(lhs.normalized, vector2.normalized);
-                if ((double)num2 >= 90.0)
+                if (num2 >= 90f)
                 {
                     a = mCurDistPos;
                     _bIsForceMoving = false;
                     mPlayerMoveDist.x = 0f;
-                    if ((double)mPlayerMoveDist.y == 1.0)
+                    if (mPlayerMoveDist.y == 1f)
                     {
                         FromMoveToStop();
                         mPlayerMoveDist.y = 0f;
@@ -743,7 +743,7 @@ public class MovableEntity : EntityBase
                     setWaitBlockGone(false);
                 }
                 a.y = MovableEntity.getFootManBestHigh2(a);
-                if ((double)mPlayerMoveDist.x > 0.0 && (double)mPlayerMoveDist.y == 0.0)
+                if (mPlayerMoveDist.x > 0f && mPlayerMoveDist.y == 0f)
                 {
                     FromStopToMove();
                     mPlayerMoveDist.y = 1f;
@@ -753,12 +753,12 @@ public class MovableEntity : EntityBase
                 int num3 = (int)vector3.x;
                 int num4 = (int)vector3.y;
                 AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(mSelfInZone, num3, num4, true);
-                if ((double)mPlayerMoveDist.x > 0.0)
+                if (mPlayerMoveDist.x > 0f)
                 {
                     if (flag)
                     {
                         setWaitBlockGone(true);
-                        if ((double)mPlayerMoveDist.y == 1.0)
+                        if (mPlayerMoveDist.y == 1f)
                         {
                             FromMoveToStop();
                             mPlayerMoveDist.y = 0f;
@@ -776,7 +776,7 @@ public class MovableEntity : EntityBase
                         {
                             setWaitBlockGone(false);
                         }
-                        if ((double)mPlayerMoveDist.y == 0.0)
+                        if (mPlayerMoveDist.y == 0f)
                         {
                             FromStopToMove();
                             mPlayerMoveDist.y = 1f;
@@ -796,7 +796,7 @@ public class MovableEntity : EntityBase
 
     public void UpdateRotation()
     {
-        if ((double)m_fLerpValue < MovableEntity.FOOTMAN_BASEROT_MAX && !m_bStopUpdateRotation)
+        if (m_fLerpValue < MovableEntity.FOOTMAN_BASEROT_MAX && !m_bStopUpdateRotation)
         {
             // Each frame, the fraction t = lerp/40 is used in a Slerp from the current rotation,
             // so the turn eases in and always ends exactly on mPlayerDistRot. For example, at a
