@@ -225,8 +225,8 @@ public class MovableEntity : EntityBase
         // This is the half-width of the square footprint, in world units. The size type n covers
         // 2n+1 cells, so the radius is the half-diagonal. For example, n=1 gives 3 * HALFGRIDSIZE,
         // and the radius is that value times sqrt(2).
-        float num = (float)((int)mSelfInZone.mType * 2 + 1) * AIGridPathFind.HALFGRIDSIZE;
-        mSelfInZone.m_fRadius = Mathf.Sqrt(num * num * 2f);
+        float halfWidth = (float)((int)mSelfInZone.mType * 2 + 1) * AIGridPathFind.HALFGRIDSIZE;
+        mSelfInZone.m_fRadius = Mathf.Sqrt(halfWidth * halfWidth * 2f);
         mCurDistPos = WalkGameObject.transform.position;
         _walkDirection = Vector3.forward;
         m_fLerpValue = MovableEntity.FOOTMAN_BASEROT_MAX;
@@ -269,8 +269,8 @@ public class MovableEntity : EntityBase
 
     private Vector3 setFootManPos(Vector3 prevPos)
     {
-        float num = MovableEntity.getFootManBestHigh2(prevPos) + mTerrainUpHigh;
-        return new Vector3(prevPos.x, num, prevPos.z);
+        float height = MovableEntity.getFootManBestHigh2(prevPos) + mTerrainUpHigh;
+        return new Vector3(prevPos.x, height, prevPos.z);
     }
 
     public void SetRolePosition(Vector3 prevPos)
@@ -384,17 +384,17 @@ public class MovableEntity : EntityBase
             mTryDistPos = position;
             mCurDistPos = position;
             _bWaitRotate = false;
-            bool flag = false;
-            // With the final argument true, flag reports whether the straight line to the target
+            bool blocked = false;
+            // With the final argument true, blocked reports whether the straight line to the target
             // is blocked. When it is clear the unit walks straight; otherwise a path search is
             // queued, and UpdatePathFinding starts the walk once that search leaves the search
             // list.
-            mSearchApply.AnalyseThroughGrid(mSelfInZone, WalkGameObject.transform.position, mCurDistPos, out flag, true);
-            if (!flag)
+            mSearchApply.AnalyseThroughGrid(mSelfInZone, WalkGameObject.transform.position, mCurDistPos, out blocked, true);
+            if (!blocked)
             {
                 // This is captured before SetStopWalk resets x, so the turn-then-walk delay only
                 // applies when the unit was standing still.
-                bool flag2 = mPlayerMoveDist.x < 1f;
+                bool wasStanding = mPlayerMoveDist.x < 1f;
                 SetStopWalk(false, false);
                 Vector2 vector = AIGridPathFind.Instance.TransWorldPositionToGridIndex(mTryDistPos);
                 _walkDirection = mCurDistPos - WalkGameObject.transform.position;
@@ -406,7 +406,7 @@ public class MovableEntity : EntityBase
                 }
                 else
                 {
-                    if (flag2)
+                    if (wasStanding)
                     {
                         setFirstWalk(_walkDirection.normalized);
                     }
@@ -524,12 +524,12 @@ public class MovableEntity : EntityBase
         {
             return 100f;
         }
-        float num = MovableEntity.FOOTMAN_BASEROT_SPEED * gameObject.GetComponent<Animation>()["run"].speed;
-        if (num < 80f)
+        float rotSpeed = MovableEntity.FOOTMAN_BASEROT_SPEED * gameObject.GetComponent<Animation>()["run"].speed;
+        if (rotSpeed < 80f)
         {
-            num = 80f;
+            rotSpeed = 80f;
         }
-        return num;
+        return rotSpeed;
     }
 
     public virtual void Update()
@@ -545,28 +545,28 @@ public class MovableEntity : EntityBase
         if (mWaitBlockGone)
         {
             mWaitBlockGoneAge += GameDriver.Instance.deltaTime;
-            float num = 0f;
+            float waitTime = 0f;
             if (mSearchApply.collidZoObject != null)
             {
                 ZoneObject collidZoObject = mSearchApply.collidZoObject;
                 MovableEntity role = collidZoObject.mRole;
                 if (!collidZoObject.m_bIsCreature || !collidZoObject.m_bIsAlive)
                 {
-                    num = 0f;
+                    waitTime = 0f;
                 }
                 else
                 {
-                    float num2 = Vector3.Angle(role.footMan.transform.forward, footMan.transform.forward);
-                    num2 = 1f - num2 / 180f;
+                    float headingAlignment = Vector3.Angle(role.footMan.transform.forward, footMan.transform.forward);
+                    headingAlignment = 1f - headingAlignment / 180f;
                     // The wait before retrying grows with how closely the two units face the same
                     // way and with curWaitBlockGone, which holds the global waiting count seen
                     // when this unit started waiting. For example, with headings 45 degrees apart
                     // and 4 other units waiting, the wait is 0.3 * (1 - 45/180) * 4 = 0.9 seconds.
                     // A blocker that is not an alive creature gives zero wait.
-                    num = 0.3f * num2 * (float)curWaitBlockGone;
+                    waitTime = 0.3f * headingAlignment * (float)curWaitBlockGone;
                 }
             }
-            if (mWaitBlockGoneAge > num)
+            if (mWaitBlockGoneAge > waitTime)
             {
                 setWaitBlockGone(false);
                 // The first timeout only ends the wait. On the second, if no path search is
@@ -642,7 +642,7 @@ public class MovableEntity : EntityBase
                 // GoAheadOnPath returns -1 when no step was taken, 0 when the step was blocked
                 // (the unit then waits for the block to clear), and any other value for a normal
                 // step; the position is only written when the result is not -1.
-                int num = mSearchApply.GoAheadOnPath(MyZoneObject, m_fWalkSpeed * GameDriver.Instance.deltaTime, out vector2, vector);
+                int stepResult = mSearchApply.GoAheadOnPath(MyZoneObject, m_fWalkSpeed * GameDriver.Instance.deltaTime, out vector2, vector);
                 // Reaching the end of the path clears both the walk flag (x) and the
                 // moving-animation flag (y), so FromMoveToStop runs once here and is not repeated
                 // later this frame.
@@ -656,7 +656,7 @@ public class MovableEntity : EntityBase
                     }
                     setWaitBlockGone(false);
                 }
-                if (num != -1)
+                if (stepResult != -1)
                 {
                     vector2.y = MovableEntity.getFootManBestHigh2(vector2);
                     // mPlayerMoveDist.y records whether the move animation is playing (1) or not
@@ -676,7 +676,7 @@ public class MovableEntity : EntityBase
                     SetRoleFace(direction);
                     if (mPlayerMoveDist.x > 0f)
                     {
-                        if (num == 0)
+                        if (stepResult == 0)
                         {
                             if (mPlayerMoveDist.y == 1f)
                             {
@@ -708,7 +708,7 @@ public class MovableEntity : EntityBase
             else
             {
                 vector2 = vector + _walkDirection * m_fWalkSpeed * GameDriver.Instance.deltaTime;
-                bool flag = false;
+                bool blocked = false;
                 Vector3 a = Vector3.zero;
                 if (_bIsForceMoving)
                 {
@@ -717,8 +717,8 @@ public class MovableEntity : EntityBase
                 else
                 {
                     // With ignoreBlock set, the free-walk step skips grid analysis. Otherwise
-                    // AnalyseThroughGrid may shorten the step and sets flag when it was blocked.
-                    a = mSearchApply.AnalyseThroughGrid(MyZoneObject, vector, vector2, out flag, false);
+                    // AnalyseThroughGrid may shorten the step and sets blocked when it was stopped.
+                    a = mSearchApply.AnalyseThroughGrid(MyZoneObject, vector, vector2, out blocked, false);
                 }
                 // Overshoot test: when the direction from the new point to the target turns 90
                 // degrees or more away from the direction the unit started this step in, the
@@ -729,8 +729,8 @@ public class MovableEntity : EntityBase
                 lhs.y = 0f;
                 vector2 = mCurDistPos - a;
                 vector2.y = 0f;
-                float num2 = Vector3.Angle(lhs.normalized, vector2.normalized);
-                if (num2 >= 90f)
+                float overshootAngle = Vector3.Angle(lhs.normalized, vector2.normalized);
+                if (overshootAngle >= 90f)
                 {
                     a = mCurDistPos;
                     _bIsForceMoving = false;
@@ -749,13 +749,13 @@ public class MovableEntity : EntityBase
                     mPlayerMoveDist.y = 1f;
                 }
                 WalkGameObject.transform.position = a;
-                Vector2 vector3 = AIGridPathFind.Instance.TransWorldPositionToGridIndex(a);
-                int num3 = (int)vector3.x;
-                int num4 = (int)vector3.y;
-                AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(mSelfInZone, num3, num4, true);
+                Vector2 gridIndex = AIGridPathFind.Instance.TransWorldPositionToGridIndex(a);
+                int gridX = (int)gridIndex.x;
+                int gridY = (int)gridIndex.y;
+                AIGridPathFind.Instance.SetGridBlockedByAliveZoneObj(mSelfInZone, gridX, gridY, true);
                 if (mPlayerMoveDist.x > 0f)
                 {
-                    if (flag)
+                    if (blocked)
                     {
                         setWaitBlockGone(true);
                         if (mPlayerMoveDist.y == 1f)
