@@ -30,16 +30,16 @@ public class SkillZhiLiaoBo : SkillBase
 		// broken skill does not spawn it late.
 		vp_Timer.In(0.2f, delegate
 		{
-			Vector3 vector3_9 = this.SkillTarget.GetMountPoint(11).transform.position;
-			Vector3 vector3_10 = this.m_Role.GetShootPoint(0).transform.position;
-			float num = Vector3.Distance(vector3_10, vector3_9);
+			Vector3 targetPoint = this.SkillTarget.GetMountPoint(11).transform.position;
+			Vector3 shootPoint = this.m_Role.GetShootPoint(0).transform.position;
+			float beamLength = Vector3.Distance(shootPoint, targetPoint);
 			GameObject gameObject = this.GuideFxList[0].GetChild("EF_Npc84_zhiliao_A_d").gameObject;
 			// The beam asset is stretched along z on the assumption that its unscaled length is 5
 			// units; a 10-unit gap doubles z.
-			float num1 = 5f;
+			float beamBaseLength = 5f;
 			this._fx = this.m_Role.PlayFx(this.m_Role, this.GuideFxList[0].name, 100, Coordinate.Local, true);
-			this._fx.mInstance.transform.localScale = new Vector3(this._fx.mAsset.transform.localScale.x, this._fx.mAsset.transform.localScale.y, this._fx.mAsset.transform.localScale.z * num / num1);
-			this._fx.mInstance.transform.LookAt(vector3_9);
+			this._fx.mInstance.transform.localScale = new Vector3(this._fx.mAsset.transform.localScale.x, this._fx.mAsset.transform.localScale.y, this._fx.mAsset.transform.localScale.z * beamLength / beamBaseLength);
+			this._fx.mInstance.transform.LookAt(targetPoint);
 			this.mFxGuideList.Add(this._fx);
 		}, this._delayHandle);
 		if (this.m_Role.mRoleRunData.bAwake)
@@ -72,29 +72,29 @@ public class SkillZhiLiaoBo : SkillBase
 		base.DoUpdate();
 		if (this.State == SkillState.Guiding)
 		{
-			Vector3 vector3 = this.m_Role.footMan.transform.position - this.SkillTarget.footMan.transform.position;
-			if (vector3.magnitude > this._SuckJuli)
+			Vector3 offset = this.m_Role.footMan.transform.position - this.SkillTarget.footMan.transform.position;
+			if (offset.magnitude > this._SuckJuli)
 			{
 				this.SkillOver();
 				return;
 			}
 			// With addPercent 10 and a distance of 3, the heal is multiplied by 1 + 3 * 10 * 0.01
 			// = 1.3.
-			this.retAddPercent = 1f + vector3.magnitude * this.addPercent * 0.01f;
+			this.retAddPercent = 1f + offset.magnitude * this.addPercent * 0.01f;
 			if (this._fx != null && this._fx.mInstance != null)
 			{
-				Vector3 vector31 = this.m_Role.GetShootPoint(0).transform.position;
-				Vector3 vector32 = this.SkillTarget.GetMountPoint(11).transform.position;
-				float num = Vector3.Distance(vector31, vector32);
+				Vector3 shootPoint = this.m_Role.GetShootPoint(0).transform.position;
+				Vector3 targetPoint = this.SkillTarget.GetMountPoint(11).transform.position;
+				float beamLength = Vector3.Distance(shootPoint, targetPoint);
 				GameObject gameObject = this.GuideFxList[0].GetChild("EF_Npc84_zhiliao_A_d").gameObject;
-				float num1 = 5f;
+				float beamBaseLength = 5f;
 				// Also divides by the parent's world z scale so the beam still reaches the target
 				// under a scaled hierarchy.
-				this._fx.mInstance.transform.localScale = new Vector3(this._fx.mAsset.transform.localScale.x, this._fx.mAsset.transform.localScale.y, this._fx.mAsset.transform.localScale.z * num / num1 / this._fx.mRootParticle.transform.parent.lossyScale.z);
-				this._fx.mInstance.transform.LookAt(vector32);
-				Vector3 vector33 = this.SkillTarget.footMan.transform.position - this.m_Role.footMan.transform.position;
-				vector33.y = 0f;
-				this.m_Role.SetRoleFace(vector33);
+				this._fx.mInstance.transform.localScale = new Vector3(this._fx.mAsset.transform.localScale.x, this._fx.mAsset.transform.localScale.y, this._fx.mAsset.transform.localScale.z * beamLength / beamBaseLength / this._fx.mRootParticle.transform.parent.lossyScale.z);
+				this._fx.mInstance.transform.LookAt(targetPoint);
+				Vector3 faceDirection = this.SkillTarget.footMan.transform.position - this.m_Role.footMan.transform.position;
+				faceDirection.y = 0f;
+				this.m_Role.SetRoleFace(faceDirection);
 			}
 		}
 	}
