@@ -150,7 +150,7 @@ public class SkillHeiAnQiu : SkillBase
             Fx _fFx = null;
             // The alert marker size comes from the first range parameter for the current charge
             // level; ChargeNum must be at least 1.
-            GameObject obj1 = Scene3DUI.Instance.ShowAlertUI(this.mSkillRunData.skillEffectRangeParam_od[0][ChargeNum - 1][0], position);
+            GameObject alertUI = Scene3DUI.Instance.ShowAlertUI(this.mSkillRunData.skillEffectRangeParam_od[0][ChargeNum - 1][0], position);
             _fFx = Fx.CreateFxAndPlay(heianqiuFx.name, null, position, Vector3.one, Quaternion.identity, true);
             _ballFxList.Add(_fFx);
             // Bomb j starts its countdown 0.3 s times j later, so with Warning 2 the three blasts
@@ -164,14 +164,14 @@ public class SkillHeiAnQiu : SkillBase
                     CameraShakeManager.Instance.DoShake();
                     AudioMgr.Instance.d2EffectPlay("bs-cz3");
                     ActivateBoom(position);
-                    Fx obj2 = (Fx)fxO;               
-                    obj2.Close();
-                    obj2 = null;
+                    Fx ballFx = (Fx)fxO;               
+                    ballFx.Close();
+                    ballFx = null;
                     // Removes the last entry, not this bomb's own effect; the entry order does not
                     // follow which timer fired.
                     _ballFxList.RemoveAt(_ballFxList.Count - 1);
                 }, _fFx);
-            }, obj1);
+            }, alertUI);
         }
     }
 
