@@ -481,9 +481,9 @@ public class Panel_Skill : BaseItem
 	[RFC]
 	public override void OnItemClick(GameObject go, string pathInHierarchy)
 	{
-        // Selection works only while the scene state ID is 4. In any other state, clicking a skill
+        // Selection works only in the fight scene state. In any other state, clicking a skill
         // button only cancels a pending choice and unpauses the game.
-        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != 4)
+        if (TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
         {
             for (int counter = 0; counter < _skillButtonList.Count; ++counter)
             {

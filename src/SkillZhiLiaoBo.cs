@@ -64,8 +64,8 @@ public class SkillZhiLiaoBo : SkillBase
 
 	public override void DoUpdate()
 	{
-		// Skill logic runs only while the scene AI is in state 4.
-		if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != 4)
+		// Skill logic runs only while the scene AI is in the fight state.
+		if (TollgateAI.Instance.mCurrentSceneAI == null || TollgateAI.Instance.mCurrentSceneAI.GetCurrentStateID() != (int)FSMScene.StateEnum.FIGHT)
 		{
 			return;
 		}
