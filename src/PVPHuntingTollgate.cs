@@ -69,11 +69,11 @@ public class PVPHuntingTollgate : ITollgate
     /// </summary>
     public float getHuzhaoHealth(int towerId, int teamLevel)
     {
-        float num = 0f;
+        float mainHealth = 0f;
         bsRoleRunData data = bsRoleRunData.createRoleRunData(towerId, teamLevel, 1, string.Empty, null);
-        num = data.getFinalRunData(RolePropID.rpHealth);
-        num *= 1f + ((data.tplData.life_od[2] * 0.01f) * ((float) teamLevel));
-        return num;
+        mainHealth = data.getFinalRunData(RolePropID.rpHealth);
+        mainHealth *= 1f + ((data.tplData.life_od[2] * 0.01f) * ((float) teamLevel));
+        return mainHealth;
     }
 
     public RoleLogic CreateRoleLogic(bsRoleRunData roleRunData, int camp)

@@ -53,27 +53,27 @@ public class PVPTollgate : ITollgate {
 	/// leader gets the tower health as its boss-health property, a 1.2 scale and body size 3.
 	/// </summary>
 	public RoleLogic getPvpBoss (bsRoleRunData roleRunData, Camp camp, int numberLeader, float myTowerHealth) {
-		bool flag = false;
+		bool isLeader = false;
 		if (camp == TollgateAI.Instance.mPartnerCamp) {
 			if (PVPManager.Instance.mMyRoleDataList.Count > 3) {
 				// With more than 3 roles the leader is the 4th created, which matches the fixed
 				// leader born slots 504 and 508 used below.
 				if (numberLeader == 4) {
-					flag = true;
+					isLeader = true;
 				}
 			} else {
 				if (numberLeader == 1) {
-					flag = true;
+					isLeader = true;
 				}
 			}
 		} else {
 			if (PVPManager.Instance.mOpponentRoleDataList.Count > 3) {
 				if (numberLeader == 4) {
-					flag = true;
+					isLeader = true;
 				}
 			} else {
 				if (numberLeader == 1) {
-					flag = true;
+					isLeader = true;
 				}
 			}
 		}
@@ -81,7 +81,7 @@ public class PVPTollgate : ITollgate {
 		float orgHealth = role.mPropIO.GetBaseProp (RolePropID.rpHealth);
 		role.mPropIO.SetAgeProp (RolePropID.rpHealth, orgHealth);
 		role.pvpDeadCount = 0;
-		if (flag) {
+		if (isLeader) {
 			role.mPropIO.SetBaseProp (RolePropID.rpPvpBossHealth, myTowerHealth * 1.0f);
 			role.mPropIO.SetAgeProp (RolePropID.rpPvpBossHealth, myTowerHealth * 1.0f);
 			role.m_iFlagPvpBoss = 1;
