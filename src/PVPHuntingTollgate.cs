@@ -85,7 +85,7 @@ public class PVPHuntingTollgate : ITollgate
         float baseProp = logic.mPropIO.GetBaseProp(RolePropID.rpHealth);
         // Current health starts at full base health, so a role never enters with carried-over
         // damage.
-        logic.mPropIO.SetAgeProp(RolePropID.rpHealth, (double) baseProp);
+        logic.mPropIO.SetAgeProp(RolePropID.rpHealth, baseProp);
         logic.pvpDeadCount = 0;
         Vector3 localScale = logic.footMan.transform.localScale;
         logic.pvpBossModeDefaultDir = Vector3.right;

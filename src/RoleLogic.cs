@@ -470,7 +470,7 @@ public partial class RoleLogic : MovableEntity
         GameObject aObj = mRootGameObject;
         if (aObj)
         {
-            float actSpeed = ((float)this.m_fWalkSpeed/4f);
+            float actSpeed = (this.m_fWalkSpeed/4f);
             // Bigger models get a slower run clip. At scale 1 the offset is +0.24, at scale 0.5 it
             // is +3.05; the result is then clamped to the 0.57 to 10 range.
             actSpeed += (aObj.transform.lossyScale.x >= 1f ? 1.5f - 1.26f * aObj.transform.lossyScale.x : 5.8f - 5.5f * aObj.transform.lossyScale.x);
