@@ -253,18 +253,18 @@ public class AIGridPathFind : MonoBehaviour
         float r = 0;
         float distance = (s - e).magnitude;
 
-        int num = Mathf.FloorToInt(distance / AIGridPathFind.HALFGRIDSIZE);
+        int sampleCount = Mathf.FloorToInt(distance / AIGridPathFind.HALFGRIDSIZE);
 
         ZoneObject anortherZo;  // 在格子上的ZoneObject对象
-        if (num > 0)
+        if (sampleCount > 0)
         {
             int px = -111;         // 上一次的格子坐标
             int pz = -111;
             // One extra sample so the end of the segment is covered. Samples past e clamp to its
             // side of the map through TransWorldPositionToGridIndex.
-            num++;
+            sampleCount++;
 
-            for (int i = 0; i < num; ++i)
+            for (int i = 0; i < sampleCount; ++i)
             {
                 r += AIGridPathFind.HALFGRIDSIZE;
                 Vector3 vr = Vector3.Lerp(s, e, r / distance);
@@ -1157,9 +1157,9 @@ public class AIGridPathFind : MonoBehaviour
             if (mSearchAge > mSearchTime)
             {
                 mSearchAge = 0;
-                int num = UPDATE_SEARCH_NUM + Mathf.FloorToInt(searchList.Count / 15);
+                int searchCount = UPDATE_SEARCH_NUM + Mathf.FloorToInt(searchList.Count / 15);
 
-                for (int i = 0; i < num; ++i)
+                for (int i = 0; i < searchCount; ++i)
                 {
                     if (searchList.Count > 0)
                     {
