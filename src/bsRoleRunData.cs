@@ -405,26 +405,26 @@ public class bsRoleRunData
 		{
 			return baseValue;
 		}
-		float num = baseValue;
-		float num2 = 0f;
-		float num3 = 0f;
+		float value = baseValue;
+		float flatBonus = 0f;
+		float percentBonus = 0f;
 		for (int i = 0; i < this.skillCfgData.listEvolve.Count; i++)
 		{
 			if (evolveLevel >= this.skillCfgData.listEvolve[i].level && this.skillCfgData.listEvolve[i].evolveType == bsEvolveSingleData.EvolveType.Attribute && this.skillCfgData.listEvolve[i].attributeType == attributeType)
 			{
 				if (this.skillCfgData.listEvolve[i].attributeModifyType == 0)
 				{
-					num2 += this.skillCfgData.listEvolve[i].attributeModifyValue;
+					flatBonus += this.skillCfgData.listEvolve[i].attributeModifyValue;
 				}
 				else if (this.skillCfgData.listEvolve[i].attributeModifyType == 1)
 				{
-					num3 += this.skillCfgData.listEvolve[i].attributeModifyValue;
+					percentBonus += this.skillCfgData.listEvolve[i].attributeModifyValue;
 				}
 			}
 		}
-		num3 *= 0.01f;
-		num *= 1f + num3;
-		return num + num2;
+		percentBonus *= 0.01f;
+		value *= 1f + percentBonus;
+		return value + flatBonus;
 	}
 
 	/// <summary>
@@ -767,9 +767,9 @@ public class bsRoleRunData
 		{
 			return;
 		}
-		int num = this.level;
-		bsRoleExpData roleExpInLevel = bsIdBuildingMan.getRoleExpInLevel(num);
-		bsRoleExpData roleExpInLevel2 = bsIdBuildingMan.getRoleExpInLevel(num + 1);
+		int newLevel = this.level;
+		bsRoleExpData roleExpInLevel = bsIdBuildingMan.getRoleExpInLevel(newLevel);
+		bsRoleExpData roleExpInLevel2 = bsIdBuildingMan.getRoleExpInLevel(newLevel + 1);
 		// There is no next level, so exp is only capped. This path returns before
 		// setRoleToSmLevel, so stats are not recomputed.
 		if (roleExpInLevel2 == null)
@@ -779,23 +779,23 @@ public class bsRoleRunData
 		}
 		else
 		{
-			int num2 = this.exp + eatExp;
-			if (num2 >= roleExpInLevel.exp)
+			int totalExp = this.exp + eatExp;
+			if (totalExp >= roleExpInLevel.exp)
 			{
 				// Remainder after filling the current level. If it is exactly 0, the loop is
 				// skipped and the hero is at the start of the next level with 0 exp.
 				eatExp -= roleExpInLevel.exp - this.exp;
 				this.exp = 0;
-				num++;
+				newLevel++;
 				while (eatExp > 0)
 				{
-					bsRoleExpData roleExpInLevel3 = bsIdBuildingMan.getRoleExpInLevel(num);
+					bsRoleExpData roleExpInLevel3 = bsIdBuildingMan.getRoleExpInLevel(newLevel);
 					if (roleExpInLevel3 == null)
 					{
 						// Ran past the end of the table. The hero stays on the last existing
 						// level, and exp is capped at the previous level's requirement.
-						num = Mathf.Max(num - 1, 1);
-						roleExpInLevel = bsIdBuildingMan.getRoleExpInLevel(num);
+						newLevel = Mathf.Max(newLevel - 1, 1);
+						roleExpInLevel = bsIdBuildingMan.getRoleExpInLevel(newLevel);
 						this.exp = Mathf.Min(this.exp + eatExp, roleExpInLevel.exp);
 						break;
 					}
@@ -803,7 +803,7 @@ public class bsRoleRunData
 					{
 						eatExp -= roleExpInLevel3.exp;
 						this.exp = 0;
-						num++;
+						newLevel++;
 					}
 					else
 					{
@@ -814,10 +814,10 @@ public class bsRoleRunData
 			}
 			else
 			{
-				this.exp = num2;
+				this.exp = totalExp;
 			}
 		}
-		this.setRoleToSmLevel(num);
+		this.setRoleToSmLevel(newLevel);
 	}
 
 	/// <summary>
