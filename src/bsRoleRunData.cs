@@ -752,8 +752,7 @@ public class bsRoleRunData
 	/// </summary>
 	public static float accSpeedWayFromAttackSpeed(float attackSpeed)
 	{
-		float num = 100f / attackSpeed;
-		return num;
+		return 100f / attackSpeed;
 	}
 
 	/// <summary>
