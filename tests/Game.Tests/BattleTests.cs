@@ -333,18 +333,26 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void ReplayOfAPanelFightRepeatsItsRecordingWhateverThePace()
+	public void ReplayOfAPanelFightRepeatsItsRecordingWhateverThePaceAndTheNextFightRecordsAgain()
 	{
 		LeaveEarlierBattle();
 		using (StartTests.SignIn("replayer"))
 		{
-			List<string> recorded = PanelFight("test", true);
-			// The fight ends as the player leaves it: the battle's objects go, and the recording is written to
+			// A fight ends as the player leaves it: the battle's objects go, and a recording is written to
 			// LocalConfig.db, from which the replay reads it.
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
-			GameWorld.Instance.Destroy();
+			Action leave = () =>
+			{
+				UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
+				GameWorld.Instance.Destroy();
+			};
+			List<string> recorded = PanelFight("test", true);
+			leave();
 			List<string> replayed = PanelFight("replay", false);
 			bool replayMode = GameWorld.Instance.m_bIsReplayMode;
+			leave();
+			// The next test fight records again: its roles act themselves, no recording is played back into it.
+			List<string> recordedAgain = PanelFight("test", true);
+			bool replayModeAgain = GameWorld.Instance.m_bIsReplayMode;
 			LeaveEarlierBattle(); // no later test's battle is a replay
 
 			Assert.True(replayMode);
@@ -353,28 +361,8 @@ public class BattleTests
 			recorded.Sort();
 			replayed.Sort();
 			Assert.Equal(recorded, replayed);
-		}
-	}
-
-	[Fact]
-	public void AFightRecordedAfterAReplayIsPlayedAndNotReplayed()
-	{
-		LeaveEarlierBattle();
-		using (StartTests.SignIn("rerecorder"))
-		{
-			PanelFight("test", true);
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
-			GameWorld.Instance.Destroy();
-			PanelFight("replay", false);
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("DontDestroyOnLoad"));
-			GameWorld.Instance.Destroy();
-			// The next test fight records again: its roles act themselves, no recording is played back into it.
-			List<string> recorded = PanelFight("test", true);
-			bool replayMode = GameWorld.Instance.m_bIsReplayMode;
-			LeaveEarlierBattle();
-
-			Assert.False(replayMode);
-			Assert.True(recorded.Count > 20, string.Join("\n", recorded));
+			Assert.False(replayModeAgain);
+			Assert.True(recordedAgain.Count > 20, string.Join("\n", recordedAgain));
 		}
 	}
 
