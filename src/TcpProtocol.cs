@@ -373,7 +373,7 @@ public class TCPProtocol : MonoBehaviour, Engine.Utility.ITimer {
 				logintempid = Soltato.UserData.LoginTempID,
 				timestamp = GALLERA.Extensions.ToUnixTime(DateTime.Now)
             };
-			loginMsg.tokenmd5 = Soltato.UserData.AccountID.ToString() + Soltato.UserData.LoginTempID.ToString() + loginMsg.timestamp.ToString() + Soltato.UserData.TokenID.ToString();
+			loginMsg.tokenmd5 = GALLERA.MD5.ComputeHashString(Soltato.UserData.AccountID.ToString() + Soltato.UserData.LoginTempID.ToString() + loginMsg.timestamp.ToString() + Soltato.UserData.TokenID.ToString());
 			Soltato.NetService.Instance.Send(loginMsg);
         }
 		else
@@ -395,7 +395,7 @@ public class TCPProtocol : MonoBehaviour, Engine.Utility.ITimer {
             timestamp = GALLERA.Extensions.ToUnixTime(DateTime.Now)
         };
 
-        loginMsg.tokenmd5 = Soltato.UserData.AccountID.ToString() +Soltato.UserData.LoginTempID.ToString() + loginMsg.timestamp.ToString() + Soltato.UserData.token.ToString();
+        loginMsg.tokenmd5 = GALLERA.MD5.ComputeHashString(Soltato.UserData.AccountID.ToString() +Soltato.UserData.LoginTempID.ToString() + loginMsg.timestamp.ToString() + Soltato.UserData.token.ToString());
         Soltato.NetService.Instance.Send(loginMsg);
     }
 
