@@ -79,6 +79,8 @@ public class gameServerLinker : MonoBehaviour
 	/// </summary>
 	string ask_email_signin_emailName = string.Empty;
 	string ask_email_signin_password = string.Empty;
+	int ask_email_signin_times = 0;
+	int ask_me_enter_gameServer_times = 0;
 	#endregion
 
 
@@ -303,8 +305,8 @@ public class gameServerLinker : MonoBehaviour
 	
 	/// <summary>
 	/// On r == "0" this fills cur_login_rc from "d". Any other code becomes NM_SUCC_LOGIN_ERR_USER.
-	/// On a timeout or HTTP error it resends the sign-in and returns early, so the listener is
-	/// notified only after a real server reply.
+	/// On a timeout or HTTP error it resends the sign-in and returns early, until packMgr's
+	/// max_send_times posts have failed; then the listener gets the error.
 	/// </summary>
 	public void do_email_signin(string str, int returnID, string error)
 	{
@@ -353,16 +355,17 @@ public class gameServerLinker : MonoBehaviour
 				returnID = net_msg_id_define.NM_SUCC_LOGIN_ERR_USER;
 			}
 		}
-		else if(returnID == net_msg_id_define.NM_TIMEOUT)
+		else if(returnID == net_msg_id_define.NM_TIMEOUT && ++ask_email_signin_times < packMgr.Ins.max_send_times)
 		{
 			ask_email_signin(ask_email_signin_emailName, ask_email_signin_password);
 			return;
 		}
-		else if(returnID == net_msg_id_define.NM_HTTP_ERROR)
+		else if(returnID == net_msg_id_define.NM_HTTP_ERROR && ++ask_email_signin_times < packMgr.Ins.max_send_times)
 		{
 			ask_email_signin(ask_email_signin_emailName, ask_email_signin_password);
 			return;
 		}
+		ask_email_signin_times = 0;
 		
 		Debuger.Log("do_email_signin_0000");
 		if (netMsgCallBackList.ContainsKey("do_email_signin"))
@@ -404,7 +407,8 @@ public class gameServerLinker : MonoBehaviour
 	
 	/// <summary>
 	/// r starts as "-1" so that an unreadable or failed reply is still passed to the listener as an
-	/// integer code. A timeout or HTTP error resends the request and returns without notifying.
+	/// integer code. A timeout or HTTP error resends the request and returns without notifying,
+	/// until packMgr's max_send_times posts have failed.
 	/// </summary>
 	public void do_me_enter_gameServer(string str, int returnID, string error)
 	{
@@ -468,16 +472,17 @@ public class gameServerLinker : MonoBehaviour
                 Debuger.LogError("do_me_enter_gameServer sr error = " + r);
             }
 		}
-		else if(returnID == net_msg_id_define.NM_TIMEOUT)
+		else if(returnID == net_msg_id_define.NM_TIMEOUT && ++ask_me_enter_gameServer_times < packMgr.Ins.max_send_times)
 		{
 			ask_me_enter_gameServer();
 			return ;
 		}
-		else if(returnID == net_msg_id_define.NM_HTTP_ERROR)
+		else if(returnID == net_msg_id_define.NM_HTTP_ERROR && ++ask_me_enter_gameServer_times < packMgr.Ins.max_send_times)
 		{
 			ask_me_enter_gameServer();
 			return ;
 		}
+		ask_me_enter_gameServer_times = 0;
 		
 		if (netMsgCallBackList.ContainsKey("do_me_enter_gameServer"))
 		{

@@ -293,14 +293,15 @@ public class serverListMgr
                 }
             }
         }
-        else if(net_msg_id_define.NM_TIMEOUT == returnID || net_msg_id_define.NM_HTTP_ERROR == returnID)
+        else if((net_msg_id_define.NM_TIMEOUT == returnID || net_msg_id_define.NM_HTTP_ERROR == returnID) && ask_svr_times < packMgr.Ins.max_send_times)
         {
             Debug.LogError("do_net_svrDir_________" + returnID);
-            // Timeouts and HTTP errors retry at once with no limit and skip the external callback;
-            // other error codes fall through to it.
+            // Timeouts and HTTP errors retry at once and skip the external callback until packMgr's
+            // max_send_times asks have failed; other error codes fall through to it.
             ask_net_svrDir();
             return;
         }
+        ask_svr_times = 0;
 
         if (gameServerLinker.Ins.netMsgCallBackList.ContainsKey("get_server_list_call_back"))
         {
