@@ -239,6 +239,23 @@ public class NetworkTests : IDisposable
 		}
 	}
 
+	// Sign-in and the game server's login, with the servers gone: each is posted packMgr's send times, then its listener
+	// gets the error.
+	[Fact]
+	public void SignInAndEnteringTheGameServerEndInAnErrorOnceTheirPostsRunOut()
+	{
+		StartTests.SignIn("member").Dispose();
+		bsWebRequestManager.GetInstance().timeOut = 0.2f;
+		List<int> codes = new List<int>();
+		gameServerLinker.Ins.netMsgCallBackList["do_email_signin"] = (text, r, error) => codes.Add(r);
+		gameServerLinker.Ins.netMsgCallBackList["do_me_enter_gameServer"] = (text, r, error) => codes.Add(r);
+		Assert.True(gameServerLinker.Ins.ask_me_enter_gameServer());
+		Assert.True(RunUntil(() => codes.Count == 1));
+		gameServerLinker.Ins.ask_email_signin("member", "secret");
+		Assert.True(RunUntil(() => codes.Count == 2));
+		Assert.Equal(new[] { -1, net_msg_id_define.NM_HTTP_ERROR }, codes);
+	}
+
 	// The gateway's frame of a compressed message: varint length, then the envelope {byCmd, byParam, seq, bitmask 1, zlib data}.
 	static byte[] Frame(uint cmd, uint param, uint seq, object message)
 	{
@@ -295,16 +312,20 @@ public class NetworkTests : IDisposable
 				Assert.Equal(41u, Soltato.NetService.Instance.MsgSeq);
 
 				// A GameCmd message, numbered by its category (ClientCommand_LogonUserCmd 104) and its Param, reaches its
-				// handler: the gateway's encryption notice is answered with the token login.
+				// handler: the gateway's encryption notice is answered with the token login, whose token is hashed.
+				Soltato.UserData.token = "gate-key";
 				reply = Frame(104, 1, 42, new GameCmd.stSetEncdecLogonUserCmd { enctype = 3 });
 				s.Write(reply, 0, reply.Length);
 				Assert.True(RunUntil(() => Soltato.NetService.Instance.MsgSeq == 42));
 				var third = ProtoBuf.Serializer.DeserializeWithLengthPrefix<ForwardNullUserEvtarel_CS>(s, ProtoBuf.PrefixStyle.Base128);
 				Assert.Equal(new uint[] { 2, 7 }, new[] { third.byCmd, third.byParam });
+				login = ProtoBuf.Serializer.Deserialize<UserLoginTokenLoginUserEvtarel_C>(new MemoryStream(third.bitmask == 1 ? ZlibCodec.Decode(third.data) : third.data));
+				Assert.Equal(GALLERA.MD5.ComputeHashString(login.accountid.ToString() + login.logintempid + login.timestamp + "gate-key"), login.tokenmd5);
 			}
 		}
 		finally
 		{
+			Soltato.UserData.token = string.Empty;
 			gate.Stop();
 		}
 	}
