@@ -502,8 +502,8 @@ public class Calculator
 			return;
 		}
 
-		// This is the remaining amount still to be absorbed. It is a float copy, so
-		// damageInfo.mValue changes only when a shield covers the rest.
+		// This is the remaining amount still to be absorbed, a float copy; what the shields
+		// cannot hold is what lands.
 		float value = (float)damageInfo.mValue;
 
 		switch (damageInfo.mDmgType) 
@@ -827,6 +827,8 @@ public class Calculator
 		default:
 			break;
 		}
+		if (value != (float)damageInfo.mValue)
+			damageInfo.mValue = value;
 	}
 
 	/// <summary>

@@ -455,9 +455,9 @@ public class BattleTests
 		}
 	}
 
-	// A hit that the first of two shields covers is taken by it alone.
+	// A hit that the first of two shields covers is taken by it alone; what both cannot hold lands.
 	[Fact]
-	public void AHitTakenByTheFirstOfTwoShieldsLeavesTheSecondWhole()
+	public void AHitTakenByTheFirstOfTwoShieldsLeavesTheSecondWholeAndWhatBothCannotHoldLands()
 	{
 		EnterStage();
 		StepUntil(FSMScene.StateEnum.FIGHT);
@@ -476,6 +476,13 @@ public class BattleTests
 			Assert.Equal(DamageJudgeType.Absorb, hit.mDmgJudgeType);
 			Assert.Equal(70f, first.m_fShieldValueAge);
 			Assert.Equal(100f, second.m_fShieldValueAge);
+
+			hit = DamageInfo.Template();
+			hit.mValue = 200;
+			hit.mDmgType = DamageType.Physical;
+			Calculator.DefenceByShield(goblin, ref hit);
+			Assert.Equal(30, hit.mValue);
+			Assert.Equal(new[] { 0f, 0f }, new[] { first.m_fShieldValueAge, second.m_fShieldValueAge });
 		}
 		finally
 		{
