@@ -700,7 +700,7 @@ public class GameNetManager : MonoBehaviour
                     }
                 }
                 //还是不存在
-                if (castRole.CurrentSkill == null)
+                if (castSkill == null)
                 {
                     return;
                 }
