@@ -487,8 +487,8 @@ public class TollgateAI : MonoBehaviour
             SystemSwitch.IsTestMode = false;
             // The prop skill is loaded only when the item ID is set and the player holds at least
             // one of it; if the item is missing from the item table, item is null and the access
-            // on the next step throws.
-            if (sm_iBattleItemId!=0)
+            // on the next step throws. PVP binds it to its own virtual role when the fight starts.
+            if (sm_iBattleItemId!=0 && this.mTollgateType != TollgateType.PVP && this.mTollgateType != TollgateType.PVPHunting)
             {
                 bsItemData item = bsResourceAndItem.Ins.itemDataTplList.Find((bsItemData o) => { return o.id == sm_iBattleItemId; });
                 if (gameServerLinker.Ins.curPlayerInfo.role_item.ContainsKey(sm_iBattleItemId))
@@ -497,8 +497,7 @@ public class TollgateAI : MonoBehaviour
                 }
                 if (m_iTotalPropNum > 0)
                 {
-                    // LoadSkill uses mVirtualRole, so CreateVirtualRole must have run first; in
-                    // PVP it has not.
+                    // LoadSkill uses mVirtualRole, made by CreateVirtualRole above.
                     mPropSkill = LoadSkill((int)item.using_param);
                     mPropSkill.mCoolDownAge = 0;
                     EventDispatcher.TriggerEvent<SkillBase>(SkillEvents.PropSkillLoaded, mPropSkill);
