@@ -1729,7 +1729,7 @@ public class SkillBase : MonoBehaviour
         }
 
         int index = effectIndex - 1;
-        return mSkillRunData.skillEffectRangeParam_od[index][ChargeNum - 1][0];
+        return mSkillRunData.skillEffectRangeParam_od[index][Mathf.Max(ChargeNum - 1, 0)][0];
     }
 
     public bool IsSkillCanActivateByAI()
