@@ -101,8 +101,8 @@ public class ZoneObject
 			{
 				this._lbi = new GameObject();
 				this._lbi.name = "lbi";
-				this._lbi.transform.localPosition = Vector3.zero;
 				this._lbi.transform.parent = this.mGameObject.transform;
+				this._lbi.transform.localPosition = Vector3.zero;
 			}
 
 			return this._lbi;
