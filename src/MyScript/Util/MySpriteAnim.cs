@@ -177,10 +177,8 @@ namespace MyScript.Util
                 else if (iAniType == 2)
                 {
                     Vector2 _VetexOffset = new Vector2();
-                    // This branch counts from _curFrame - 1, so frame 1 lands on the top-left
-                    // cell, where type 1 puts frame 0.
-                    _VetexOffset.x = (_curFrame - 1) % xTile * _xMove;
-                    _VetexOffset.y = (yTile - (_curFrame - 1) / xTile - 1) * _yMove;
+                    _VetexOffset.x = _curFrame % xTile * _xMove;
+                    _VetexOffset.y = (yTile - _curFrame / xTile - 1) * _yMove;
                     // Corners go top-left, top-right, bottom-left, bottom-right; the quad's
                     // vertices have to be in the same order.
                     _uv[0].x = _VetexOffset.x;
