@@ -13,6 +13,7 @@ public class fs3DCamera : MonoBehaviour
 	
 	EventType _curEvent = EventType.BtnUp;
 	bool _watch = true;
+	int _lastFrame = -1;
 
 	void Start () 
 	{
@@ -35,11 +36,13 @@ public class fs3DCamera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// OnGUI can run several times per frame, so listeners can fire more than once per frame. The
-	/// down frame reports BtnDown; the later held frames report BtnPressed.
+	/// OnGUI can run several times per frame; only its first call in a frame reports. The down
+	/// frame reports BtnDown; the later held frames report BtnPressed.
 	/// </summary>
 	void OnGUI()
 	{
+			if( Time.frameCount == _lastFrame ) return;
+			_lastFrame = Time.frameCount;
 			if( Input.GetKeyDown( KeyCode.Mouse0 ) ) {
 					_handlInputEvent( EventType.BtnDown );
 			}
