@@ -217,6 +217,7 @@ public class serverListMgr
         {
             Debug.LogError("do_net_svrDir_________right" + returnID);
             bAsked = true;
+            ask_svr_times = 0; // answered: the next ask counts its posts anew, even on the return below
             object o = MiniJSON.Json.Deserialize(str);
             IDictionary dic = (IDictionary)o;
             // A reply without "msg" empties the server list and returns before the external
