@@ -717,8 +717,7 @@ public class GameNetManager : MonoBehaviour
                 {
                     castRole.CurrentSkill.SetSkillTarget(useSkillReq.mTargetPosition);
                    
-                    // The facing direction is taken relative to this manager's own transform.
-                    castRole.SetRoleFace(castRole.CurrentSkill.SkillTargetPoint - transform.position);
+                    castRole.SetRoleFace(castRole.CurrentSkill.SkillTargetPoint - castRole.transform.position);
                 }
                // Own and virtual roles launch the skill directly; other roles from the table
                // launch through the AI skill event instead.
