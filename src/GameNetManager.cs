@@ -399,11 +399,9 @@ public class GameNetManager : MonoBehaviour
         {
             if (resendForDisrupt)
             {
-                // The hold-off shrinks by Time.deltaTime only when a frame arrives, not every
-                // Unity frame, so the 5 seconds set below count only the update time of calls
-                // received while it is active.
-                disruptAge = disruptAge - Time.deltaTime;
-                if (disruptAge < 0)
+                // disruptAge holds the real time at which the hold-off ends, 5 seconds after the
+                // request below.
+                if (Time.realtimeSinceStartup > disruptAge)
                 {
                     resendForDisrupt = false;
                 }
@@ -422,7 +420,7 @@ public class GameNetManager : MonoBehaviour
                 requestMsg.roomid = (ulong)PVPManager.Instance.m_iRoomID;
                 Soltato.NetService.Instance.Send(requestMsg);
                 resendForDisrupt = true;
-                disruptAge = 5f;
+                disruptAge = Time.realtimeSinceStartup + 5f;
                 return;
             }
         }
