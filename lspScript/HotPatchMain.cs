@@ -140,9 +140,11 @@ public class HotPatchMain
 			TollgateAI.Instance.QuitTollgate();
 	}
 
-	// Arena/begin has answered: the match (practice, type 1) starts in the PVP loader scene, which goes on to the map.
+	// Arena/begin has answered: unless it was refused, the match (practice, type 1) starts in the PVP loader scene, which goes on to the map.
 	void OnReadyPVP(int returnCode, string str)
 	{
+		if (returnCode != 0)
+			return;
 		TollgateAI.sm_iPVPType = 1;
 		StartPVP();
 	}
@@ -150,6 +152,8 @@ public class HotPatchMain
 	// The season (ranked) Arena/begin has answered: the match is of type 2, whose end goes to the season's Arena/end.
 	void OnRankReadyPVP(int returnCode, string str)
 	{
+		if (returnCode != 0)
+			return;
 		TollgateAI.sm_iPVPType = 2;
 		StartPVP();
 	}

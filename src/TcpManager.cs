@@ -539,9 +539,9 @@ public class TcpManager
         PVPManager.Instance.mOpponentInfo.m_iBattleItemID = battleItemIdB;
 
 		
-        // The casual ready reply always reports 0 to the callback, whatever the parse result. The
-        // ranked version passes iRet.
-        NotifyHotPatch("DoReqReadyPVP", 0, string.Empty);
+        // The parse result is passed on, as the ranked version does: -1 unless every check
+        // succeeded.
+        NotifyHotPatch("DoReqReadyPVP", iRet, string.Empty);
     }
     // 玩家通知战斗结束
     public void DoAskPVPOver(AskPVPOver package)
@@ -863,7 +863,7 @@ public class TcpManager
         PVPManager.Instance.mOpponentInfo.m_iTeamIconID = iconB;
         PVPManager.Instance.mOpponentInfo.m_iBattleItemID = battleItemIdB;
 
-        // Unlike the casual handler, the parse result is passed on: -1 unless every check
+        // As in the casual handler, the parse result is passed on: -1 unless every check
         // succeeded.
         NotifyHotPatch("RankDoReqReadyPVP", iRet, string.Empty);
     }

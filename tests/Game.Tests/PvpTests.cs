@@ -17,6 +17,9 @@ public class PvpTests
 			try
 			{
 				Assert.Contains(" answered 0", BattleTests.Play("stage", 1101).log);
+				// An Arena/begin the server refused starts no match: the arena's join is told the refusal.
+				TcpManager.instance().DoReqReadyPVP(new TcpMsg.ReqReadyPVP(), "{\"r\":1}");
+				Assert.NotEqual((int)TollgateType.PVP, TollgateAI.sm_iType);
 				string text = Fight(PvpContent.Practice, "HotPatchMain: arena over");
 				int kills = PVPManager.Instance.m_iKilledEnemyNum;
 				// The leaders' shields and lives went in overtime, the match ended and Arena/end answered: the result
