@@ -150,16 +150,20 @@ public class bsPlayerPag
 
             bsRoleRunData role = bsTeamMgr.Ins.get_baby_by_realid_SB(realid);
 
-            bsFuWenRunData unFw = role.unloadFuWen(uuid);
-            for (int i = 0; i < fuWenPagList.Count; i++) {
-                if (fuWenPagList[i].uuid == unFw.uuid) {
-                    unFw = null;
-                    break;
+            if (role == null) {
+                returnCode = 30;
+            } else {
+                bsFuWenRunData unFw = role.unloadFuWen(uuid);
+                for (int i = 0; i < fuWenPagList.Count; i++) {
+                    if (fuWenPagList[i].uuid == unFw.uuid) {
+                        unFw = null;
+                        break;
+                    }
                 }
-            }
 
-            if (unFw != null) {
-                fuWenPagList.Add(unFw);
+                if (unFw != null) {
+                    fuWenPagList.Add(unFw);
+                }
             }
           
         } else if(returnCode == 1) {

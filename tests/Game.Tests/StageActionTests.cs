@@ -207,6 +207,10 @@ public class StageActionTests
 			Func<int?> off = Await("do_role_unloadFuWen");
 			Gs.ask_role_unloadFuWen(hero, rune);
 			Run(off);
+			// An unload reply for a member this client does not hold reports 30, as the other handlers do.
+			Func<int?> offLost = Await("do_role_unloadFuWen");
+			bag.do_role_unloadFuWen(0, new Hashtable { { "realid", 9999 }, { "uuid", "r1" } }, null);
+			Assert.Equal(30, offLost());
 			Func<int?> sell = Await("do_sale_FuWen");
 			Gs.ask_sale_FuWen(0, bag.fuWenPagList.Find(r => r.uuid == "r3"));
 			Run(sell);
