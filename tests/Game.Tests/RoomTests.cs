@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using BelvoDor;
@@ -84,7 +85,7 @@ public class RoomTests
 				int sent = GameDriver.Instance.LockStepTurnID;
 				mine.MoveTo(new Vector3(3, 0, 4), true);
 				Assert.Empty(moves); // not run before its turn comes back
-				partner.Turn(new PlayerMoveReq { m_iBattleID = theirs.m_iBattleID, mTargetPosition = new MyVector3(7, 0, 8), userMove = 1 });
+				partner.Turn(MsgTypes.MSG_PLAYERMOVE_REQ, new PlayerMoveReq { m_iBattleID = theirs.m_iBattleID, mTargetPosition = new MyVector3(7, 0, 8), userMove = 1 });
 				Assert.True(NetworkTests.RunUntil(() => moves.Exists(m => m.Key == mine && m.Value == new Vector3(3, 0, 4))
 					&& moves.Exists(m => m.Key == theirs && m.Value == new Vector3(7, 0, 8)), 10));
 				Assert.True(GameDriver.Instance.LockStepTurnID > sent);
@@ -95,6 +96,40 @@ public class RoomTests
 				EventDispatcher.RemoveEventListener(Events.RoleEvents.MoveTo, onMove);
 			}
 		});
+	}
+
+	// A skill cast at a point comes in the partner's turn package and turns the caster from where it stands toward the
+	// point. No hero of the usual line-up has such an active skill, so the partner brings the guide warrior (3071),
+	// whose Whirl (300001) is a Self skill and so is cast at a point.
+	[Fact]
+	public void ACastAtAPointTurnsTheCasterTowardThePoint()
+	{
+		Match("cast", null, partner =>
+		{
+			Assert.True(NetworkTests.RunUntil(() => GameDriver.Instance != null && GameDriver.Instance.LockStepTurnID > 10, 60));
+			RoleLogic theirs = null;
+			foreach (RoleLogic r in GameWorld.Instance.Enemies.Values) if (theirs == null && r.m_iRoleID == 3071) theirs = r;
+			Vector3 from = Vector3.zero, faced = Vector3.zero; // where the caster stood and faced as the cast came in
+			Action<string, RoleLogic, object[]> onCast = (e, r, a) =>
+			{
+				if (r != theirs) return;
+				from = r.transform.position;
+				faced = (Quaternion)typeof(MovableEntity).GetField("mPlayerDistRot", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r) * Vector3.forward;
+			};
+			EventDispatcher.AddEventListener(Events.RoleAIEvents.PlayerUseSkill, onCast);
+			try
+			{
+				theirs.mActiveSkillList.Find(s => s.mSkillRunData.id_od == 300001).mCoolDownAge = 0;
+				Vector3 target = theirs.transform.position + new Vector3(-20, 0, 0);
+				partner.Turn(MsgTypes.MSG_USESKILL_REQ, new UseSkillReq { m_iUserBattleID = theirs.m_iBattleID, m_iSkillID = 300001, mTargetPosition = new MyVector3(target.x, target.y, target.z) });
+				Assert.True(NetworkTests.RunUntil(() => faced != Vector3.zero, 10));
+				Assert.True(Vector3.Angle(faced, new Vector3(target.x - from.x, 0, target.z - from.z)) < 1, faced.ToString());
+			}
+			finally
+			{
+				EventDispatcher.RemoveEventListener(Events.RoleAIEvents.PlayerUseSkill, onCast);
+			}
+		}, "3071,5,5", "1002,5,5");
 	}
 
 	// The matching tap: TcpManager's own link to the gateway logs in, and the matching ask and its stop are both
@@ -168,7 +203,7 @@ public class RoomTests
 
 	// The program signed in, the panel's tap into the room (after what wrong taps the test plays first), the
 	// partner's entry once the program owns the room, until the start notice has loaded the PVP scene; then play.
-	static void Match(string account, Action<Panel_Login> before, Action<Partner> play)
+	static void Match(string account, Action<Panel_Login> before, Action<Partner> play, params string[] roles)
 	{
 		BattleTests.LeaveEarlierBattle(); // as a program starts: no roles of an earlier test's battle or guide
 		using (StartTests.SignIn(account))
@@ -176,13 +211,13 @@ public class RoomTests
 		{
 			try
 			{
-				Enter(() => partner.Enter(Room, "1001,5,5", "1002,5,5"), before);
+				Enter(() => partner.Enter(Room, roles.Length > 0 ? roles : new[] { "1001,5,5", "1002,5,5" }), before);
 				play(partner);
 			}
 			finally
 			{
 				SystemSwitch.IsNetWork = false; // as the match's end (PVPManager.PVPOver) leaves it for the next battle
-				TcpMsgDaemon.instance().clear(); // no request of this match is resent in a later test
+				TcpManager.LogOutClear(); // no request of this match is resent, nor a later one sent on its link
 			}
 		}
 	}
@@ -230,10 +265,10 @@ public class RoomTests
 			new Thread(Read) { IsBackground = true }.Start();
 		}
 
-		public void Turn(PlayerMoveReq move)
+		public void Turn(int type, object message)
 		{
 			TurnPackage turn = new TurnPackage();
-			turn.mRPCPackageList.Add(new RPCPackage { type = MsgTypes.MSG_PLAYERMOVE_REQ, msg = XConvert.ToJson(move) });
+			turn.mRPCPackageList.Add(new RPCPackage { type = (byte)type, msg = XConvert.ToJson(message) });
 			Send(1, 18, new RequestUpFrameSyncNullUserEvtarel_C { data = Json("Cmd.TurnPackage", turn) });
 		}
 
