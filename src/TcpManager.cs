@@ -451,7 +451,7 @@ public class TcpManager
                         world_idB = int.Parse(Ss[1]);
                     }
                     // Only a two-element troop list fills the role lists. Otherwise both stay
-                    // empty and the battle starts with no roles.
+                    // empty and the reply counts as failed.
                     IList troop_arr = d["troop"] as IList;
                     if (troop_arr.Count == 2)
                     {
@@ -475,6 +475,7 @@ public class TcpManager
                     else
                     {
                         Debuger.LogError("DeserializePVPInfo error 4");
+                        iRet = -1;
                     }
                     // The enemy fields are read a second time, and these values replace the ones
                     // taken from t above.
@@ -801,6 +802,7 @@ public class TcpManager
                     else
                     {
                         Debuger.LogError("Rank DeserializePVPInfo error 4");
+                        iRet = -1;
                     }
                     // As in casual mode, this second read of the enemy object overrides the values
                     // taken from t.

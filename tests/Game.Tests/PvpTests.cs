@@ -17,8 +17,10 @@ public class PvpTests
 			try
 			{
 				Assert.Contains(" answered 0", BattleTests.Play("stage", 1101).log);
-				// An Arena/begin the server refused starts no match: the arena's join is told the refusal.
+				// An Arena/begin the server refused, or one without both troops, starts no match: the arena's join is told.
 				TcpManager.instance().DoReqReadyPVP(new TcpMsg.ReqReadyPVP(), "{\"r\":1}");
+				Assert.NotEqual((int)TollgateType.PVP, TollgateAI.sm_iType);
+				TcpManager.instance().DoReqReadyPVP(new TcpMsg.ReqReadyPVP(), "{\"r\":0,\"res\":[{\"r\":0,\"room\":\"r\",\"world_id\":\"1,2\",\"d\":{\"enemy\":{\"name\":\"e\",\"level\":1,\"avatar_id\":1},\"troop\":[]}}]}");
 				Assert.NotEqual((int)TollgateType.PVP, TollgateAI.sm_iType);
 				string text = Fight(PvpContent.Practice, "HotPatchMain: arena over");
 				int kills = PVPManager.Instance.m_iKilledEnemyNum;
